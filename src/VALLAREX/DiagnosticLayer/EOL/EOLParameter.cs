@@ -1,0 +1,6 @@
+namespace VALLAREX.DiagnosticLayer.EOL
+{
+    public class EOLParameter
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace VALLAREX.DiagnosticLayer.EventINIFile
+{
+    public partial class EventINIManager
+    {
+    }
+}

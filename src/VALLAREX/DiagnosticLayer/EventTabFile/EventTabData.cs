@@ -1,0 +1,6 @@
+namespace VALLAREX.DiagnosticLayer.EventTabFile
+{
+    public class EventTabData
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace VALLAREX.DiagnosticLayer.InternInfo
+{
+    public partial class InternInfoManager
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace VALLAREX.DiagnosticLayer.RuntimeData
+{
+    public class DIWAKeyFigues
+    {
+    }
+}

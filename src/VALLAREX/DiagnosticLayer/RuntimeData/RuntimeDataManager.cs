@@ -1,0 +1,6 @@
+namespace VALLAREX.DiagnosticLayer.RuntimeData
+{
+    public partial class RuntimeDataManager
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace VALLAREX.DiagnosticLayer.SPconfiguration
+{
+    public partial class DIWASPManager
+    {
+    }
+}

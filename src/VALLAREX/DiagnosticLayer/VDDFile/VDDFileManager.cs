@@ -1,0 +1,6 @@
+namespace VALLAREX.DiagnosticLayer.VDDFile
+{
+    public partial class VDDFileManager
+    {
+    }
+}
