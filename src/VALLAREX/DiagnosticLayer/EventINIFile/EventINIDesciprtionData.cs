@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace VALLAREX.DiagnosticLayer.EventINIFile
 {
     /// <summary>The description texts of one event (fault) of a control unit.</summary>
@@ -13,7 +15,8 @@ namespace VALLAREX.DiagnosticLayer.EventINIFile
 
         public string FaultType { get; set; }
 
-        public string SystemDescription { get; set; }
+        /// <summary>The system values recorded with the event.</summary>
+        public List<SystemDescriptionEntrie> SystemDescription { get; set; } = new List<SystemDescriptionEntrie>();
 
         public string SetConditions { get; set; }
 
@@ -26,5 +29,15 @@ namespace VALLAREX.DiagnosticLayer.EventINIFile
         public string Instruction { get; set; }
 
         public string VersionsInformation { get; set; }
+    }
+
+    /// <summary>One system value recorded with an event: its identifier, meaning and unit.</summary>
+    public class SystemDescriptionEntrie
+    {
+        public string Identifier { get; set; }
+
+        public string Description { get; set; }
+
+        public string Unit { get; set; }
     }
 }

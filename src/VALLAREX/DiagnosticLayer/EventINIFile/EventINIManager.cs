@@ -11,7 +11,8 @@ namespace VALLAREX.DiagnosticLayer.EventINIFile
     /// A section is named [hardware/code] or, for a description that differs in one project,
     /// [hardware/project/code], with hardware an ECUHardwareTyp name, project a ProjectTyp name
     /// and code the event code in hex (location * 256 + type). Its keys are the names of the
-    /// texts of EventINIDesciprtionData (FaultLocation=..., FaultType=... ).
+    /// texts of EventINIDesciprtionData (FaultLocation=..., FaultType=... ) and
+    /// SystemDescription1, SystemDescription2 ... = "identifier;description;unit".
     /// </summary>
     public partial class EventINIManager
     {
@@ -44,7 +45,15 @@ namespace VALLAREX.DiagnosticLayer.EventINIFile
 
             result.FaultLocation = GetText(section, "FaultLocation", defaultText, replaceList);
             result.FaultType = GetText(section, "FaultType", defaultText, replaceList);
-            result.SystemDescription = GetText(section, "SystemDescription", defaultText, replaceList);
+            for (int i = 1; section.ContainsKey("SystemDescription" + i); i++)
+            {
+                string[] parts = section["SystemDescription" + i].Split(';');
+                SystemDescriptionEntrie entrie = new SystemDescriptionEntrie();
+                entrie.Identifier = parts[0].Trim();
+                entrie.Description = parts.Length > 1 ? parts[1].Trim() : "";
+                entrie.Unit = parts.Length > 2 ? parts[2].Trim() : "";
+                result.SystemDescription.Add(entrie);
+            }
             result.SetConditions = GetText(section, "SetConditions", defaultText, replaceList);
             result.TestConditions = GetText(section, "TestConditions", defaultText, replaceList);
             result.SystemResponse = GetText(section, "SystemResponse", defaultText, replaceList);
