@@ -115,11 +115,6 @@ namespace VALLAREX.BasicApplicationLayer.Converter
             {
                 return value.ToString("#,0", CultureInfo.CurrentCulture);
             }
-
-            public static string FormatToThousand(double value)
-            {
-                return value.ToString("#,0", CultureInfo.CurrentCulture);
-            }
         }
 
         /// <summary>

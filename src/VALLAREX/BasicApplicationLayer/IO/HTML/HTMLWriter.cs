@@ -75,7 +75,6 @@ namespace VALLAREX.BasicApplicationLayer.IO.HTML
             {
                 case Valignment.Top: return " valign=\"top\"";
                 case Valignment.Middle: return " valign=\"middle\"";
-                case Valignment.Bottom: return " valign=\"bottom\"";
                 case Valignment.Baseline: return " valign=\"baseline\"";
                 case Valignment.topBORl: return " valign=\"top\"";
                 case Valignment.bottomBORl: return " valign=\"bottom\"";
@@ -209,11 +208,6 @@ namespace VALLAREX.BasicApplicationLayer.IO.HTML
         {
             return "<a href=\"" + link + "\" target=\"_blank\"><img src=\"" + imageSource + "\" alt=\"" + text + "\" title=\"" + text
                 + "\" border=\"" + border + "\"></a>";
-        }
-
-        public static string TagLink(string link, string imageSource, string text)
-        {
-            return TagLink(link, imageSource, text, 0);
         }
 
         /// <summary>Link showing the given HTML (text or image) that opens in the target frame.</summary>
@@ -350,38 +344,39 @@ namespace VALLAREX.BasicApplicationLayer.IO.HTML
         }
 
         /// <summary>
-        /// Table with a column width, inner border, cell spacing and cell padding (a negative value
-        /// leaves the attribute out).
+        /// Table with a width for every column (percent of the table), cell padding, cell spacing
+        /// and row height in pixels; a negative value leaves the attribute out.
         /// </summary>
         public static StringBuilder Table(HtmlTabField[,] fields, int border, int cellpadding, int width, bool percent,
-            int columnWidth, int innerBorder, int cellspacing, int innerPadding)
+            int columnWidth, int padding, int spacing, int rowHeight)
         {
-            return WriteTable(fields, border, cellpadding, width, percent, null, null, null, null, columnWidth, innerBorder, cellspacing, innerPadding, null);
+            return WriteTable(fields, border, cellpadding, width, percent, null, null, null, null, columnWidth, padding, spacing, rowHeight, null);
         }
 
         public static StringBuilder Table(HtmlTabField[,] fields, int border, int cellpadding, int width, bool percent,
-            int columnWidth, int innerBorder, int cellspacing, int innerPadding, HtmlTabSpecialRow[] specialRows)
+            int columnWidth, int padding, int spacing, int rowHeight, HtmlTabSpecialRow[] specialRows)
         {
-            return WriteTable(fields, border, cellpadding, width, percent, null, null, null, specialRows, columnWidth, innerBorder, cellspacing, innerPadding, null);
+            return WriteTable(fields, border, cellpadding, width, percent, null, null, null, specialRows, columnWidth, padding, spacing, rowHeight, null);
         }
 
+        /// <summary>As above, with merged cells and a border when showBorder is set.</summary>
         public static StringBuilder Table(HtmlTabField[,] fields, int border, int cellpadding, int width, bool percent, HtmlTabMergeRow[] mergeRows,
-            int columnWidth, int innerBorder, int cellspacing, int innerPadding, bool showBorder)
+            int columnWidth, int padding, int spacing, int rowHeight, bool showBorder)
         {
             return WriteTable(fields, showBorder ? Math.Max(border, 1) : border, cellpadding, width, percent, mergeRows, null, null, null,
-                columnWidth, innerBorder, cellspacing, innerPadding, null);
+                columnWidth, padding, spacing, rowHeight, null);
         }
 
         public static StringBuilder Table(HtmlTabField[,] fields, int border, int cellpadding, int width, bool percent, List<HTMLTabRowMerger> mergers,
-            int columnWidth, int innerBorder, int cellspacing, int innerPadding, bool showBorder)
+            int columnWidth, int padding, int spacing, int rowHeight, bool showBorder)
         {
             return WriteTable(fields, showBorder ? Math.Max(border, 1) : border, cellpadding, width, percent, null, mergers, null, null,
-                columnWidth, innerBorder, cellspacing, innerPadding, null);
+                columnWidth, padding, spacing, rowHeight, null);
         }
 
         private static StringBuilder WriteTable(HtmlTabField[,] fields, int border, int cellpadding, int width, bool percent,
             HtmlTabMergeRow[] mergeRows, List<HTMLTabRowMerger> mergers, List<HTMLTableBodyArea> bodyAreas, HtmlTabSpecialRow[] specialRows,
-            int columnWidth, int innerBorder, int cellspacing, int innerPadding, string id)
+            int columnWidth, int padding, int spacing, int rowHeight, string id)
         {
             StringBuilder sb = new StringBuilder();
             if (fields == null)
@@ -407,9 +402,9 @@ namespace VALLAREX.BasicApplicationLayer.IO.HTML
                 sb.Append(" id=\"" + id + "\"");
             if (width > 0)
                 sb.Append(" width=\"" + WidthValue(width, percent) + "\"");
-            sb.Append(" border=\"" + Math.Max(border, innerBorder < 0 ? 0 : innerBorder) + "\"");
-            sb.Append(" cellpadding=\"" + (innerPadding >= 0 ? innerPadding : cellpadding) + "\"");
-            sb.Append(" cellspacing=\"" + (cellspacing >= 0 ? cellspacing : 0) + "\"");
+            sb.Append(" border=\"" + border + "\"");
+            sb.Append(" cellpadding=\"" + (padding >= 0 ? padding : cellpadding) + "\"");
+            sb.Append(" cellspacing=\"" + (spacing >= 0 ? spacing : 0) + "\"");
             sb.Append(">\r\n");
 
             for (int r = 0; r < rows; r++)
@@ -425,7 +420,7 @@ namespace VALLAREX.BasicApplicationLayer.IO.HTML
                         if (specialRow.row == r)
                             special = specialRow.rowcode;
 
-                sb.Append("<tr>");
+                sb.Append(rowHeight > 0 ? "<tr height=\"" + rowHeight + "\">" : "<tr>");
                 if (special != null)
                 {
                     sb.Append(special);
@@ -472,7 +467,7 @@ namespace VALLAREX.BasicApplicationLayer.IO.HTML
             if (field.format.width > 0)
                 td.Append(" width=\"" + WidthValue(field.format.width, field.format.prozent) + "\"");
             else if (columnWidth > 0 && colspan == 1)
-                td.Append(" width=\"" + columnWidth + "\"");
+                td.Append(" width=\"" + columnWidth + "%\"");
             td.Append(ClassAttribute(field.format.classe));
             td.Append(StyleAttribute(field.format.classe, ""));
             td.Append(">");

@@ -37,7 +37,6 @@ namespace VALLAREX.BasicApplicationLayer.IO.HTML
         None,
         Top,
         Middle,
-        Bottom,
         Baseline,
         topBORl,
         bottomBORl,

@@ -13,7 +13,7 @@ namespace VALLAREX.BasicApplicationLayer.IO.Logging
         private static readonly object fileLock = new object();
 
         /// <summary>The log file written to.</summary>
-        public static string LogFilename
+        private static string LogFilename
         {
             get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Logs", "VALLAREX.log"); }
         }
