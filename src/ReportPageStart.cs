@@ -11,7 +11,7 @@ namespace VALLAREX.ReportingFramework.Pages
     /// Writes the frameset start page. The left frame holds the content list and the right frame
     /// opens the first page the user has both selected and may access.
     /// </summary>
-    public class ReportPageStart : ReportPage
+    public class ReportPageStart : DIWA3.ReportPage
     {
         string FilenamePageStart = "";
         string PathHTMLReport = "";
