@@ -86,7 +86,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3_E2
 				objLogger.Log(ex);
 				ReportPageResult configurationPageReportPageResult = new ReportPageResult();
 				// Any exception here is reported as an IO error, whatever its actual type.
-				configurationPageReportPageResult.PageState = VALLAREX.ReportingFramework.ReportPageState.PageIOError;
+				configurationPageReportPageResult.PageState = VALLAREX.ReportingFramework.Pages.ReportPageState.PageIOError;
 				configurationPageReportPageResult.Message = ex.Message.ToString();
 				configurationPageReportPageResult.ResultIsValid = false;
 				return configurationPageReportPageResult;
