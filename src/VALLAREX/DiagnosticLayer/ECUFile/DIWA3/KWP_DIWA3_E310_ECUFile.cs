@@ -39,6 +39,8 @@ namespace VALLAREX.DiagnosticLayer.ECUFile
         [DataMember] public SmartBoxInfo SmartBoxInfoData { get; set; }
         [DataMember] public KWP_DIWA3_UploadInformationDataField UploadInformationData { get; set; }
         [DataMember] public GPScoordinates GPS { get; set; }
+        /// <summary>The configurable digital signals (same layout as the E200's), shown by the configuration page.</summary>
+        [DataMember] public KWP_DIWA3_E200_DigitalIODataField DigitalIO { get; set; }
     }
 
     public partial class ECUFileData
