@@ -71,7 +71,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3
                 if (dataObject.SIDData.DataIsValid)
                 {
                     EOLManager objEOLManager = new EOLManager();
-                    EOLConfiguration EOLdataObject = objEOLManager.GetEOLData(dataObject.SIDData.SIDValues, Defines.ProjectTyp.DIWA3);
+                    EOLConfiguration EOLdataObject = objEOLManager.GetEOLData(dataObject.SIDData.SIDValues, DiagnosticLayer.Defines.ProjectTyp.DIWA3);
                     // The status header is built before the data check, so icon, version and
                     // validity appear even when the table is replaced by the no-data message.
                     CreateEOLStatusCode(EOLdataObject);
