@@ -135,8 +135,8 @@ namespace VALLAREX.DiagnosticLayer.ECUFile.SubClasses
         [DataMember] public string DataSetInfo { get; set; }
         [DataMember] public string DatasetEngineInfo { get; set; }
         [DataMember] public string DatasetVehicleInfo { get; set; }
-        /// <summary>The data set memory, read by ECUData.GetValues from base address 0x405E00.</summary>
-        [DataMember] public byte[] IntelHex { get; set; }
+        /// <summary>The data set memory as Intel HEX text, read by ECUData.GetValues from base address 0x405E00.</summary>
+        [DataMember] public string IntelHex { get; set; }
     }
 
     /// <summary>The history (trace) entries of the unit.</summary>
