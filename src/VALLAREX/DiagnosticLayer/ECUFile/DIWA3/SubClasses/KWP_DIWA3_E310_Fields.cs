@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Runtime.Serialization;
+using VALLAREX.DiagnosticLayer.AdaptionData;
 using VALLAREX.DiagnosticLayer.Defines;
 
 namespace VALLAREX.DiagnosticLayer.ECUFile.SubClasses
@@ -120,12 +121,14 @@ namespace VALLAREX.DiagnosticLayer.ECUFile.SubClasses
 
     /// <summary>
     /// Adaption values of a DIWA3 E310 unit, by the name of the adaption value (e.g.
-    /// "Shift_PA_1_2_M0"); DIWAAdaptionManager turns them into a DIWAAdaptionAnalysis.
+    /// "Shift_PA_1_2_M0", "ShiftCounter_1_2_M0", "TransmissionSlip_Gear1"), and the rating the
+    /// unit gave a pressure value; DIWAAdaptionManager turns them into a DIWAAdaptionAnalysis.
     /// </summary>
     [DataContract]
     public class KWP_DIWA3_E310_ECUAdaptionDataField : ECUField
     {
         [DataMember] public Dictionary<string, double> Values { get; set; } = new Dictionary<string, double>();
+        [DataMember] public Dictionary<string, DIWAAdaptionStatus> States { get; set; } = new Dictionary<string, DIWAAdaptionStatus>();
     }
 
     /// <summary>The data set of the unit: its descriptions and the data set memory image.</summary>
