@@ -189,7 +189,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3
                     // The centre alignment is set after the format is copied in, so only this cell
                     // is changed. Doing it the other way round would be overwritten by the format
                     // assignment.
-                    ht[0, 1].format.align = HtmlStyle.Alignment.center;
+                    ht[0, 1].format.align = Alignment.center;
                     ht[0, 2].format = Constant.FormatHLegendBlueBright;
                     ht[0, 3].format = Constant.FormatHLegendBlueBright;
                     ht[0, 4].format = Constant.FormatHLegendBlueBright;
@@ -272,7 +272,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3
                     ht[28, 1].format = Constant.FormatHLegendBlueBright;
                     // As with row 0, the alignment must follow the format assignment, or it would
                     // be lost.
-                    ht[28, 1].format.align = HtmlStyle.Alignment.center;
+                    ht[28, 1].format.align = Alignment.center;
                     ht[28, 2].format = Constant.FormatHLegendBlueBright;
                     ht[28, 3].format = Constant.FormatHLegendBlueBright;
                     ht[28, 4].format = Constant.FormatHLegendBlueBright;
@@ -646,7 +646,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3
                     this.strHTMLCodeContent = HTMLWriter.CreateMessage(
                         rm.GetString("Adapt_NoData"),
                         VALLAREX.ReportingFramework.ResourceReportFilenames.FilenameImageInfo,
-                        HtmlStyle.Message.info).ToString();
+                        HtmlStyle.info).ToString();
                 }
             }
             catch (Exception ex)
@@ -657,7 +657,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3
                 this.strHTMLCodeContent = HTMLWriter.CreateMessage(
                     rm.GetString("Adapt_Error"),
                     VALLAREX.ReportingFramework.ResourceReportFilenames.FilenameImageAttention,
-                    HtmlStyle.Message.info).ToString();
+                    HtmlStyle.info).ToString();
             }
         }
         /// <summary>

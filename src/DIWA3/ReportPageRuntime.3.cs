@@ -269,7 +269,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3
             Chart.FileManager.ImageFormat = ImageFormat.Png;
             // The charting library's application licence value is assigned to every chart built
             // here.
-            Chart.Application = VALLAREX.Global.Constant.dotNetChartingLicense;
+            Chart.Application = VALLAREX.BasicApplicationLayer.IO.HTML.Constant.dotNetChartingLicense;
             return Chart;
         }
     }

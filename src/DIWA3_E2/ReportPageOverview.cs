@@ -3,7 +3,6 @@ using System.Net;
 using VALLAREX.BasicApplicationLayer.IO.HTML;
 using VALLAREX.BasicApplicationLayer.Settings;
 using VALLAREX.DiagnosticLayer.Defines;
-using VALLAREX.ReportingFramework.Properties;
 using VALLAREX.BasicApplicationLayer.Defines;
 using VALLAREX.DiagnosticLayer.ECUFile;
 using System;
