@@ -16,7 +16,6 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5H
 {
     public partial class ReportPageRuntime : ReportPage
     {
-        XMLReader xmlTextaccessBDaxels;
 
         /// <summary>
         /// Create the navigation panel for the html report file. Exp. the figures Use in Runtme Datasets  file.
