@@ -15,6 +15,7 @@ namespace VALLAREX.DiagnosticLayer.DIWAServiceReport
         {
             DIWAServiceReportData data = new DIWAServiceReportData();
             data.OriginalDataObject = ecuData;
+            data.DataIsValid = ecuData.DataIsValid;
             data.DateTime = ecuData.DateTime;
             data.User = ecuData.User;
             // As in the ECU report's header: tool name and tool version.
