@@ -5,14 +5,14 @@ namespace VALLAREX.DiagnosticLayer.AdaptionData
     public partial class DIWAAdaptionManager
     {
         /// <summary>
-        /// Adaption analysis of a DIWA5 unit: its adaption values evaluated like every DIWA unit's.
+        /// Adaption analysis of a DIWA5 unit: its adaption block decoded and evaluated like every DIWA unit's.
         /// Data not flagged valid give an analysis that is not valid either.
         /// </summary>
         public DIWAAdaptionAnalysis GetDIWAAdaptionAnalysis(KWP_DIWA5_ECUAdaptionDataField adaptionData)
         {
             if (adaptionData == null || !adaptionData.DataIsValid)
                 return new DIWAAdaptionAnalysis();
-            return GetDIWAAdaptionAnalysis(adaptionData.AdaptionValues);
+            return GetDIWAAdaptionAnalysis(adaptionData.Values);
         }
 
         /// <summary>
@@ -23,7 +23,7 @@ namespace VALLAREX.DiagnosticLayer.AdaptionData
         {
             if (adaptionData == null || !adaptionData.DataIsValid)
                 return new DIWA5HybridAdaptionAnalysis();
-            return GetDIWA5HybridAdaptionAnalysis(adaptionData.AdaptionValues);
+            return GetDIWA5HybridAdaptionAnalysis(adaptionData.Values);
         }
     }
 }

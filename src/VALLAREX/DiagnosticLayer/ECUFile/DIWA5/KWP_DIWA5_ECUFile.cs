@@ -92,7 +92,7 @@ namespace VALLAREX.DiagnosticLayer.ECUFile
         public KWP_DIWA5_ECUUploadInfoDataField UploadInformationData { get; set; }
 
         [DataMember]
-        public KWP_DIWA5_ECUSmartBoxInfoDataField SmartBoxInfoData { get; set; }
+        public SmartBoxInfo SmartBoxInfoData { get; set; }
 
         [DataMember]
         public GPScoordinates GPS { get; set; }

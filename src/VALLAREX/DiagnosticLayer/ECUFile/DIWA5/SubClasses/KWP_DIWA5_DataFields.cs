@@ -128,22 +128,8 @@ namespace VALLAREX.DiagnosticLayer.ECUFile.SubClasses
         /// <summary>Version of the runtime data layout, shown in the runtime page's status.</summary>
         [DataMember] public int Version { get; set; }
         [DataMember] public Dictionary<int, RuntimeDataField> DataFields { get; set; } = new Dictionary<int, RuntimeDataField>();
-        [DataMember] public KWP_DIWA5_ECUE200RuntimeDataField E200RuntimeData { get; set; }
-    }
-
-    /// <summary>The E200 runtime block: counters and times, read by position.</summary>
-    [DataContract]
-    public class KWP_DIWA5_ECUE200RuntimeDataField : ECUField
-    {
-        [DataMember] public List<KWP_DIWA5_E200RuntimeValue> DataFields { get; set; } = new List<KWP_DIWA5_E200RuntimeValue>();
-    }
-
-    /// <summary>One E200 runtime value (a count, or a time in seconds).</summary>
-    [DataContract]
-    public class KWP_DIWA5_E200RuntimeValue
-    {
-        [DataMember] public bool DataIsValid { get; set; }
-        [DataMember] public long Value { get; set; }
+        /// <summary>The E200 runtime block (counters and times, read by position), as in an E200 unit.</summary>
+        [DataMember] public KWP_DIWA3_E200_EcuRuntimeDataField E200RuntimeData { get; set; }
     }
 
     /// <summary>Local and service identifier answers (LID/SID) and the oil level trend.</summary>
@@ -186,18 +172,20 @@ namespace VALLAREX.DiagnosticLayer.ECUFile.SubClasses
         [DataMember] public List<HistoryDataValue> HistoryData { get; set; } = new List<HistoryDataValue>();
     }
 
-    /// <summary>Adaption values of a DIWA5 unit, evaluated by DIWAAdaptionManager.</summary>
+    /// <summary>Adaption block of a DIWA5 unit, decoded and evaluated by DIWAAdaptionManager.</summary>
     [DataContract]
     public class KWP_DIWA5_ECUAdaptionDataField : ECUField
     {
-        [DataMember] public List<DIWAAdaptionValue> AdaptionValues { get; set; } = new List<DIWAAdaptionValue>();
+        /// <summary>The raw adaption values as read from the unit, in the unit's order.</summary>
+        [DataMember] public List<int> Values { get; set; } = new List<int>();
     }
 
-    /// <summary>Adaption values of a DIWA5 hybrid unit, evaluated by DIWAAdaptionManager's hybrid analysis.</summary>
+    /// <summary>Adaption block of a DIWA5 hybrid unit, decoded and evaluated by DIWAAdaptionManager's hybrid analysis.</summary>
     [DataContract]
     public class KWP_DIWA5H_ECUAdaptionDataField : ECUField
     {
-        [DataMember] public List<DIWAAdaptionValue> AdaptionValues { get; set; } = new List<DIWAAdaptionValue>();
+        /// <summary>The raw adaption values as read from the unit, in the unit's order.</summary>
+        [DataMember] public List<int> Values { get; set; } = new List<int>();
     }
 
     /// <summary>CAN scourcer: which CAN messages the unit received from which sources.</summary>
@@ -227,13 +215,5 @@ namespace VALLAREX.DiagnosticLayer.ECUFile.SubClasses
         /// <summary>Free text; line breaks are stored as "upLINEfeed".</summary>
         [DataMember] public string UserInformation { get; set; }
         [DataMember] public string MileageDashBoard { get; set; }
-    }
-
-    /// <summary>Data of the smart box (telematics unit) read with the ECU.</summary>
-    [DataContract]
-    public class KWP_DIWA5_ECUSmartBoxInfoDataField : ECUField
-    {
-        /// <summary>Mileage in metres.</summary>
-        [DataMember] public long Mileage { get; set; }
     }
 }
