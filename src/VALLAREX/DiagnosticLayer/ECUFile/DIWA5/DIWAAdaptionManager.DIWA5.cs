@@ -14,16 +14,5 @@ namespace VALLAREX.DiagnosticLayer.AdaptionData
                 return new DIWAAdaptionAnalysis();
             return GetDIWAAdaptionAnalysis(adaptionData.Values);
         }
-
-        /// <summary>
-        /// Adaption analysis of a DIWA5 hybrid unit. Data not flagged valid give an analysis that
-        /// is not valid either.
-        /// </summary>
-        public DIWA5HybridAdaptionAnalysis GetDIWAAdaptionAnalysis(KWP_DIWA5H_ECUAdaptionDataField adaptionData)
-        {
-            if (adaptionData == null || !adaptionData.DataIsValid)
-                return new DIWA5HybridAdaptionAnalysis();
-            return GetDIWA5HybridAdaptionAnalysis(adaptionData.Values);
-        }
     }
 }
