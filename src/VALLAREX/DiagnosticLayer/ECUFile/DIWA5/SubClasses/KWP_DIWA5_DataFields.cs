@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Runtime.Serialization;
+using VALLAREX.DiagnosticLayer.Defines;
 
 namespace VALLAREX.DiagnosticLayer.ECUFile.SubClasses
 {
