@@ -19,7 +19,7 @@ using VALLAREX.DiagnosticLayer.ID12.Connections;
 using VALLAREX.DiagnosticLayer.ID12.Packages;
 using VALLAREX.DiagnosticLayer.ID12.PackageList;
 using VALLAREX.DiagnosticLayer.ID12.API;
-using VALLAREX.DiagnosticLayer.ECUFile.ECUFileData.ECUFileDataUpload;
+using static VALLAREX.DiagnosticLayer.ECUFile.ECUFileData.ECUFileDataUpload;
 using VALLAREX.DiagnosticLayer.RuntimeData;
 using VALLAREX.DiagnosticLayer.ECUFile.SubClasses;
 using VALLAREX.DiagnosticLayer.DrivingAnalysing;
@@ -1047,7 +1047,7 @@ namespace VALLAREX.ReportingFramework.Pages.DrivingAnalysis
                 string[] tempYUnits = null;
                 // Group 10 fields are charted on the X axis even when XCollect does not mark the
                 // axis as used.
-                if (field.XCollect == RuntimeFieldAxisTyp.IsUsedOnThisAxis || field.Group == 10)
+                if (field.XCollect == 1 || field.Group == 10)
                 {
                     dataArrayX = RuntimeHelpers.GetXcollect(field);
                     labelXYField = xmlTextaccessBDaxels.GetLanguageNodeBD("BDdata", "Id" + field.ID.ToString("X4"), "LabelFieldX", "?");
@@ -1072,7 +1072,7 @@ namespace VALLAREX.ReportingFramework.Pages.DrivingAnalysis
                         }
                     }
                 }
-                if (field.YCollect == RuntimeFieldAxisTyp.IsUsedOnThisAxis)
+                if (field.YCollect == 1)
                 {
                     dataArrayY = RuntimeHelpers.GetYcollect(field);
                     labelXYField = xmlTextaccessBDaxels.GetLanguageNodeBD("BDdata", "Id" + field.ID.ToString("X4"), "LabelFieldY", "?");

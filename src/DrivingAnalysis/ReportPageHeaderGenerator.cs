@@ -699,7 +699,7 @@ namespace VALLAREX.ReportingFramework.Pages.DrivingAnalysis
             {
                 HeaderTitleString.Append(HTMLWriter.TagLink(LinkHelpFileString,
                     string.Concat("File:///", Path.Combine(PathImages, IconInfoWithLinkFilenameString)),
-                    "Zenririx Diagnostic Help", HTMLWriter.Target.Blank));
+                    "Zenririx Diagnostic Help", Target.Blank));
 
             }
             else

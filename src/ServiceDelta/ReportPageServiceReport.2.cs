@@ -10,8 +10,6 @@ using VALLAREX.DiagnosticFramework.BusinessEntity.DataRecordingBrick;
 using VALLAREX.DiagnosticFramework.BusinessEntity.DataRecordingBrick.Enum;
 using VALLAREX.DiagnosticFramework.BusinessEntity.Snapshot;
 using VALLAREX.Localization;
-using VALLAREX.ReportingFramework.Pages.ServiceDelta.Base;
-using VALLAREX.ReportingFramework.Pages.ServiceDelta.Item;
 using VALLAREX.ReportingFramework.Resources;
 using VALLAREX.ReportingFramework.Structs;
 using CHART = dotnetCHARTING.WinForms;

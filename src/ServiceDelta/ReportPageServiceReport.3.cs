@@ -2322,13 +2322,13 @@ namespace VALLAREX.ReportingFramework.Pages.ServiceDelta
                         if (VehilceA.ServiceClassification.SORTclassification.DataIsValid == true)
                         {
                             string tmpText = "";
-                            // A cycle value not listed here leaves the cell empty. UnknownZyklus
+                            // A cycle value not listed here leaves the cell empty. NoValue
                             // shows n.a.
-                            if (VehilceA.ServiceClassification.SORTclassification.SortCycle == SortZyklus.HeavyUrbanZyklus) tmpText = rm.GetString("SR_HeavyUrban");
-                            if (VehilceA.ServiceClassification.SORTclassification.SortCycle == SortZyklus.LightUrbanZyklus) tmpText = rm.GetString("SR_LightUrban");
-                            if (VehilceA.ServiceClassification.SORTclassification.SortCycle == SortZyklus.SubUrbanZyklus) tmpText = rm.GetString("SR_SubUrban");
-                            if (VehilceA.ServiceClassification.SORTclassification.SortCycle == SortZyklus.InterCityZyklus) tmpText = rm.GetString("SR_InterCity");
-                            if (VehilceA.ServiceClassification.SORTclassification.SortCycle == SortZyklus.UnknownZyklus) tmpText = "n.a.";
+                            if (VehilceA.ServiceClassification.SORTclassification.SortCycle == SortZyklus.HeavyUrban) tmpText = rm.GetString("SR_HeavyUrban");
+                            if (VehilceA.ServiceClassification.SORTclassification.SortCycle == SortZyklus.LightUrban) tmpText = rm.GetString("SR_LightUrban");
+                            if (VehilceA.ServiceClassification.SORTclassification.SortCycle == SortZyklus.SubUrban) tmpText = rm.GetString("SR_SubUrban");
+                            if (VehilceA.ServiceClassification.SORTclassification.SortCycle == SortZyklus.InterCity) tmpText = rm.GetString("SR_InterCity");
+                            if (VehilceA.ServiceClassification.SORTclassification.SortCycle == SortZyklus.NoValue) tmpText = "n.a.";
 
                             tablehtml[row_Temperature_descr, 2].value = tmpText.ToString();
                             tablehtml[row_Temperature_descr, 2].format = Constant.FormatValueBright;

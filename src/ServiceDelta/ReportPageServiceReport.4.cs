@@ -8,7 +8,6 @@ using System.Drawing;
 
 using VALLAREX.BasicApplicationLayer.IO;
 using VALLAREX.BasicApplicationLayer.IO.HTML;
-using VALLAREX.ReportingFramework.Pages.BasicFunctions;
 using VALLAREX.DiagnosticLayer.DIWAServiceReport;
 using VALLAREX.DiagnosticLayer.RuntimeData;
 using VALLAREX.DiagnosticLayer.ECUFile;

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using VALLAREX.BasicApplicationLayer.Configuration;
 using VALLAREX.BasicApplicationLayer.Helpers;
 using VALLAREX.BasicApplicationLayer.IO.Excel;
+using VALLAREX.BasicApplicationLayer.IO.HTML;
 using VALLAREX.BasicApplicationLayer.IO.XML;
 using VALLAREX.BasicApplicationLayer.Localization;
 using VALLAREX.BasicApplicationLayer.Registration;
@@ -27,11 +28,8 @@ using System.Data.SqlClient;
 
 namespace VALLAREX.ReportingFramework.Pages.ServiceDelta
 {
-    public class ReportPageServiceReport:ReportPage
+    public partial class ReportPageServiceReport:ReportPage
     {
-        XMLReader xmlTextaccessBDaxels;
-        private string ImagesPath;
-        private int RunID;
 
         /// <summary>
         /// Builds the HTML for one runtime field across the fleet. Each entry in RuntimeData
