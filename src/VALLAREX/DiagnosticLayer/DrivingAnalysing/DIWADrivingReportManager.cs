@@ -132,15 +132,25 @@ namespace VALLAREX.DiagnosticLayer.DrivingAnalysing
         private DriveReadout Read(ECUFileData.ECUFileDataUpload.ECU ecu)
         {
             DriveReadout readout = new DriveReadout();
-            if (ecu == null || ecu.Object == null)
+            if (ecu == null)
             {
                 return readout;
             }
 
-            ReadDIWA6_UDS(ecu.Object, readout);
-            ReadDIWA5(ecu.Object, readout);
-            ReadDIWA5H(ecu.Object, readout);
-            ReadDIWA3_E310(ecu.Object, readout);
+            // the unit's header; a family reader adds the file's own header, path, name and runtime fields
+            readout.Available = true;
+            readout.DateTime = ecu.UploadDate;
+            readout.User = ecu.Operator ?? "";
+            readout.Software = ecu.Software ?? "";
+            readout.Dataset = ecu.DataSet ?? "";
+
+            if (ecu.Object != null)
+            {
+                ReadDIWA6_UDS(ecu.Object, readout);
+                ReadDIWA5(ecu.Object, readout);
+                ReadDIWA5H(ecu.Object, readout);
+                ReadDIWA3_E310(ecu.Object, readout);
+            }
             readout.Mileage = ecu.Mileage.ToString("N0") + " km";
             return readout;
         }
