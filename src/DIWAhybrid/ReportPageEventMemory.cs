@@ -2000,9 +2000,9 @@ namespace VALLAREX.ReportingFramework.Pages.DIWAhybrid
             // 123456 m shows "123 km". Negative values and Int32.MaxValue show dashes.
             if (milage < Int32.MaxValue && milage >= 0)
             {
-                if (Unit == Units.kilometer)
+                if (Unit == Units.SI)
                     strRet = Converter.sFormat.FormatToThousand(milage / 1000) + " km";
-                if (Unit == Units.mile)
+                if (Unit == Units.US)
                 {
                     double dMi = Converter.UnitTransformations.MileageSI2US((milage / 1000), -9.999999e+06);
                     // The conversion returns the given fallback value on failure, and that value
@@ -2010,14 +2010,14 @@ namespace VALLAREX.ReportingFramework.Pages.DIWAhybrid
                     if (dMi == -9.999999e+06) strRet = "---- mi";
                     else strRet = Converter.sFormat.FormatToThousand((int)dMi) + " mi";
                 }
-                if (Unit == Units.meter)
+                if (Unit == Units.Expert)
                     strRet = Converter.sFormat.FormatToThousand(milage) + " m";
             }
             else
             {
-                if (Unit == Units.kilometer) strRet = "---- km";
-                if (Unit == Units.mile) strRet = "---- mi";
-                if (Unit == Units.meter) strRet = "---- m";
+                if (Unit == Units.SI) strRet = "---- km";
+                if (Unit == Units.US) strRet = "---- mi";
+                if (Unit == Units.Expert) strRet = "---- m";
             }
             return strRet;
         }
