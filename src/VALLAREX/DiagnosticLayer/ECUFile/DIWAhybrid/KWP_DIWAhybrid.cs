@@ -50,13 +50,13 @@ namespace VALLAREX.DiagnosticLayer.ECUFile
         public DIWAhybrid_IdentificationData IdentificationData { get; set; } = new DIWAhybrid_IdentificationData();
 
         [DataMember]
-        public KWP_IdentDataScalingList IdentificationDataScalingList { get; set; } = new KWP_IdentDataScalingList();
+        public KWP_DIWAhybrid_ECUIdentScalingDataField IdentificationDataScalingList { get; set; } = new KWP_DIWAhybrid_ECUIdentScalingDataField();
 
         [DataMember]
-        public KWP_UploadInformationData UploadInformationData { get; set; } = new KWP_UploadInformationData();
+        public KWP_DIWAhybrid_ECUUploadInfoDataField UploadInformationData { get; set; } = new KWP_DIWAhybrid_ECUUploadInfoDataField();
 
         [DataMember]
-        public KWP_ServiceData ServiceData { get; set; } = new KWP_ServiceData();
+        public KWP_DIWAhybrid_ECUServiceDataField ServiceData { get; set; } = new KWP_DIWAhybrid_ECUServiceDataField();
     }
 
     public partial class ECUFileData

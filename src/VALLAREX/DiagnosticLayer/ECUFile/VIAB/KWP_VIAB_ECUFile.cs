@@ -43,13 +43,13 @@ namespace VALLAREX.DiagnosticLayer.ECUFile
         public string BasicPath { get; set; }
 
         [DataMember]
-        public KWP_EventMemory EventMemory { get; set; } = new KWP_EventMemory();
+        public KWP_VIAB_ECUEventDataField EventMemory { get; set; } = new KWP_VIAB_ECUEventDataField();
 
         [DataMember]
-        public KWP_IdentificationData IdentificationData { get; set; } = new KWP_IdentificationData();
+        public KWP_VIAB_ECUIdentDataField IdentificationData { get; set; } = new KWP_VIAB_ECUIdentDataField();
 
         [DataMember]
-        public KWP_IdentDataScalingList IdentificationDataScalingList { get; set; } = new KWP_IdentDataScalingList();
+        public KWP_VIAB_ECUIdentScalingDataField IdentificationDataScalingList { get; set; } = new KWP_VIAB_ECUIdentScalingDataField();
     }
 
     public partial class ECUFileData
