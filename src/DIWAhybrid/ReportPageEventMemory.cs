@@ -85,7 +85,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWAhybrid
             {
                 // The header generator is stored in a field because CreateEventMemContent rebuilds
                 // the header through it with the status block added.
-                objPageHeaderGen = new ReportPageHeaderGenerator(ReportContentPages.EventMemory, dataObject);
+                objPageHeaderGen = new ReportPageHeaderGenerator(ReportContentPages.EventMem, dataObject);
                 strHTMLCodeHeader = this.objPageHeaderGen.GetHeaderHTMLTab();
                 this.CreateEventMemContent(dataObject);
                 // CreateEventMemContent swallows its own exceptions into an error message. The

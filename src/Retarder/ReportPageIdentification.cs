@@ -46,7 +46,7 @@ namespace VALLAREX.ReportingFramework.Pages.Retarder
             ReportPageResult result;
             try
             {
-                objPageHeaderGen = new ReportPageHeaderGenerator(ReportContentPages.IdentPage, dataObject);
+                objPageHeaderGen = new ReportPageHeaderGenerator(ReportContentPages.Identification, dataObject);
                 // The header goes into strHTMLCodeHeader, which WriteHTMLPage puts above the
                 // content, so it must be set before the page is written.
                 string TempHTMLwriter = objPageHeaderGen.GetHeaderHTMLTab(); // Gets the Html Header

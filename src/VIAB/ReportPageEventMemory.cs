@@ -75,7 +75,7 @@ namespace VALLAREX.ReportingFramework.Pages.VIAB
             {
                 // The header is built once here and built again inside CreateEventMemContent with
                 // the memory-status block added.
-                objPageHeaderGen = new ReportPageHeaderGenerator(ReportContentPages.ErrorMem, dataObject);
+                objPageHeaderGen = new ReportPageHeaderGenerator(ReportContentPages.EventMemory, dataObject);
                 strHTMLCodeHeader = objPageHeaderGen.GetHeaderHTMLTab();
                 CreateEventMemContent(dataObject);
                 WriteHTMLPage(strFilenamePage, strHTMLCodeContent);

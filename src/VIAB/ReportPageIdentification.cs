@@ -57,7 +57,7 @@ namespace VALLAREX.ReportingFramework.Pages.VIAB
             {
                 this.objPageHeaderGen =
                         new ReportPageHeaderGenerator(
-                        ReportContentPages.PageIdentification,
+                        ReportContentPages.Identification,
                         dataObject);
 
                 this.strHTMLCodeHeader =

@@ -63,7 +63,7 @@ namespace VALLAREX.ReportingFramework.Pages.VIAB
             try
             {
                 // create general header for frames navigation  
-                objPageHeaderGen = new ReportPageHeaderGenerator(ReportContentPages.AllContent_Overview, dataObject);
+                objPageHeaderGen = new ReportPageHeaderGenerator(ReportContentPages.Overview, dataObject);
                 // The header must be set before WriteHTMLPage, which emits strHTMLCodeHeader ahead
                 // of the content.
                 strHTMLCodeHeader = objPageHeaderGen.GetHeaderHTMLTab(); 
