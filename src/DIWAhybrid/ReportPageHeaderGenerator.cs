@@ -49,7 +49,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWAhybrid
 		/// is called once for the title row and once for the info table, so each header runs this
 		/// twice.
 		/// </summary>
-		private VALLAREX.ReportingFramework.Pages.DIWAhybrid.PageHeaderTab GetHeaderTab()
+		private VALLAREX.ReportingFramework.Pages.PageHeaderTab GetHeaderTab()
 		{
 			PageHeaderTab tabHeader = new PageHeaderTab();
 			tabHeader.bDate = "Date";
@@ -244,7 +244,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWAhybrid
 		/// </summary>
 		private string GetHeaderTitleCode()
 		{
-			VALLAREX.ReportingFramework.Pages.DIWAhybrid.PageHeaderTab pageHeaderTab = GetHeaderTab();
+			VALLAREX.ReportingFramework.Pages.PageHeaderTab pageHeaderTab = GetHeaderTab();
 			StringBuilder sb = new StringBuilder("");
 			sb.Append(HTMLWriter.TagTable(100, -6));
 			sb.Append(HTMLWriter.TagTableTR(Alignment.Left, Valignment.Middle));
