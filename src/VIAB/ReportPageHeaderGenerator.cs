@@ -267,7 +267,7 @@ namespace VALLAREX.ReportingFramework.Pages.VIAB
             if (FileNameMapping.CheckFile(pageH.HelpLinkRef))
                 result.Append(HTMLWriter.TagLink(pageH.HelpLinkRef,
                     "File:///" + Path.Combine(PathImages, pageH.HelpLinkImageSource),
-                    "Zenririx Diagnostic Help"));
+                    "Zenririx Diagnostic Help", 0));
             else
                 result.Append(HTMLWriter.TagImg("File:///" + Path.Combine(PathImages, ResourceReportFilenames.FilenameImageInfoDisactive), "Zenririx diagnostic help is not available!"));
             result.Append(HTMLWriter.TagTableTDEnd());
