@@ -16,6 +16,7 @@ using System.Drawing.Printing;
 
 
 using dotnetCHARTING.WinForms;
+using VALLAREX.BasicApplicationLayer.IO.HTML;
 
 
 

@@ -14,6 +14,7 @@ using VALLAREX.DiagnosticLayer.ECUFile.SubClasses;
 using VALLAREX.DiagnosticLayer.ECUFile.Export;
 using VALLAREX.BasicApplicationLayer.Diagnostic.ECUFile;
 using VALLAREX.GemBoxLayer;
+using VALLAREX.BasicApplicationLayer.IO.HTML;
 
 namespace VALLAREX.ReportingFramework.Pages.DIWA5H
 {
