@@ -6,9 +6,12 @@ namespace VALLAREX.DiagnosticLayer.AdaptionData
     /// pressures (PA, PR) with their rating, the shift pressure curves, per mass class the braking
     /// counter and pressures, and the slip per gear. Status is the worst rating of all pressures.
     /// The family parts fill it in their DIWAAdaptionManager.GetDIWAAdaptionAnalysis overloads.
+    /// Without adaption data (parameterless constructor) DataIsValid is false and Status NotAvailable.
     /// </summary>
     public class DIWAAdaptionAnalysis
     {
+        public bool DataIsValid { get; set; }
+
         public DIWAAdaptionStatus Status { get; set; } = DIWAAdaptionStatus.NotAvailable;
 
         /// <summary>Speed classes S0 to S7 of mass class M0, for units that store them.</summary>
