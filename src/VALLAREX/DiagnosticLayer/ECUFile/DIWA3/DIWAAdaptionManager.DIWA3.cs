@@ -71,6 +71,7 @@ namespace VALLAREX.DiagnosticLayer.AdaptionData
                 }
             }
 
+            analysis.DataIsValid = true;
             analysis.Status = worst;
             return analysis;
         }
