@@ -6,7 +6,6 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3
     using System.Text;
     using System.Resources;
     //---------------
-    using VALLAREX.BasicApplicationLayer.Exceptions;
     using VALLAREX.BasicApplicationLayer.IO.Logging;
     using VALLAREX.BasicApplicationLayer.IO.HTML;
     using VALLAREX.BasicApplicationLayer.IO;

@@ -6,7 +6,6 @@ using System.Resources;
 using VALLAREX.BasicApplicationLayer.Defines;
 using VALLAREX.BasicApplicationLayer.IO;
 using VALLAREX.BasicApplicationLayer.IO.HTML;
-using VALLAREX.BasicApplicationLayer.Logging;
 using VALLAREX.DiagnosticLayer.AdaptionData;
 using VALLAREX.DiagnosticLayer.ECUFile;
 

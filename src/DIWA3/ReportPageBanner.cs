@@ -3,9 +3,6 @@ using System.Text;
 using System.IO;
 
 using VALLAREX.BasicApplicationLayer.IO.HTML;
-using VALLAREX.BasicApplicationLayer.Diagnostic;
-using VALLAREX.BasicApplicationLayer.Text;
-using VALLAREX.BasicApplicationLayer.XML;
 
 
 namespace VALLAREX.ReportingFramework.Pages.DIWA3

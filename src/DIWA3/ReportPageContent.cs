@@ -7,13 +7,9 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3
     using System.Text;
     using VALLAREX.BasicApplicationLayer.Defines;
     using VALLAREX.BasicApplicationLayer.IO.HTML;
-    using VALLAREX.BasicApplicationLayer.Localization;
-    using VALLAREX.BasicApplicationLayer.Logger;
     using VALLAREX.BasicApplicationLayer.Security;
     using VALLAREX.BasicApplicationLayer.Settings;
     using VALLAREX.DiagnosticLayer.Defines;
-    using VALLAREX.DiagnosticLayer.FaultCode;
-    using VALLAREX.DiagnosticLayer.ReferenceData;
 
 
     /// <summary>

@@ -5,14 +5,11 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3
     using System.Resources;
     using VALLAREX.BasicApplicationLayer.Defines;
     using VALLAREX.BasicApplicationLayer.IO.HTML;
-    using VALLAREX.BasicApplicationLayer.Localization;
-    using VALLAREX.BasicApplicationLayer.Logger;
     using VALLAREX.BasicApplicationLayer.Security;
     using VALLAREX.BasicApplicationLayer.Settings;
     using VALLAREX.DiagnosticLayer.Defines;
     using VALLAREX.DiagnosticLayer.ECUFile;
     using VALLAREX.DiagnosticLayer.VDDFile;
-    using VALLAREX.ReportingFramework.Charts.DIWA3Chart;
 
     /// <summary>
     /// Class for creating the HTML report page. 

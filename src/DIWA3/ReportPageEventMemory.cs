@@ -9,21 +9,17 @@ using System.Drawing.Imaging;
 
 using VALLAREX.BasicApplicationLayer.IO.HTML;
 using VALLAREX.BasicApplicationLayer.IO;
-using VALLAREX.BasicApplicationLayer.Logger;
 using VALLAREX.BasicApplicationLayer.Defines;
 using VALLAREX.BasicApplicationLayer.Converter;
 using VALLAREX.BasicApplicationLayer.Settings;
 using VALLAREX.BasicApplicationLayer.Security;
 using VALLAREX.ReportingFramework;
-using VALLAREX.ReportingFramework.Chart;
-using VALLAREX.ReportingFramework.Pages.DIWA;
 
 //Layers
 using VALLAREX.BasicApplicationLayer;
 using VALLAREX.DiagnosticLayer.Defines;
 using VALLAREX.DiagnosticLayer.ECUFile;
 using VALLAREX.DiagnosticLayer.InternInfo;
-using VALLAREX.DiagnosticLayer.PromptReportingInfo;
 using VALLAREX.DiagnosticLayer.EventINIFile;
 using VALLAREX.ReportingFramework.Pages.DIWA3;
 

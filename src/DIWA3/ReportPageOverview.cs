@@ -13,7 +13,6 @@ using VALLAREX.BasicApplicationLayer.Security;
 using VALLAREX.BasicApplicationLayer.Converter;
 
 using VALLAREX.DiagnosticLayer.Defines;
-using VALLAREX.DiagnosticLayer.Settings;
 using VALLAREX.DiagnosticLayer.RuntimeData;
 using VALLAREX.DiagnosticLayer.ECUFile;
 using VALLAREX.DiagnosticLayer.ECUFile.SubClasses;

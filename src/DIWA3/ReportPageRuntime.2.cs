@@ -8,7 +8,6 @@ using dotnetCHARTING.WinForms;
 using VALLAREX.BasicApplicationLayer.Converter;
 using VALLAREX.BasicApplicationLayer.IO.XML;
 using VALLAREX.BasicApplicationLayer.IO.HTML;
-using VALLAREX.DiagnosticLayer.ECUFile.ConstantsTypes;
 using VALLAREX.DiagnosticLayer.ECUFile.SubClasses;
 using VALLAREX.DiagnosticLayer.RuntimeData;
 using VALLAREX.BasicApplicationLayer.Settings;

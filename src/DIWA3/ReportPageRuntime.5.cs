@@ -1,9 +1,7 @@
 using System;
 using System.Resources;
-using VALLAREX.BasicApplicationLayer.Diagnostics;
 using VALLAREX.BasicApplicationLayer.IO;
 using VALLAREX.BasicApplicationLayer.IO.HTML;
-using VALLAREX.BasicApplicationLayer.IO.Report;
 using VALLAREX.BasicApplicationLayer.Security;
 using VALLAREX.BasicApplicationLayer.Settings;
 using VALLAREX.DiagnosticLayer.Defines;

@@ -7,7 +7,6 @@ using System.Resources;
 using VALLAREX.DiagnosticLayer.ECUFile.SubClasses;
 using VALLAREX.BasicApplicationLayer.IO.HTML;
 using VALLAREX.BasicApplicationLayer.Settings;
-using VALLAREX.BasicApplicationLayer.Logging;
 using VALLAREX.BasicApplicationLayer.IO.XML;
 using VALLAREX.BasicApplicationLayer.IO;
 using VALLAREX.BasicApplicationLayer.Security;

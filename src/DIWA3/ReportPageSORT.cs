@@ -5,7 +5,6 @@ using System.Drawing.Imaging;
 using System.IO;
 using VALLAREX.BasicApplicationLayer.IO.HTML;
 using VALLAREX.BasicApplicationLayer.Settings;
-using VALLAREX.BasicApplicationLayer.TextDB;
 using VALLAREX.DiagnosticLayer.ECUFile;
 using VALLAREX.DiagnosticLayer.ECUFile.SubClasses;
 

@@ -1,10 +1,8 @@
 using System;
 using System.Resources;
 using System.Text;
-using VALLAREX.BasicApplicationLayer.Diagnostics;
 using VALLAREX.BasicApplicationLayer.IO;
 using VALLAREX.BasicApplicationLayer.IO.HTML;
-using VALLAREX.BasicApplicationLayer.IO.Report;
 using VALLAREX.BasicApplicationLayer.Settings;
 using VALLAREX.DiagnosticLayer.Defines;
 using VALLAREX.DiagnosticLayer.ECUFile;

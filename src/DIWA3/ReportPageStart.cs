@@ -3,9 +3,7 @@ using System.IO;
 using System.Text;
 using VALLAREX.BasicApplicationLayer.IO.HTML;
 using VALLAREX.BasicApplicationLayer.Settings;
-using VALLAREX.BasicApplicationLayer.Settings.Sets;
 using VALLAREX.BasicApplicationLayer.Security;
-using VALLAREX.BasicApplicationLayer.CustomDataTypes.ECUFile;
 
 namespace VALLAREX.ReportingFramework.Pages.DIWA3
 {

@@ -6,13 +6,11 @@ using System.Drawing;
 
 using VALLAREX.BasicApplicationLayer;
 using VALLAREX.BasicApplicationLayer.IO;
-using VALLAREX.BasicApplicationLayer.Database;
 using VALLAREX.BasicApplicationLayer.Security;
 using VALLAREX.BasicApplicationLayer.IO.Logging;
 using VALLAREX.BasicApplicationLayer.IO.HTML;
 
 using VALLAREX.DiagnosticLayer.ECUFile;
-using VALLAREX.DiagnosticLayer.ECUFile.Protocols;
 using VALLAREX.DiagnosticLayer.ECUFile.SubClasses;
 
 

@@ -5,7 +5,6 @@ using VALLAREX.BasicApplicationLayer.Defines;
 using VALLAREX.BasicApplicationLayer.IO.HTML;
 using VALLAREX.BasicApplicationLayer.Security;
 using VALLAREX.BasicApplicationLayer.Settings;
-using VALLAREX.ReportingFramework.Helper;
 using VALLAREX.DiagnosticLayer.AdaptionData;
 using VALLAREX.DiagnosticLayer.ECUFile;
 

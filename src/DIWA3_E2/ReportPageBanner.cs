@@ -4,7 +4,6 @@ using System.Text;
 using System.Diagnostics;
 using VALLAREX.BasicApplicationLayer.IO.HTML;
 
-using VALLAREX.ReportingFramework.DM;
 
 namespace VALLAREX.ReportingFramework.Pages.DIWA3_E2
 {

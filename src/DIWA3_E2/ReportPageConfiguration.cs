@@ -6,8 +6,6 @@ using VALLAREX.BasicApplicationLayer.IO.HTML;
 using VALLAREX.BasicApplicationLayer.Settings;
 using VALLAREX.DiagnosticLayer.ECUFile;
 using VALLAREX.DiagnosticLayer.ECUFile.SubClasses;
-using VALLAREX.DiagnosticLayer.ECU;
-using VALLAREX.DiagnosticLayer.Measurement;
 
 namespace VALLAREX.ReportingFramework.Pages.DIWA3_E2
 {

@@ -7,7 +7,6 @@ using VALLAREX.BasicApplicationLayer.IO.HTML;
 using VALLAREX.BasicApplicationLayer.Security;
 using VALLAREX.BasicApplicationLayer.Settings;
 
-using VALLAREX.ReportingFramework.DM;
 
 namespace VALLAREX.ReportingFramework.Pages.DIWA3_E2
 {

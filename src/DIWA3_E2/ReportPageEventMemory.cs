@@ -13,7 +13,6 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3_E2
     using VALLAREX.BasicApplicationLayer.Defines;
     using VALLAREX.BasicApplicationLayer.IO.HTML;
     using VALLAREX.BasicApplicationLayer.Settings;
-    using VALLAREX.DiagnosticLayer.DiagnosticFile.Subclasses;
     using VALLAREX.DiagnosticLayer.ECUFile;
     using VALLAREX.DiagnosticLayer.ECUFile.SubClasses;
     using VALLAREX.DiagnosticLayer.E200;

@@ -4,7 +4,6 @@ using VALLAREX.BasicApplicationLayer.IO.HTML;
 using VALLAREX.DiagnosticLayer.ECUFile;
 using VALLAREX.DiagnosticLayer.ECUFile.SubClasses;
 using VALLAREX.DiagnosticLayer.RuntimeData;
-using VALLAREX.BasicApplicationLayer.Helper;
 using VALLAREX.BasicApplicationLayer.Settings;
 
 

@@ -1,12 +1,9 @@
 using System;
 using System.IO;
 using VALLAREX.BasicApplicationLayer.IO.HTML;
-using VALLAREX.BasicApplicationLayer.Logging;
 using VALLAREX.BasicApplicationLayer.Settings;
 using VALLAREX.DiagnosticLayer.ECUFile;
-using VALLAREX.DiagnosticLayer.ECUFile.SP;
 using VALLAREX.DiagnosticLayer.ECUFile.SubClasses;
-using VALLAREX.DiagnosticLayer.Measurement.ISO9141;
 using VALLAREX.DiagnosticLayer.SPconfiguration;
 
 

@@ -5,7 +5,6 @@ using VALLAREX.DiagnosticLayer.RuntimeData;
 using VALLAREX.BasicApplicationLayer;
 using VALLAREX.BasicApplicationLayer.Settings;
 using VALLAREX.ReportingFramework.Pages;
-using VALLAREX.BasicApplicationLayer.Diagnostics;
 using VALLAREX.BasicApplicationLayer.IO;
 using VALLAREX.BasicApplicationLayer.IO.XML;
 using VALLAREX.BasicApplicationLayer.IO.HTML;

@@ -8,8 +8,6 @@ using VALLAREX.DiagnosticLayer.Defines;
 using VALLAREX.DiagnosticLayer.ECUFile;
 using VALLAREX.DiagnosticLayer.RuntimeData;
 using VALLAREX.ReportingFramework.Properties;
-using VALLAREX.ReportingFramework.Properties.Localization;
-using VALLAREX.ReportingFramework.Properties.Localization.HTML;
 
 namespace VALLAREX.ReportingFramework.Pages.DIWA3_E2
 {

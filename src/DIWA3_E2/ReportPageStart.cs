@@ -4,8 +4,6 @@ using System.Text;
 using VALLAREX.BasicApplicationLayer.IO.HTML;
 using VALLAREX.BasicApplicationLayer.Settings;
 using VALLAREX.ReportingFramework.Properties;
-using VALLAREX.ReportingFramework.Properties.Localization;
-using VALLAREX.ReportingFramework.Properties.Localization.HTML;
 
 namespace VALLAREX.ReportingFramework.Pages.DIWA3_E2
 {

@@ -4,19 +4,11 @@ using System.Windows.Forms;
 using System.IO;
 using System.Drawing;
 
-using VALLAREX.RemoteAppManagement;
-using VALLAREX.BasicApplicationLayer.Datasets;
-using VALLAREX.BasicApplicationLayer.Debugging;
-using VALLAREX.BasicApplicationLayer.Datasets.DiagnosticDeviceErrorMemory;
-using VALLAREX.BasicApplicationLayer.Datasets.DiagnosticDeviceFreezeFrame;
 using VALLAREX.BasicApplicationLayer.IO;
-using VALLAREX.BasicApplicationLayer.IO.Formats;
 using VALLAREX.BasicApplicationLayer.IO.Logging;
 using VALLAREX.BasicApplicationLayer.IO.HTML;
 using VALLAREX.BasicApplicationLayer.Security;
 
-using VALLAREX.ReportingFramework.ContentControl;
-using VALLAREX.ReportingFramework.Tables.ECU;
 
 using VALLAREX.Localization.Resources;
 

@@ -6,7 +6,6 @@ using System.IO;
 
 using VALLAREX.DiagnosticLayer.ECUFile;
 using VALLAREX.DiagnosticLayer.AdaptionData;
-using VALLAREX.BasicApplicationLayer.Report;
 using VALLAREX.BasicApplicationLayer.IO;
 using VALLAREX.BasicApplicationLayer.IO.HTML;
 using VALLAREX.BasicApplicationLayer.Settings;

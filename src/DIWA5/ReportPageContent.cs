@@ -5,7 +5,6 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5
     using System.Resources;
     using System.Text;
     using VALLAREX.BasicApplicationLayer.IO.HTML;
-    using VALLAREX.BasicApplicationLayer.Logging;
     using VALLAREX.BasicApplicationLayer.Security;
     using VALLAREX.BasicApplicationLayer.Settings;
     using VALLAREX.ReportingFramework;

@@ -7,7 +7,6 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5
     using System.Windows.Forms;
     using VALLAREX.BasicApplicationLayer.Defines;
     using VALLAREX.BasicApplicationLayer.IO.HTML;
-    using VALLAREX.BasicApplicationLayer.Logging;
     using VALLAREX.BasicApplicationLayer.Settings;
     using VALLAREX.DiagnosticLayer.Defines;
     using VALLAREX.DiagnosticLayer.ECUFile;

@@ -12,7 +12,6 @@ using VALLAREX.BasicApplicationLayer.IO.HTML;
 using VALLAREX.BasicApplicationLayer.Settings;
 using VALLAREX.DiagnosticLayer.Defines;
 using VALLAREX.DiagnosticLayer.ECUFile;
-using VALLAREX.ReportingFramework.UserInterface.Windows;
 	
 namespace VALLAREX.ReportingFramework.Pages.DIWA5
 {

@@ -6,13 +6,9 @@ using System.Resources;
 using System.Reflection;
 
 using VALLAREX.BasicApplicationLayer.Defines;
-using VALLAREX.BasicApplicationLayer.Drawing;
-using VALLAREX.BasicApplicationLayer.IO.CSV;
 using VALLAREX.BasicApplicationLayer.IO.HTML;
 using VALLAREX.BasicApplicationLayer.Security;
 using VALLAREX.BasicApplicationLayer.Settings;
-using VALLAREX.DiagnosticLayer.DataTypes;
-using VALLAREX.ReportingFramework.Resources;
 using VALLAREX.DiagnosticLayer.ECUFile;
 using VALLAREX.DiagnosticLayer.ECUFile.SubClasses;
 

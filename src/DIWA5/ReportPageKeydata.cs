@@ -1,14 +1,10 @@
 using System;
 using System.Text;
 
-using VALLAREX.DiagnosticLayer.CANProtocol;
 using VALLAREX.BasicApplicationLayer.IO.HTML;
 using VALLAREX.BasicApplicationLayer.Settings;
-using VALLAREX.BasicApplicationLayer.CRCHandling;
 using VALLAREX.Localization;
 
-using VALLAREX.DiagnosticLayer.DataTypes.Diagnostic;
-using VALLAREX.DiagnosticLayer.ServiceLayer.Results;
 using VALLAREX.BasicApplicationLayer.IO;
 using VALLAREX.DiagnosticLayer.ECUFile;
 using VALLAREX.BasicApplicationLayer.IO.XML;

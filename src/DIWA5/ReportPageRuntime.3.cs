@@ -5,30 +5,12 @@ using System.Resources;
 using System.Windows.Forms;
 
 using VALLAREX.DiagnosticLayer.ECUFile;
-using VALLAREX.DiagnosticLayer.ECUFile.Factory;
 using VALLAREX.DiagnosticLayer.ECUFile.SubClasses;
 using VALLAREX.DiagnosticLayer.RuntimeData;
-using VALLAREX.ReportingFramework.XMLData;
 using VALLAREX.BasicApplicationLayer.IO;
 using VALLAREX.BasicApplicationLayer.IO.HTML;
-using VALLAREX.Diagnostic;
-using VALLAREX.BasicApplicationLayer.Data.Unit.ECUElement;
-using VALLAREX.BasicApplicationLayer.Data.Unit;
 using VALLAREX.BasicApplicationLayer.Converter;
-using VALLAREX.BasicApplicationLayer.Logger;
 using VALLAREX.BasicApplicationLayer.Settings;
-using VALLAREX.BDFileData.BDFile;
-using VALLAREX.BDFileData.BDFile.Factory;
-using VALLAREX.BDFileData.BDFile.Sections;
-using VALLAREX.BDFileData.BDFile.Sections.ServiceInterface;
-using VALLAREX.BDFileData.BDFile.Sections.DataItems;
-using VALLAREX.BDFileData.BDFile.Sections.DataItems.RowDefinition;
-using VALLAREX.BDFileData.BDFile.Sections.ServiceData;
-using VALLAREX.BDFileData.BDFile.Sections.MultiplexerInterface;
-using VALLAREX.BDFileData.BDFile.Sections.MultiplexerData;
-using VALLAREX.BDFileData.Data;
-using VALLAREX.BDFileData.Data.ECUElement;
-using VALLAREX.BDFileData.Data.ECUElement.StructuredElement;
 
 namespace VALLAREX.ReportingFramework.Pages.DIWA5
 {

@@ -2,15 +2,12 @@ using System;
 using System.Windows.Forms;
 using System.Resources;
 
-using VALLAREX.BasicApplicationLayer.Language;
-using VALLAREX.BasicApplicationLayer.Exceptions;
 using VALLAREX.BasicApplicationLayer.IO.HTML;
 
 using VALLAREX.DiagnosticLayer.Defines;
 using VALLAREX.DiagnosticLayer.ECUFile;
 using VALLAREX.DiagnosticLayer.ECUFile.SubClasses;
 
-using VALLAREX.ReportingFramework.ProductInformation;
 
 namespace VALLAREX.ReportingFramework.Pages.DIWA5
 {

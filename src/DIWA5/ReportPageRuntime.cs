@@ -10,7 +10,6 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5
     using dotnetCHARTING;
 
     using VALLAREX.BasicApplicationLayer.Settings;
-    using VALLAREX.BasicApplicationLayer.Logger;
     using VALLAREX.BasicApplicationLayer.IO;
     using VALLAREX.BasicApplicationLayer.IO.XML;
     using VALLAREX.BasicApplicationLayer.IO.HTML;

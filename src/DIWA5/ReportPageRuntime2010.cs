@@ -10,7 +10,6 @@ using VALLAREX.DiagnosticLayer.ECUFile.SubClasses;
 using VALLAREX.DiagnosticLayer.RuntimeData;
 using VALLAREX.BasicApplicationLayer.Settings;
 using VALLAREX.BasicApplicationLayer.IO.XML;
-using VALLAREX.BasicApplicationLayer.IO.OutputPage;
 using VALLAREX.BasicApplicationLayer.IO.HTML;
 using VALLAREX.BasicApplicationLayer.Converter;
 

@@ -12,7 +12,6 @@ using VALLAREX.DiagnosticLayer.ECUFile;
 using VALLAREX.BasicApplicationLayer.Settings;
 using VALLAREX.DiagnosticLayer;
 using VALLAREX.BasicApplicationLayer;
-using VALLAREX.DiagnosticLayer.ECUFile.Interfaces;
 
 namespace VALLAREX.ReportingFramework.Pages.DIWA5
 {

@@ -5,9 +5,7 @@ using System.Net;
 using System.Text;
 
 
-using VALLAREX.BasicApplicationLayer.Exceptions;
 using VALLAREX.BasicApplicationLayer.IO.HTML;
-using VALLAREX.BasicApplicationLayer.Reporting;
 using VALLAREX.BasicApplicationLayer.Security;
 using VALLAREX.DiagnosticLayer.Defines;
 using VALLAREX.DiagnosticLayer.ECUFile;

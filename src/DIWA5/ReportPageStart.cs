@@ -7,7 +7,6 @@ using VALLAREX.BasicApplicationLayer.Settings;
 using System.Windows.Forms;
 using VALLAREX.DiagnosticLayer;
 using VALLAREX.BasicApplicationLayer;
-using VALLAREX.DiagnosticLayer.ECUFile.Interfaces;
 
 
 namespace VALLAREX.ReportingFramework.Pages.DIWA5

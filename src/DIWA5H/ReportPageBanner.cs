@@ -3,8 +3,6 @@ using System.IO;
 using System.Text;
 using VALLAREX.BasicApplicationLayer.IO.HTML;
 
-using VALLAREX.ReportingFramework.Localization;
-using VALLAREX.DiagnosticFramework;
 
 namespace VALLAREX.ReportingFramework.Pages.DIWA5H
 {

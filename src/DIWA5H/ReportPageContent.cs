@@ -5,7 +5,6 @@ using System.Text;
 using VALLAREX.BasicApplicationLayer.Defines;
 using VALLAREX.BasicApplicationLayer.IO.HTML;
 using VALLAREX.BasicApplicationLayer.Settings;
-using VALLAREX.BasicApplicationLayer.Common;
 using VALLAREX.BasicApplicationLayer.Security;
 using VALLAREX.DiagnosticLayer.ECUFile;
 

@@ -10,19 +10,8 @@ using System.Globalization;
 using System.Threading;
 using VALLAREX.Localization.Resources;
 using VALLAREX.BasicApplicationLayer.Settings;
-using VALLAREX.DiagnosticLayer.Datapool;
 using VALLAREX.BasicApplicationLayer.Converter;
-using VALLAREX.DiagnosticLayer.ParameterSelection;
-using VALLAREX.DiagnosticLayer.DTO;
-using VALLAREX.DiagnosticLayer.Setters.ParameterSetting;
-using VALLAREX.DiagnosticLayer.ECUVocabulary.ECUFile;
-using VALLAREX.DiagnosticLayer.BusinessLayer.Datapools;
 using VALLAREX.DiagnosticLayer.ECUFile;
-using VALLAREX.DiagnosticLayer.BusinessLayer.EventMemory;
-using VALLAREX.DiagnosticLayer.BusinessLayer.VMGMain;
-using VALLAREX.DiagnosticLayer.BusinessLayer.StopTimeCounters;
-using VALLAREX.DiagnosticLayer.ECUIntelligence.StopTimeUtilities;
-using VALLAREX.DiagnosticLayer.ECUIntelligence.IOTestUtilities;
   
 
 namespace VALLAREX.ReportingFramework.Pages.DIWA5H

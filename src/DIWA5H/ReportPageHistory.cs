@@ -145,15 +145,15 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5H
                             // is passed to the converter as the error marker.
                             if (Settings.Instance.AllSettings.ApplicationSets.Unit == Units.US)
                             {
-                                HistoryItem.MileageProduct = (int)Converter.Converter.UnitTransformations.MileageSI2US((double)HistoryItem.MileageProduct, Constants.i32Error);
-                                HistoryItem.MileageVehicle = (int)Converter.Converter.UnitTransformations.MileageSI2US((double)HistoryItem.MileageVehicle, Constants.i32Error);
+                                HistoryItem.MileageProduct = (int)BasicApplicationLayer.Converter.Converter.UnitTransformations.MileageSI2US((double)HistoryItem.MileageProduct, Constants.i32Error);
+                                HistoryItem.MileageVehicle = (int)BasicApplicationLayer.Converter.Converter.UnitTransformations.MileageSI2US((double)HistoryItem.MileageVehicle, Constants.i32Error);
                             }
                             // Both the error and the not-available sentinel leave the dash
                             // placeholder, and only real readings get thousands formatting.
                             if (HistoryItem.MileageProduct != Constants.i32Error && HistoryItem.MileageProduct != Constants.i32NotAvailable)
-                                mileageProductString = Converter.Converter.sFormat.FormatToThousand(HistoryItem.MileageProduct);
+                                mileageProductString = BasicApplicationLayer.Converter.Converter.sFormat.FormatToThousand(HistoryItem.MileageProduct);
                             if (HistoryItem.MileageVehicle != Constants.i32Error && HistoryItem.MileageVehicle != Constants.i32NotAvailable)
-                                mileageVehicleString = Converter.Converter.sFormat.FormatToThousand(HistoryItem.MileageVehicle);
+                                mileageVehicleString = BasicApplicationLayer.Converter.Converter.sFormat.FormatToThousand(HistoryItem.MileageVehicle);
 
                             TempHTMLHistoryTab[colcounter, 0].value = HistoryItem.EventCounter.ToString();
                             TempHTMLHistoryTab[colcounter, 1].value = dateString;

@@ -3,7 +3,6 @@ using VALLAREX.DiagnosticLayer.ECUFile;
 using System.IO;
 using VALLAREX.BasicApplicationLayer.Settings;
 using VALLAREX.BasicApplicationLayer.Security;
-using VALLAREX.BasicApplicationLayer.Value;
 using VALLAREX.DiagnosticLayer.Defines;
 using VALLAREX.DiagnosticLayer.RuntimeData;
 using System;

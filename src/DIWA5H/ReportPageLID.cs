@@ -6,8 +6,6 @@ using VALLAREX.DiagnosticLayer.SPconfiguration;
 using VALLAREX.BasicApplicationLayer.IO.HTML;
 using VALLAREX.BasicApplicationLayer.Settings;
 using VALLAREX.DiagnosticLayer.ECUFile;
-using VALLAREX.DiagnosticLayer.VCADReader;
-using VALLAREX.DiagnosticLayer.InformationBase.VCADDataClasses;
 using VALLAREX.ReportingFramework.Pages;
 using System.Diagnostics;
 
@@ -354,7 +352,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5H
                 Oilchart.DefaultSeries.Type = SeriesType.Line;
 
                 Oilchart.SeriesCollection.Add(scCol);
-                ((System.Windows.Forms.Control)Oilchart).Size = new Size(width, height);
+                Oilchart.Size = new Size(width, height);
 
 
                 Oilchart2 = CreatDiagramFormating(Oilchart2, rm.GetString("Oil_Fifo20"));
@@ -366,7 +364,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5H
                 Oilchart2.DefaultSeries.Type = SeriesType.Line;
 
                 Oilchart2.SeriesCollection.Add(scCol2);
-                ((System.Windows.Forms.Control)Oilchart2).Size = new Size(width, height);
+                Oilchart2.Size = new Size(width, height);
 
                 //Save the diagrams as images
                 Oilchart.YAxis.Interval = 10;

@@ -6,19 +6,9 @@ using System.IO;
 using System.Net;
 
 using VALLAREX.BasicApplicationLayer.IO;
-using VALLAREX.BasicApplicationLayer.IO.Data;
 using VALLAREX.BasicApplicationLayer.IO.HTML;
 using VALLAREX.BasicApplicationLayer.Converter;
 using VALLAREX.BasicApplicationLayer.Defines;
-using VALLAREX.BasicApplicationLayer.Exceptions;
-using VALLAREX.BasicApplicationLayer.Communication;
-using VALLAREX.BasicApplicationLayer.Communication.CANMessage;
-using VALLAREX.BasicApplicationLayer.Communication.KWP2000Message;
-using VALLAREX.BasicApplicationLayer.Communication.CANLogging;
-using VALLAREX.BasicApplicationLayer.Diagnostics;
-using VALLAREX.BasicApplicationLayer.Diagnostics.Services;
-using VALLAREX.BasicApplicationLayer.Diagnostics.Services.ServicesKWP2000;
-using VALLAREX.BasicApplicationLayer.Diagnostics.TASA;
 using VALLAREX.BasicApplicationLayer.Settings;
 using VALLAREX.BasicApplicationLayer.Security;
 
@@ -28,12 +18,9 @@ using VALLAREX.DiagnosticLayer.RuntimeData;
 using VALLAREX.DiagnosticLayer.ECUFile;
 using VALLAREX.DiagnosticLayer.ECUFile.SubClasses;
 using VALLAREX.DiagnosticLayer.AdaptionData;
-using VALLAREX.DiagnosticLayer.DeviceManager;
 using VALLAREX.DiagnosticLayer.SPconfiguration;
-using VALLAREX.DiagnosticLayer.EventMemory;
 using VALLAREX.DiagnosticLayer.EOL;
 
-using doc = VALLAREX.ReportingFramework.DocFamily_C;
 
 
 

@@ -2,18 +2,12 @@ using System;
 using VALLAREX.BasicApplicationLayer.IO;
 using VALLAREX.BasicApplicationLayer.IO.XML;
 using System.IO;
-using VALLAREX.BasicApplicationLayer.Logging;
 using System.Drawing;
 using VALLAREX.DiagnosticLayer.ECUFile;
-using VALLAREX.DiagnosticLayer.ECUFile.Communication.SubClasses;
-using VALLAREX.BasicApplicationLayer.UI.Styles;
 using System.Windows.Forms;
 using dotnetCHARTING.WinForms;
 using System.Drawing.Printing;
 using VALLAREX.DiagnosticLayer.ECUFile.SubClasses;
-using VALLAREX.DiagnosticLayer.ECUFile.Export;
-using VALLAREX.BasicApplicationLayer.Diagnostic.ECUFile;
-using VALLAREX.GemBoxLayer;
 using VALLAREX.BasicApplicationLayer.IO.HTML;
 
 namespace VALLAREX.ReportingFramework.Pages.DIWA5H

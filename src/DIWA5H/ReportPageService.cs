@@ -5,6 +5,7 @@ using System.Text;
 using VALLAREX.BasicApplicationLayer.IO.HTML;
 using VALLAREX.DiagnosticLayer.Defines;
 using VALLAREX.DiagnosticLayer.ECUFile;
+using VALLAREX.DiagnosticLayer.ECUFile.SubClasses;
 using System.Collections.Generic;
 using Security = VALLAREX.BasicApplicationLayer.Security;
 using VALLAREX.BasicApplicationLayer.Security;

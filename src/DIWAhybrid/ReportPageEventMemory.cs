@@ -13,14 +13,9 @@ using VALLAREX.BasicApplicationLayer.Security;
 using VALLAREX.BasicApplicationLayer.Converter;
 using VALLAREX.BasicApplicationLayer.Settings;
 using VALLAREX.BasicApplicationLayer.Defines;
-using VALLAREX.BasicApplicationLayer.Diagnostics.Channel;
-using VALLAREX.BasicApplicationLayer.Diagnostics.Exceptions;
-using VALLAREX.BasicApplicationLayer.Diagnostics.InternalEvents;
 
 using VALLAREX.DiagnosticLayer.ECUFile;
-using VALLAREX.DiagnosticLayer.ECUFile.Units;
 using VALLAREX.DiagnosticLayer.Defines;
-using VALLAREX.DiagnosticLayer.ECUFile.BDFile;
 using VALLAREX.DiagnosticLayer.ECUFile.SubClasses;
 using VALLAREX.DiagnosticLayer.EventINIFile;
 using VALLAREX.DiagnosticLayer.EventTabFile;

@@ -6,7 +6,6 @@ using VALLAREX.BasicApplicationLayer.IO.HTML;
 using VALLAREX.BasicApplicationLayer.Security;
 using VALLAREX.BasicApplicationLayer.Settings;
 using VALLAREX.DiagnosticLayer.ECUFile;
-using VALLAREX.ReportingFramework.Defines;
 using VALLAREX.ReportingFramework.Pages;
 
 namespace VALLAREX.ReportingFramework.Pages.DIWAhybrid

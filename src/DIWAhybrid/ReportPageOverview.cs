@@ -8,8 +8,6 @@ using ReportHelper = VALLAREX.DiagnosticLayer.ECUFile.Helper;
 using VALLAREX.DiagnosticLayer.ECUFile;
 using VALLAREX.BasicApplicationLayer.Settings;
 using VALLAREX.BasicApplicationLayer.Defines;
-using VALLAREX.DiagnosticLayer.ECUFile.Logger;
-using VALLAREX.BasicApplicationLayer.Translation;
 
 namespace VALLAREX.ReportingFramework.Pages.DIWAhybrid
 {

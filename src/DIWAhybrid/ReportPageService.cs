@@ -8,8 +8,6 @@ using VALLAREX.BasicApplicationLayer.IO.HTML;
 using VALLAREX.BasicApplicationLayer.Settings;
 using VALLAREX.BasicApplicationLayer.Defines;
 using VALLAREX.BasicApplicationLayer.Security;
-using VALLAREX.DiagnosticLayer.ECUFile.Logger;
-using VALLAREX.BasicApplicationLayer.Translation;
 
 namespace VALLAREX.ReportingFramework.Pages.DIWAhybrid
 {

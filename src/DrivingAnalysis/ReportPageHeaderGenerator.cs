@@ -9,22 +9,14 @@ using VALLAREX.BasicApplicationLayer.IO.HTML;
 using VALLAREX.DiagnosticLayer.DrivingAnalysing;
 
 using VALLAREX.BasicApplicationLayer.Settings;
-using VALLAREX.DiagnosticLayer.DataReading;
-using VALLAREX.DiagnosticLayer.DataReading.EdcVariant;
 
-using VALLAREX.DiagnosticLayer.DTCs;
 
-using VALLAREX.DiagnosticLayer.Singleton;
 
-using VALLAREX.DiagnosticLayer.DataAnalysing;
-using VALLAREX.DiagnosticLayer.IO.Reading.TXDDefine.ASCII.Generic;
 
 
 using VALLAREX.Localization.Resources;
  
-using VALLAREX.Localization.Dictionary;
 
-using VALLAREX.ReportingFramework.Texts;
 
  
 

@@ -4,8 +4,6 @@ using System.Text;
 using System.IO;
 using VALLAREX.ReportingFramework;
 using VALLAREX.Localization.Resources;
-using VALLAREX.BasicApplicationLayer.IO.Text;
-using VALLAREX.BasicApplicationLayer.Generic;
 using VALLAREX.BasicApplicationLayer.IO;
 using VALLAREX.BasicApplicationLayer.Security;
 using VALLAREX.BasicApplicationLayer.IO.HTML;

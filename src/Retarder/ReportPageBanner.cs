@@ -3,7 +3,6 @@ using System.IO;
 using System.Text;
 
 using VALLAREX.BasicApplicationLayer.IO.HTML;
-using VALLAREX.BasicApplicationLayer.IO.Log;
 
 namespace VALLAREX.ReportingFramework.Pages.Retarder
 {

@@ -6,7 +6,6 @@ using System.Text;
 
 using VALLAREX.BasicApplicationLayer.IO;
 using VALLAREX.BasicApplicationLayer.IO.HTML;
-using VALLAREX.BasicApplicationLayer.IO.Log;
 using VALLAREX.BasicApplicationLayer.Settings;
 
 using VALLAREX.Localization.Resources;

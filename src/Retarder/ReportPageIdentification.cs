@@ -8,10 +8,7 @@ using VALLAREX;
 using VALLAREX.BasicApplicationLayer.Security;
 using VALLAREX.BasicApplicationLayer.IO.Logging;
 using VALLAREX.BasicApplicationLayer.IO.HTML;
-using VALLAREX.EngineManagementSystem;
 using VALLAREX.DiagnosticLayer;
-using VALLAREX.DiagnosticLayer.SAEJ1939;
-using VALLAREX.DiagnosticLayer.SAEJ1587;
 using VALLAREX.DiagnosticLayer.ECUFile;
 using VALLAREX.DiagnosticLayer.ECUFile.SubClasses;
 

@@ -6,8 +6,6 @@ using dotnetCHARTING;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using VALLAREX.DiagnosticLayer.CommDriver;
-using VALLAREX.DiagnosticLayer.TraceFile;
 using VALLAREX.BasicApplicationLayer;
 using VALLAREX.BasicApplicationLayer.Converter;
 using VALLAREX.BasicApplicationLayer.Defines;
@@ -19,8 +17,6 @@ using VALLAREX.DiagnosticLayer.EventINIFile;
 using VALLAREX.DiagnosticLayer.Defines;
 using VALLAREX.DiagnosticLayer.EventTabFile;
 using VALLAREX.BasicApplicationLayer.IO;
-using VALLAREX.BasicApplicationLayer.Utilities.CodeGenerator;
-using VALLAREX.BasicApplicationLayer.Logging;
 using System.IO;
 
 

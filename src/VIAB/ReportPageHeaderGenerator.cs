@@ -4,18 +4,14 @@ using System.Text;
 using VALLAREX.BasicApplicationLayer.Settings;
 using System.Resources;
 using VALLAREX.Localization.Resources;
-using VALLAREX.DiagnosticLayer.Interfaces;
-using VALLAREX.BasicApplicationLayer.Resources;
 using System.Globalization;
 using System.Net;
 using System.Threading;
 using VALLAREX.BasicApplicationLayer.IO;
 using VALLAREX.BasicApplicationLayer.Converter;
-using VALLAREX.BasicApplicationLayer.ProgressState;
 using System.IO;
 using VALLAREX.DiagnosticLayer.ECUFile;
 using VALLAREX.BasicApplicationLayer.IO.HTML;
-using VALLAREX.DiagnosticLayer.Logging;
 
 namespace VALLAREX.ReportingFramework.Pages.VIAB
 {

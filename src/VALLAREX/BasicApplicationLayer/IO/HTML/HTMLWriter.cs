@@ -210,6 +210,12 @@ namespace VALLAREX.BasicApplicationLayer.IO.HTML
                 + "\" border=\"" + border + "\"></a>";
         }
 
+        /// <summary>Image link that opens in the target frame; the text is its tool tip.</summary>
+        public static string TagLink(string link, string imageSource, string text, Target target)
+        {
+            return TagLink(link, "<img src=\"" + imageSource + "\" alt=\"" + text + "\" title=\"" + text + "\" border=\"0\">", target);
+        }
+
         /// <summary>Link showing the given HTML (text or image) that opens in the target frame.</summary>
         public static string TagLink(string link, string content, Target target)
         {
@@ -328,7 +334,7 @@ namespace VALLAREX.BasicApplicationLayer.IO.HTML
         /// <summary>
         /// Table of the fields: border, cell padding, width (percent or pixels).
         /// </summary>
-        public static StringBuilder Table(HtmlTabField[,] fields, int border, int cellpadding, int width, bool percent)
+        public static StringBuilder Table(this HtmlTabField[,] fields, int border, int cellpadding, int width, bool percent)
         {
             return WriteTable(fields, border, cellpadding, width, percent, null, null, null, null, -1, -1, -1, -1, null);
         }
@@ -539,7 +545,7 @@ namespace VALLAREX.BasicApplicationLayer.IO.HTML
         }
 
         /// <summary>Message line: the image (from the report's Images folder) beside the text.</summary>
-        public static StringBuilder CreateMessage(string message, string imageFilename, HtmlStyle style)
+        public static HTMLString CreateMessage(string message, string imageFilename, HtmlStyle style)
         {
             string image = "File:///" + Path.Combine(FileNameMapping.Instance.PathReports, "Images", imageFilename ?? "");
             StringBuilder sb = new StringBuilder();
@@ -548,10 +554,10 @@ namespace VALLAREX.BasicApplicationLayer.IO.HTML
             sb.Append("<td valign=\"middle\"" + ClassAttribute(style) + StyleAttribute(style, "font-family:Arial;font-size:10pt;") + ">"
                 + message + "</td>");
             sb.Append("</tr></table>\r\n");
-            return sb;
+            return new HTMLString(sb.ToString());
         }
 
-        public static StringBuilder CreateMessage(string message, string imageFilename)
+        public static HTMLString CreateMessage(this string message, string imageFilename)
         {
             return CreateMessage(message, imageFilename, HtmlStyle.None);
         }
