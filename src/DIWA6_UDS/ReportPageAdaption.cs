@@ -40,7 +40,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
         {
             try
             {
-                objPageHeaderGen = new ReportPageHeaderGenerator(ReportContentPages.Page11_Vocabulary, dataObject);
+                objPageHeaderGen = new ReportPageHeaderGenerator(ReportContentPages.Adaption, dataObject);
                 strHTMLCodeHeader = objPageHeaderGen.GetHeaderHTMLTab();
                 // The permission is read on every page build, so the colouring always reflects the
                 // rights at that moment.

@@ -31,7 +31,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
 
             try
             {
-                this.objPageHeaderGen = new ReportPageHeaderGenerator(BasicApplicationLayer.Settings.ReportContentPages.DataSet,
+                this.objPageHeaderGen = new ReportPageHeaderGenerator(BasicApplicationLayer.Settings.ReportContentPages.Dataset,
                                                                       dataObject);
                 this.strHTMLCodeHeader = this.objPageHeaderGen.GetHeaderHTMLTab();
 

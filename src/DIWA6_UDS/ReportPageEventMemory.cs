@@ -84,7 +84,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
         {
             try
             {
-                objPageHeaderGen = new ReportPageHeaderGenerator(ReportContentPages.EventMemory, dataObject);
+                objPageHeaderGen = new ReportPageHeaderGenerator(ReportContentPages.Evenmem, dataObject);
                 strHTMLCodeHeader = objPageHeaderGen.GetHeaderHTMLTab();
                 CreateEventMemContent(dataObject);
  

@@ -34,7 +34,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
         {
             try
             {
-                objPageHeaderGen = new ReportPageHeaderGenerator(ReportContentPages.History, dataObject);
+                objPageHeaderGen = new ReportPageHeaderGenerator(ReportContentPages.HistoryTrace, dataObject);
                 strHTMLCodeHeader = objPageHeaderGen.GetHeaderHTMLTab();
                 CreateHistoryContent(dataObject);
 

@@ -69,7 +69,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
         {
             try
             {
-                objPageHeaderGen = new ReportPageHeaderGenerator(ReportContentPages.PageIdentification, dataObject);
+                objPageHeaderGen = new ReportPageHeaderGenerator(ReportContentPages.Identification, dataObject);
                 strHTMLCodeHeader = objPageHeaderGen.GetHeaderHTMLTab();
 
                 // Each page gets its own tab strip. The strips differ only in which tab is flagged

@@ -42,7 +42,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS {
             try {
                 // The header is generated first, for the LID0B page and from the same ECU file.
                 objPageHeaderGen =
-                    new ReportPageHeaderGenerator(BasicApplicationLayer.Settings.ReportContentPages.ECUtest_Pages_LID0B, dataObject);
+                    new ReportPageHeaderGenerator(BasicApplicationLayer.Settings.ReportContentPages.LID, dataObject);
                 strHTMLCodeHeader = objPageHeaderGen.GetHeaderHTMLTab();
                 // The content must be built before the page is written, because WriteHTMLPage
                 // reads strHTMLCodeContent.

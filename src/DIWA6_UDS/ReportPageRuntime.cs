@@ -56,7 +56,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
         {
             try
             {
-                objPageHeaderGen = new ReportPageHeaderGenerator(ReportContentPages.DiagRuntime_UDS, dataObject);
+                objPageHeaderGen = new ReportPageHeaderGenerator(ReportContentPages.Runtime, dataObject);
                 // The status header is built from the raw version and validity before the shared
                 // header generator wraps it in its tab layout.
                 this.strHTMLCodeHeader = CreateRuntimeStatusCode((int)dataObject.RuntimeData.Version, dataObject.RuntimeData.DataIsValid);

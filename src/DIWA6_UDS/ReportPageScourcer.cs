@@ -53,7 +53,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
             // instead of being thrown to the caller.
             try
             {
-                objPageHeaderGen = new ReportPageHeaderGenerator(ReportContentPages.Scourcer, dataObject);
+                objPageHeaderGen = new ReportPageHeaderGenerator(ReportContentPages.ScourcerTable, dataObject);
                 // The status block is built first because it goes into the page header; the
                 // content table is written separately into strHTMLCodeContent.
                 strHTMLCodeHeader = objPageHeaderGen.GetHeaderHTMLTab(CreateScourcerStatusCode(dataObject.ScourcerData));

@@ -52,7 +52,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
         {
             try
             {
-                objPageHeaderGen = new ReportPageHeaderGenerator(ReportContentPages.ECUHeader, dataObject);
+                objPageHeaderGen = new ReportPageHeaderGenerator(ReportContentPages.ServiceData, dataObject);
                 strHTMLCodeHeader = objPageHeaderGen.GetHeaderHTMLTab();
 
                 CreateServiceContent(dataObject);
