@@ -28,8 +28,10 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
         {
             try
             {
+                ReportingECUdata vehicle = new ReportingECUdata();
+                vehicle.ECUData = dataObject;
                 List<ReportingECUdata> ecuList = new List<ReportingECUdata>();
-                ecuList.Add(new ReportingECUdata(dataObject));
+                ecuList.Add(vehicle);
 
                 // The fleet page reports progress and checks for cancellation on the worker it is
                 // given; this page runs inside the ECU report's own progress steps, so it gets a
