@@ -107,10 +107,8 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
                         objStreamWriterHTMLpage.WriteLine(HTMLWriter.TagFrame(ResourceReportFilenames.FilenamePageServiceData, Target.main));
                         break;
 
-                    // This case uses an image resource name rather than a page file name, unlike
-                    // the other cases.
                     case ReportContentPages.ServiceReport:
-                        objStreamWriterHTMLpage.WriteLine(HTMLWriter.TagFrame(ResourceReportFilenames.FilenameImagehlServiceReport, Target.main));
+                        objStreamWriterHTMLpage.WriteLine(HTMLWriter.TagFrame(ResourceReportFilenames.FilenamePageServiceReport, Target.main));
                         break;
                     case ReportContentPages.Stoptimes:
                         objStreamWriterHTMLpage.WriteLine(HTMLWriter.TagFrame(ResourceReportFilenames.FilenamePageStop, Target.main));
