@@ -585,7 +585,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
             // so the page can find them by relative path.
             Chart.TempDirectory = Path.Combine(strPathHTMLReport, "Runtime");
             Chart.FileManager.ImageFormat = ImageFormat.Png;
-			Chart.Application = Constant.dotNetChartingLicense;
+			Chart.Application = VALLAREX.BasicApplicationLayer.IO.HTML.Constant.dotNetChartingLicense;
            
             return Chart;
         }
