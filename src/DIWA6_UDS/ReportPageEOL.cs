@@ -207,17 +207,17 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
                         strHTMLCodeContent = "<br> <br>" + HTMLWriter.Table(TempEOLTab, 0, 0, 100, true, 40, 1, 80, 5);
                     }
                     else
-                        strHTMLCodeContent = HTMLWriter.CreateMessage(rm.GetString("EOL_NoData"), ResourceReportFilenames.FilenameImageInfo, HtmlStyle.None);
+                        strHTMLCodeContent = HTMLWriter.CreateMessage(rm.GetString("EOL_NoData"), ResourceReportFilenames.FilenameImageInfo, HtmlStyle.None).ToString();
                 }
                 else
-                    strHTMLCodeContent = HTMLWriter.CreateMessage(rm.GetString("EOL_NoData"), ResourceReportFilenames.FilenameImageInfo, HtmlStyle.None);
+                    strHTMLCodeContent = HTMLWriter.CreateMessage(rm.GetString("EOL_NoData"), ResourceReportFilenames.FilenameImageInfo, HtmlStyle.None).ToString();
             }
             catch (Exception ex)
             {
                 this.objLogger.Log(ex);           
                 // Any failure while reading or laying out the data replaces the whole content with
                 // an error notice instead of a partial table.
-                strHTMLCodeContent = HTMLWriter.CreateMessage(rm.GetString("ErrorStatusEvaluation"), ResourceReportFilenames.FilenameImageAttention, HtmlStyle.None);
+                strHTMLCodeContent = HTMLWriter.CreateMessage(rm.GetString("ErrorStatusEvaluation"), ResourceReportFilenames.FilenameImageAttention, HtmlStyle.None).ToString();
             }
         }
 
