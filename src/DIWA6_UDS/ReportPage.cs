@@ -1,10 +1,8 @@
 using System;
 using System.IO;
 using System.Resources;
-using VALLAREX.BasicApplicationLayer.Diagram;
 using VALLAREX.DiagnosticLayer.ECUFile.SubClasses;
 using VALLAREX.BasicApplicationLayer.IO.HTML;
-using VALLAREX.BasicApplicationLayer.Math;
 using System.Drawing;
 using VALLAREX.BasicApplicationLayer.IO.Logging;
 using VALLAREX.BasicApplicationLayer.Security;

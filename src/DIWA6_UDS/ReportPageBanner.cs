@@ -3,7 +3,6 @@
  using System.Text;
 
  using VALLAREX.BasicApplicationLayer.IO.HTML;
- using VALLAREX.BasicApplicationLayer.IO.ZIP;
  using VALLAREX.BasicApplicationLayer.Settings;
  using VALLAREX.DiagnosticLayer.ECUFile;
 

@@ -65,7 +65,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
         {
             VDDFileManager objVDDFileManager;
             VDDFileData objVDDData;
-            System.Text.StringBuilder objHtmlEditor;
+            HTMLString objHtmlEditor;
 
             try
             {

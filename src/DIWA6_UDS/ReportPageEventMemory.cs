@@ -5,11 +5,9 @@ using System.Text;
 using System.Resources;
 using System.Windows.Forms;
 using System.Drawing;
-using VALLAREX.BasicApplicationLayer.Exceptions;
 using VALLAREX.BasicApplicationLayer.IO;
 using VALLAREX.BasicApplicationLayer.IO.HTML;
 using VALLAREX.BasicApplicationLayer.Settings;
-using VALLAREX.BasicApplicationLayer.Logging;
 using VALLAREX.BasicApplicationLayer.Converter;
 using VALLAREX.BasicApplicationLayer.Defines;
 using VALLAREX.BasicApplicationLayer;
@@ -20,9 +18,7 @@ using VALLAREX.DiagnosticLayer.EventTabFile;
 using VALLAREX.DiagnosticLayer.InternInfo;
 using VALLAREX.DiagnosticLayer.Defines;
 using VALLAREX.Localization;
-using VALLAREX.BasicApplicationLayer.Helpers;
 using VALLAREX.BasicApplicationLayer.Security;
-using VALLAREX.DiagnosticLayer.HardwareIO;
 using VALLAREX.DiagnosticLayer;
 
 

@@ -349,7 +349,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
             // The help icon becomes a link only when the help file passes
             // FileNameMapping.CheckFile. Otherwise a separate inactive icon is shown with no link.
             if (FileNameMapping.CheckFile(PageHeader.HelpLinkRef))
-                sb.Append(HTMLWriter.TagLink(PageHeader.HelpLinkRef, "File:///" + System.IO.Path.Combine(PathImages, PageHeader.HelpLinkImageSource), "Zenririx Diagnostic Help", LinkTarget._blank));
+                sb.Append(HTMLWriter.TagLink(PageHeader.HelpLinkRef, "File:///" + System.IO.Path.Combine(PathImages, PageHeader.HelpLinkImageSource), "Zenririx Diagnostic Help", Target._blank));
             else
                 sb.Append(HTMLWriter.TagImg("File:///" + System.IO.Path.Combine(PathImages, ResourceReportFilenames.FilenameImageInfoDisactive), "Zenririx diagnostic help is not available!"));
             sb.Append(HTMLWriter.TagTableTDEnd());

@@ -3,15 +3,12 @@ using System.IO;
 using System.Threading;
 using System.Globalization;
 using VALLAREX.BasicApplicationLayer;
-using VALLAREX.BasicApplicationLayer.EventHandling;
-using VALLAREX.BasicApplicationLayer.Calculator;
 using VALLAREX.BasicApplicationLayer.Converter;
 using VALLAREX.BasicApplicationLayer.Defines;
 using VALLAREX.BasicApplicationLayer.IO.HTML;
 using VALLAREX.BasicApplicationLayer.Settings;
 using VALLAREX.DiagnosticLayer.ECUFile;
 using VALLAREX.DiagnosticLayer.ECUFile.SubClasses;
-using VALLAREX.DiagnosticLayer.ECUFile.Settings;
 using VALLAREX.ReportingFramework.Pages;
 
 

@@ -6,18 +6,9 @@ using System.Resources;
 using System.Reflection;
 
 using VALLAREX.BasicApplicationLayer.IO.HTML;
-using VALLAREX.BasicApplicationLayer.BasicRea.Sensors;
-using VALLAREX.BasicApplicationLayer.Logger;
 using VALLAREX.BasicApplicationLayer.Settings;
 using VALLAREX.BasicApplicationLayer.Defines;
-using VALLAREX.RuntimeLayerError;
-using VALLAREX.RuntimeLayerError.DataContainer;
-using VALLAREX.RuntimeLayerError.ErrorMemory;
 using VALLAREX.DiagnosticLayer;
-using VALLAREX.DiagnosticLayer.DiagObjects;
-using VALLAREX.DiagnosticLayer.DiagObjects.JobResults;
-using VALLAREX.DiagnosticLayer.DiagObjectOrganizer;
-using VALLAREX.DiagnosticLayer.Jobs.Results;
 using VALLAREX.Localization.Resources;
 using VALLAREX.DiagnosticLayer.ECUFile;
 using VALLAREX.DiagnosticLayer.ECUFile.SubClasses;

@@ -7,13 +7,10 @@ using VALLAREX.DiagnosticLayer;
 using VALLAREX.DiagnosticLayer.ECUFile;
 using VALLAREX.DiagnosticLayer.ECUFile.SubClasses;
 using VALLAREX.DiagnosticLayer.RuntimeData;
-using VALLAREX.DiagnosticLayer.RuntimeData.Phase2;
 
 using VALLAREX.BasicApplicationLayer.IO.HTML;
 using VALLAREX.BasicApplicationLayer.Security;
 
-using VALLAREX.ReportingFramework.Images;
-using VALLAREX.ReportingFramework.Settings;
 using System.Text;
 
 namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.IO;
 
-using VALLAREX.DiagnosticLayer.DiagnosticData;
-using VALLAREX.DiagnosticLayer.DiagnosticData.SubClasses;
 using VALLAREX.DiagnosticLayer.ECUFile;
 using VALLAREX.DiagnosticLayer.ECUFile.SubClasses;
 using VALLAREX.BasicApplicationLayer.IO.HTML;

@@ -11,11 +11,7 @@ using VALLAREX.BasicApplicationLayer.Settings;
 using VALLAREX.BasicApplicationLayer.IO.HTML;
 using VALLAREX.BasicApplicationLayer.IO.XML;
 using VALLAREX.BasicApplicationLayer.Converter;
-using VALLAREX.BasicApplicationLayer.ExternalProtocol;
 
-using VALLAREX.DiagnosticLayer.Diagnostic;
-using VALLAREX.DiagnosticLayer.Diagnostic.Clients;
-using VALLAREX.DiagnosticLayer.Diagnostic.Clients.SubClasses;
 using VALLAREX.DiagnosticLayer.ECUFile.SubClasses;
 using VALLAREX.DiagnosticLayer.RuntimeData;
 

@@ -1,15 +1,10 @@
 using System;
 using System.Resources;
 
-using VALLAREX.ReportingFramework.Defines;
 using VALLAREX.BasicApplicationLayer.Settings;
 using VALLAREX.BasicApplicationLayer.IO.HTML;
-using VALLAREX.BasicApplicationLayer.ExceptionHandler;
-using VALLAREX.BasicApplicationLayer.Events;
 using VALLAREX.BasicApplicationLayer.Security;
 using VALLAREX.BasicApplicationLayer.IO;
-using VALLAREX.BasicApplicationLayer.IO.Files;
-using VALLAREX.BasicApplicationLayer.Hashing;
 
 
 namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS

@@ -4,7 +4,6 @@ using System.Text;
 using System.Resources;
 using System.Collections.Generic;
 
-using VALLAREX.ReportingFramework.Chart;
 using Charting = dotnetCHARTING;
 
 using VALLAREX.Localization.Resources;
@@ -13,9 +12,7 @@ using VALLAREX.BasicApplicationLayer.IO;
 using VALLAREX.BasicApplicationLayer.IO.XML;
 using VALLAREX.BasicApplicationLayer.IO.HTML;
 using HTML = VALLAREX.BasicApplicationLayer.IO.HTML.HTMLWriter;
-using Bal = VALLAREX.BasicApplicationLayer.Miscellaneous;
 using VALLAREX.BasicApplicationLayer.Settings;
-using VALLAREX.DiagnosticLayer.PrgFile;
 using VALLAREX.DiagnosticLayer.ECUFile;
 using VALLAREX.DiagnosticLayer.ECUFile.SubClasses;
 using VALLAREX.DiagnosticLayer.RuntimeData;
@@ -607,7 +604,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
             sb.Append(HTML.TagTableTR(Alignment.topBORl, Valignment.bottomBORl));
 
             sb.Append(HTML.TagTableTD(30));
-            sb.Append(HTML.TagLink(PageHeader.HelpLinkRef, PageHeader.HelpLinkImageSource, "back"));
+            sb.Append(HTML.TagLink(PageHeader.HelpLinkRef, PageHeader.HelpLinkImageSource, "back", 0));
             sb.Append(HTML.TagTableTDEnd());
 
             sb.Append(HTML.TagTableTD());

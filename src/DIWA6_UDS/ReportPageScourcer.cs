@@ -5,20 +5,12 @@ using System.Resources;
 using System.IO;
 
 using VALLAREX.ReportingFramework.Pages;
-using VALLAREX.ReportingFramework.Defines;
 using VALLAREX.DiagnosticLayer.ECUFile;
 using VALLAREX.DiagnosticLayer.Defines;
-using VALLAREX.DiagnosticLayer.DevComManager;
-using VALLAREX.DiagnosticLayer.DevComManager.Results;
-using VALLAREX.DiagnosticLayer.Definition;
 using VALLAREX.BasicApplicationLayer.Settings;
 using VALLAREX.BasicApplicationLayer.IO.HTML;
-using VALLAREX.BasicApplicationLayer.ExceptionHandler;
-using VALLAREX.BasicApplicationLayer.Events;
 using VALLAREX.BasicApplicationLayer.Security;
 using VALLAREX.BasicApplicationLayer.IO;
-using VALLAREX.BasicApplicationLayer.IO.Files;
-using VALLAREX.BasicApplicationLayer.Hashing;
 using VALLAREX.Localization;
 using VALLAREX.DiagnosticLayer.ECUFile.SubClasses;
 

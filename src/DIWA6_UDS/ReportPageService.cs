@@ -5,17 +5,12 @@ using System.Text;
 using System.Resources;
 using System.IO;
 
-using VALLAREX.ReportingFramework.Defines;
 using VALLAREX.DiagnosticLayer.ECUFile;
 using VALLAREX.BasicApplicationLayer.Defines;
 using VALLAREX.BasicApplicationLayer.Settings;
 using VALLAREX.BasicApplicationLayer.IO.HTML;
-using VALLAREX.BasicApplicationLayer.ExceptionHandler;
-using VALLAREX.BasicApplicationLayer.Events;
 using VALLAREX.BasicApplicationLayer.Security;
 using VALLAREX.BasicApplicationLayer.IO;
-using VALLAREX.BasicApplicationLayer.IO.Files;
-using VALLAREX.BasicApplicationLayer.Hashing;
 
 using VALLAREX.Localization;
 using VALLAREX.DiagnosticLayer.ECUFile.SubClasses;
