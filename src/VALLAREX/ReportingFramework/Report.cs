@@ -1753,7 +1753,7 @@ namespace VALLAREX.ReportingFramework
 
             //Lets create the report pages
             //Start page
-            VALLAREX.ReportingFramework.Pages.DIWA5H.ReportPageStart startpage = new VALLAREX.ReportingFramework.Pages.DIWA5H.ReportPageStart(strTempReportsFolder);
+            VALLAREX.ReportingFramework.Pages.DIWA5.ReportPageStart startpage = new VALLAREX.ReportingFramework.Pages.DIWA5.ReportPageStart(strTempReportsFolder);
             pageResult = startpage.CreatePage();
 
             if (!pageResult.ResultIsValid)
