@@ -124,7 +124,18 @@ namespace VALLAREX.Service
                             {
                                 return string.Empty;
                             }
-                            foreach (Row row in section.Value(ecu))
+                            // like a page that fails to evaluate, an ECU whose data cannot be read gets "n.a."
+                            List<Row> ecuRows;
+                            try
+                            {
+                                ecuRows = section.Value(ecu);
+                            }
+                            catch (Exception ex)
+                            {
+                                objLogger.Log(ex);
+                                ecuRows = NotAvailable(section.Key);
+                            }
+                            foreach (Row row in ecuRows)
                             {
                                 Row fullRow = GetECURow(ecu);
                                 fullRow.AddRange(row);
@@ -258,7 +269,7 @@ namespace VALLAREX.Service
         /// Adds the public members of obj: plain values as they are, an adaption value as its value
         /// and its rating, a nested object member by member behind its name.
         /// </summary>
-        private static void AddMembers(Row row, string prefix, object obj)
+        private void AddMembers(Row row, string prefix, object obj)
         {
             foreach (PropertyInfo property in obj.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
             {
@@ -268,7 +279,7 @@ namespace VALLAREX.Service
                 if (value is DIWAAdaptionValue)
                 {
                     row.Add(name, ((DIWAAdaptionValue)value).Value);
-                    row.Add(name + " (" + ((DIWAAdaptionValue)value).Status + ")", ((DIWAAdaptionValue)value).Status);
+                    row.Add(name + " " + Text("OV_Status"), ((DIWAAdaptionValue)value).Status);
                 }
                 else if (value == null || value is string || value is Enum || value.GetType().IsPrimitive || value is DateTime)
                 {
@@ -328,7 +339,8 @@ namespace VALLAREX.Service
                 {
                     EventINIDesciprtionData desc = iniManager.GetEventINIData(entrie.MussBestandteil.Ereignissort * 256 + entrie.MussBestandteil.EreignisartAktuell,
                         ECUHardwareTyp.kwpdiwahybrid, ProjectTyp.GEN1200E300, "???", new List<string>());
-                    rows.Add(GetEventRow(number++, desc, entrie.MussBestandteil.Priority, entrie.MussBestandteil.OccurenceCounter));
+                    rows.Add(GetEventRow(number++, entrie.MussBestandteil.Ereignissort * 256 + entrie.MussBestandteil.EreignisartAktuell, desc,
+                        entrie.MussBestandteil.Priority, entrie.MussBestandteil.OccurenceCounter));
                 }
                 return rows;
             }
@@ -369,18 +381,19 @@ namespace VALLAREX.Service
             {
                 if (ev == null || ev.Length < 8) continue;
                 EventINIDesciprtionData desc = iniManager.GetEventINIData((int)ev[2] * 256 + (int)ev[3], hardware, project, "???", new List<string>());
-                Row row = GetEventRow(number++, desc, (int)ev[5], (int)ev[7]);
+                Row row = GetEventRow(number++, (int)ev[2] * 256 + (int)ev[3], desc, (int)ev[5], (int)ev[7]);
                 row.Add(Text("EM_State"), (int)ev[1]);
                 rows.Add(row);
             }
             return rows;
         }
 
-        private Row GetEventRow(int number, EventINIDesciprtionData desc, int priority, int counter)
+        /// <summary>The fault code is the one of the description file, else the code of the event bytes.</summary>
+        private Row GetEventRow(int number, int code, EventINIDesciprtionData desc, int priority, int counter)
         {
             Row row = new Row();
             row.Add(Text("FaultNumber"), number);
-            row.Add(Text("FaultCode"), desc.DataIsValid ? desc.FaultCodeHex : strNotAvailable);
+            row.Add(Text("FaultCode"), desc.DataIsValid ? desc.FaultCodeHex : code.ToString("X4"));
             row.Add(Text("FaultLoc"), desc.DataIsValid ? desc.FaultLocation : strNotAvailable);
             row.Add(Text("FaultType"), desc.DataIsValid ? desc.FaultType : strNotAvailable);
             row.Add(Text("Occurance"), counter);
@@ -504,6 +517,11 @@ namespace VALLAREX.Service
         private List<Row> GetKeyDataRows(ECU ecu)
         {
             DIWAKeyFigues keyFigures;
+            if (!IsRuntimeDataValid(ecu))
+            {
+                return ecu.Typ == typeof(KWP_DIWA3_E310_ECUFile) || ecu.Typ == typeof(KWP_DIWA5_ECUFile) || ecu.Typ == typeof(KWP_DIWA5H_ECUFile)
+                    ? NotAvailable(Text("InvalidRuntimeData")) : new List<Row>();
+            }
             if (ecu.Typ == typeof(KWP_DIWA3_E310_ECUFile))
             {
                 keyFigures = new KeyFigureManager().GetDIWAKeyFigures((KWP_DIWA3_E310_ECUFile)ecu.Object);
@@ -522,6 +540,29 @@ namespace VALLAREX.Service
             }
             if (keyFigures == null || !keyFigures.DataIsValid || !keyFigures.E300keyData.DataIsValid) return NotAvailable(Text("RIOKeyData1"));
             return Single(GetKeyFigureRow(keyFigures.E300keyData, KeyFiguresE300));
+        }
+
+        /// <summary>The key data pages compute key figures only from valid runtime data with a valid first field.</summary>
+        private static bool IsRuntimeDataValid(ECU ecu)
+        {
+            ECUField field = null;
+            Dictionary<int, RuntimeDataField> dataFields = null;
+            if (ecu.Typ == typeof(KWP_DIWA3_E310_ECUFile))
+            {
+                field = ((KWP_DIWA3_E310_ECUFile)ecu.Object).RuntimeData;
+                dataFields = ((KWP_DIWA3_E310_ECUFile)ecu.Object).RuntimeData?.DataFields;
+            }
+            else if (ecu.Typ == typeof(KWP_DIWA5_ECUFile))
+            {
+                field = ((KWP_DIWA5_ECUFile)ecu.Object).RuntimeData;
+                dataFields = ((KWP_DIWA5_ECUFile)ecu.Object).RuntimeData?.DataFields;
+            }
+            else if (ecu.Typ == typeof(KWP_DIWA5H_ECUFile))
+            {
+                field = ((KWP_DIWA5H_ECUFile)ecu.Object).RuntimeData;
+                dataFields = ((KWP_DIWA5H_ECUFile)ecu.Object).RuntimeData?.DataFields;
+            }
+            return field != null && field.DataIsValid && dataFields != null && dataFields.ContainsKey(0) && dataFields[0].DataIsValid;
         }
 
         private List<Row> GetKeyDataE200Rows(ECU ecu)
