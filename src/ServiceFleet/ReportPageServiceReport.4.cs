@@ -31,7 +31,7 @@ namespace VALLAREX.ReportingFramework.Pages.ServiceFleet
     /// Report page that renders the service report of a vehicle fleet; each block of the runtime
     /// section lists the values of every vehicle whose data for that field is valid.
     /// </summary>
-    public class ReportPageServiceReport : ReportPage
+    public partial class ReportPageServiceReport : ReportPage
     {
         //=====================================================================================
         // Runtadata

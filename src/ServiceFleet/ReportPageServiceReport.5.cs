@@ -34,7 +34,7 @@ namespace VALLAREX.ReportingFramework.Pages.ServiceFleet
     /// ReportPageServiceFleetKundeData > X Achse
     /// index002.html
     /// </summary>
-    public class ReportPageServiceReport : ReportPage
+    public partial class ReportPageServiceReport : ReportPage
     {
         
        /// <summary>
