@@ -23,7 +23,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3_E2
             try
             {
                 ReportingECUdata vehicle = new ReportingECUdata();
-                vehicle.ECUData = dataObject;
+                vehicle.ECU = new ECUFileData.ECUFileDataUpload.ECU { Object = dataObject, DataIsValid = dataObject.DataIsValid };
                 // The fleet page reports its progress; here nobody listens, so a worker that
                 // accepts progress reports stands in for the caller's.
                 BackgroundWorker worker = new BackgroundWorker();

@@ -30,7 +30,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5H
             try
             {
                 ReportingECUdata vehicle = new ReportingECUdata();
-                vehicle.ECUData = dataObject;
+                vehicle.ECU = new ECUFileData.ECUFileDataUpload.ECU { Object = dataObject, DataIsValid = dataObject.DataIsValid };
 
                 // The fleet page reports progress on the worker; this one runs in the caller's
                 // thread, so the progress goes nowhere and no cancellation is asked for.

@@ -29,7 +29,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
             try
             {
                 ReportingECUdata vehicle = new ReportingECUdata();
-                vehicle.ECUData = dataObject;
+                vehicle.ECU = new ECUFileData.ECUFileDataUpload.ECU { Object = dataObject, DataIsValid = dataObject.DataIsValid };
                 List<ReportingECUdata> ecuList = new List<ReportingECUdata>();
                 ecuList.Add(vehicle);
 

@@ -3,12 +3,8 @@ using System.Text;
 using System.Drawing;
 using System.Resources;
 using VALLAREX.BasicApplicationLayer.IO.Logging;
-using VALLAREX.BasicApplicationLayer.Application;
 using VALLAREX.BasicApplicationLayer.Security;
-using VALLAREX.BasicApplicationLayer.SupportedData;
 using VALLAREX.BasicApplicationLayer.IO.HTML;
-using VALLAREX.BasicApplicationLayer.IO.FormatConverters;
-using VALLAREX.DiagnosticFramework.GeneralData;
 using VALLAREX.Localization.Resources;
 
 namespace VALLAREX.ReportingFramework.Pages.ServiceDelta

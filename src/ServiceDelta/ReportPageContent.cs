@@ -3,12 +3,9 @@ using System.Text;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using VALLAREX.BasicApplicationLayer.GeneralData;
 using VALLAREX.BasicApplicationLayer.IO.Logging;
 using VALLAREX.BasicApplicationLayer.Security;
 using VALLAREX.BasicApplicationLayer.IO.HTML;
-using VALLAREX.DiagnosticFramework.GeneralData;
-using VALLAREX.BasicApplicationLayer.IO.FormatConverters;
 
 namespace VALLAREX.ReportingFramework.Pages.ServiceDelta
 {

@@ -2,16 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using VALLAREX.BasicApplicationLayer.IO.HTML;
-using VALLAREX.BasicExceptionLayer;
-using VALLAREX.BasicExceptionLayer.Enum;
-using VALLAREX.DiagnosticFramework;
-using VALLAREX.DiagnosticFramework.BusinessEntity;
-using VALLAREX.DiagnosticFramework.BusinessEntity.DataRecordingBrick;
-using VALLAREX.DiagnosticFramework.BusinessEntity.DataRecordingBrick.Enum;
-using VALLAREX.DiagnosticFramework.BusinessEntity.Snapshot;
 using VALLAREX.Localization;
-using VALLAREX.ReportingFramework.Resources;
-using VALLAREX.ReportingFramework.Structs;
 using CHART = dotnetCHARTING.WinForms;
 
 namespace VALLAREX.ReportingFramework.Pages.ServiceDelta

@@ -1,7 +1,5 @@
 using VALLAREX.BasicApplicationLayer.IO.HTML;
-using VALLAREX.BasicApplicationLayer.Log.SubClasses;
 using VALLAREX.BasicApplicationLayer.Settings;
-using VALLAREX.BasicApplicationLayer.Settings.SubClasses;
 
 using VALLAREX.DiagnosticLayer.DIWAServiceReport;
 using VALLAREX.DiagnosticLayer.DIWAServiceReport.SubClasses;

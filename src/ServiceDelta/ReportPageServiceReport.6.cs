@@ -1,15 +1,8 @@
 using dotnetCHARTING;
 
 using VALLAREX.DiagnosticLayer;
-using VALLAREX.DiagnosticLayer.EmissionData;
-using VALLAREX.DiagnosticLayer.ServiceData;
-using VALLAREX.DiagnosticLayer.TemperatureData;
-using VALLAREX.DiagnosticLayer.GeneratorData;
-using VALLAREX.DiagnosticLayer.DIWAData; 
 using VALLAREX.DiagnosticLayer.AdaptionData;
-using VALLAREX.BasicApplicationLayer.Chart;
 using VALLAREX.DiagnosticLayer.DIWAServiceReport;
-using VALLAREX.DiagnosticLayer.TMDData;
 using VALLAREX.BasicApplicationLayer.IO.HTML;
 
 namespace VALLAREX.ReportingFramework.Pages.ServiceDelta

@@ -2,13 +2,9 @@ using System;
 using System.Drawing.Printing;
 using System.Resources;
 
-using VALLAREX.BasicApplicationLayer.Configuration;
-using VALLAREX.BasicApplicationLayer.Helper;
 using VALLAREX.BasicApplicationLayer.IO.HTML;
 using VALLAREX.DiagnosticLayer.AdaptionData;
 using VALLAREX.DiagnosticLayer.DIWAServiceReport;
-using VALLAREX.DiagnosticLayer.VehicleCampaignData;
-using VALLAREX.DiagnosticLayer.VehicleMapData;
 using VALLAREX.ReportingFramework.Pages;
 
 namespace VALLAREX.ReportingFramework.Pages.ServiceDelta 

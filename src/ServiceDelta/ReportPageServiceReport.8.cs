@@ -4,24 +4,15 @@ using System;
 using dotnetCHARTING.WinForms;
 
 using VALLAREX.DiagnosticLayer;
-using VALLAREX.DiagnosticLayer.Data;
 using VALLAREX.DiagnosticLayer.DIWAServiceReport;
 
 using VALLAREX.Localization;
 
-using VALLAREX.BasicApplicationLayer.Configuration;
-using VALLAREX.BasicApplicationLayer.Diagnostics;
 using VALLAREX.BasicApplicationLayer.IO;
 using VALLAREX.BasicApplicationLayer.IO.HTML;
-using VALLAREX.BasicApplicationLayer.IO.Json;
 
-using VALLAREX.ProcessingLayer;
-using VALLAREX.ProcessingLayer.Analysis.FFT.FrequenceAnalysis;
-using VALLAREX.ProcessingLayer.Analysis.FFT.FrequenceAnalysis.Graphics;
 
 using VALLAREX.ReportingFramework;
-using VALLAREX.ReportingFramework.Events;
-using VALLAREX.ReportingFramework.Graphics;
 
 
 using System.Text;

@@ -7,24 +7,15 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Resources;
-using VALLAREX.BasicApplicationLayer.Drawing;
-using VALLAREX.BasicApplicationLayer.Hex;
-using VALLAREX.BasicApplicationLayer.Integration.osz;
 using VALLAREX.BasicApplicationLayer.IO;
-using VALLAREX.BasicApplicationLayer.IO.CSV;
 using VALLAREX.BasicApplicationLayer.IO.HTML;
 using VALLAREX.BasicApplicationLayer.IO.XML;
 using VALLAREX.BasicApplicationLayer.Settings;
-using VALLAREX.BasicApplicationLayer.Time;
-using VALLAREX.BasicApplicationLayer.Utils;
-using VALLAREX.BasicApplicationLayer.Utils.SigmaColor;
 using VALLAREX.DiagnosticLayer.DIWAServiceReport;
 using VALLAREX.DiagnosticLayer.ECUFile;
 using VALLAREX.DiagnosticLayer.RuntimeData;
 using static VALLAREX.DiagnosticLayer.ECUFile.ECUFileData.ECUFileDataUpload;
 using VALLAREX.DiagnosticLayer.ECUFile.SubClasses;
-using VALLAREX.DiagnosticLayer.Information.Primary;
-using VALLAREX.ReportingFramework.Reporting.C4_6_ServiceReport;
 
 namespace VALLAREX.ReportingFramework.Pages.ServiceDelta
 {

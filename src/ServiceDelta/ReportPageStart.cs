@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Text;
-using VALLAREX.BasicApplicationLayer.Generic;
 using VALLAREX.BasicApplicationLayer.IO;
 using VALLAREX.BasicApplicationLayer.IO.HTML;
 using VALLAREX.BasicApplicationLayer.IO.Logging;

@@ -4,7 +4,6 @@ using System.IO;
 using System.Windows.Forms;
 using dotnetCHARTING;
 using VALLAREX.BasicApplicationLayer.IO.HTML;
-using VALLAREX.DiagnosisFrameworkCore;
 using VALLAREX.ReportingFramework.Pages.ServiceFleet;
 
 namespace VALLAREX.ReportingFramework.Pages.ServiceFleet

@@ -5,17 +5,6 @@ using System.Windows.Forms;
 using System.Resources;
 using VALLAREX.BasicApplicationLayer.IO.Logging;
 using VALLAREX.BasicApplicationLayer.Security;
-using VALLAREX.BasicApplicationLayer.Application;
-using VALLAREX.BasicApplicationLayer.SupportedData;
-using VALLAREX.DiagnosticFramework.DAO;
-using VALLAREX.DiagnosticFramework.GeneralData;
-using VALLAREX.BasicApplicationLayer.IO.FormatConverters;
-using VALLAREX.BasicApplicationLayer.Diagnostics.FaultCodeHandling;
-using VALLAREX.BasicApplicationLayer.GeneralData;
-using VALLAREX.DiagnosticFramework.SPN;
-using VALLAREX.ReportingFramework.GeneralData;
-using VALLAREX.ReportingFramework.GraphicalElements;
-using VALLAREX.ReportingFramework.GraphicalElements.ChartingElements;
 
 namespace VALLAREX.ReportingFramework.Pages.ServiceFleet
 {

@@ -8,19 +8,11 @@ using System.Text;
 using dotnetCHARTING;
 using VALLAREX.BasicApplicationLayer;
 using VALLAREX.BasicApplicationLayer.IO;
-using VALLAREX.BasicApplicationLayer.IO.Chart;
 using VALLAREX.BasicApplicationLayer.IO.HTML;
-using VALLAREX.BasicControls.GUI;
 using VALLAREX.DiagnosticLayer;
 using VALLAREX.DiagnosticLayer.DIWAServiceReport;
 using VALLAREX.DiagnosticLayer.ECUFile;
-using VALLAREX.DiagnosticLayer.ECUFile.Record;
 using VALLAREX.DiagnosticLayer.ECUFile.SubClasses;
-using VALLAREX.DiagnosticLayer.SerialCommunication;
-using VALLAREX.VectoAnalysisLayer;
-using VALLAREX.VectoAnalysisLayer.Data;
-using VALLAREX.VectoAnalysisLayer.Data.PEMS;
-using VALLAREX.VectoAnalysisLayer.Sections;
 
 /// <summary>
 /// Die Erzeugung des Datenreports für einen Vorgang

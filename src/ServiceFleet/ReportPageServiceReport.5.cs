@@ -10,7 +10,6 @@ using System.Drawing;
 using dotnetCHARTING.WinForms;
 
 using VALLAREX.DiagnosticLayer.ECUFile.SubClasses;
-using VALLAREX.DiagnosticLayer.ECUFile.Core;
 using VALLAREX.DiagnosticLayer.ECUFile;
 using VALLAREX.DiagnosticLayer.RuntimeData;
 
@@ -20,8 +19,8 @@ using VALLAREX.ReportingFramework.Pages.DIWA5;
 
 using VALLAREX.BasicApplicationLayer.IO;
 using VALLAREX.BasicApplicationLayer.IO.XML;
-using VALLAREX.BasicApplicationLayer.Language;
 using VALLAREX.Localization;
+using VALLAREX.BasicApplicationLayer.IO.HTML;
 
 namespace VALLAREX.ReportingFramework.Pages.ServiceFleet
 {

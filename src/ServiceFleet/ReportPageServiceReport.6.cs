@@ -2,19 +2,9 @@ using System;
 using System.Collections.Generic;
 
 using VALLAREX.DiagnosticLayer;
-using VALLAREX.DiagnosticLayer.TSLStorageFramework;
 using VALLAREX.BasicApplicationLayer.IO.HTML;
-using VALLAREX.BasicApplicationLayer.IO.Files;
-using VALLAREX.BasicApplicationLayer.Localization;
-using VALLAREX.ApplicationSettings;
 using dotnetCHARTING.WinForms;
-using VALLAREX.ReportingFramework.DataChart;
-using VALLAREX.ReportingFramework.Pages.DriveThroughView;
-using VALLAREX.DiagnosticLayer.MDFReports;
-using VALLAREX.DiagnosticLayer.MDFReports.HistogramData;
-using VALLAREX.DiagnosticLayer.TSLStorageFramework.ECUAPISubClasses;
 using VALLAREX.DiagnosticLayer.DIWAServiceReport;
-using VALLAREX.R7D96.Localization;
 
 
 namespace VALLAREX.ReportingFramework.Pages.ServiceFleet

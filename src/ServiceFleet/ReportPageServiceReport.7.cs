@@ -12,7 +12,7 @@ using System.Diagnostics;
 
 using VALLAREX.DiagnosticLayer;
 using VALLAREX.DiagnosticLayer.DIWAServiceReport;
-using VALLAREX.DiagnosticLayer.OEMServiceFleet;
+using VALLAREX.BasicApplicationLayer.IO.HTML;
 
 
 namespace VALLAREX.ReportingFramework.Pages.ServiceFleet

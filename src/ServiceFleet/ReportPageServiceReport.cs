@@ -22,8 +22,6 @@ using VALLAREX.BasicApplicationLayer.IO.HTML;
 
 //DiagnosticLayer
 using VALLAREX.DiagnosticLayer.ECUFile;
-using VALLAREX.DiagnosticLayer.Charting;
-using VALLAREX.DiagnosticLayer.Charting.dotNetChartingWin;
 using VALLAREX.DiagnosticLayer.DIWAServiceReport;
 
 

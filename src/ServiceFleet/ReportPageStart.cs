@@ -2,13 +2,9 @@ using System;
 using System.Text;
 using System.IO;
 using System.Windows.Forms;
-using VALLAREX.BasicApplicationLayer.GeneralData;
 using VALLAREX.BasicApplicationLayer.IO.Logging;
 using VALLAREX.BasicApplicationLayer.Security;
 using VALLAREX.BasicApplicationLayer.IO.HTML;
-using VALLAREX.DiagnosticFramework.GeneralData;
-using VALLAREX.BasicApplicationLayer.IO.FormatConverters;
-using VALLAREX.BasicApplicationLayer.Application;
 
 namespace VALLAREX.ReportingFramework.Pages.ServiceFleet
 {

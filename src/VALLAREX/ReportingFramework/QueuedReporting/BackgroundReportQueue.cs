@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using VALLAREX.ReportingFramework;
-using DiagnosticFramework;
 
 namespace VALLAREX.ReportingFramework.QueuedReporting
 {

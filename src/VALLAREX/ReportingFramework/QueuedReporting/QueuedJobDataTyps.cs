@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using VALLAREX.DiagnosticLayer.ECUFile.ECUFileData.ECUFileDataUpload;
+using static VALLAREX.DiagnosticLayer.ECUFile.ECUFileData.ECUFileDataUpload;
 using VALLAREX.ReportingFramework.QueuedReporting;
 using System.Collections.Concurrent;
 using System.Drawing;

@@ -5,14 +5,6 @@ using System.Resources;
 using System.Text;
 using System.Threading;
 using VALLAREX.BasicApplicationLayer.Threading;
-using VALLAREX.FrameworkToolAdapters.ConfigurationOptions;
-using VALLAREX.HeadQuarterMan.DIReport;
-using VALLAREX.HeadQuarterMan.DIReport.Access;
-using VALLAREX.HeadQuarterMan.DIReport.EAE20_Report;
-using VALLAREX.HeadQuarterMan.DIReport.EAE20_Report.DataObjects;
-using VALLAREX.HeadQuarterMan.DIReport.EAE20_Report.Enums;
-using VALLAREX.HeadQuarterMan.DIReport.EAE20_Report.VIwDat;
-using VALLAREX.ReportingFramework.Templates;
 using VALLAREX.Localization.Resources;
 
 namespace VALLAREX.ReportingFramework.QueuedReporting
