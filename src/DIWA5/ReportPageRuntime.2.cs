@@ -2,7 +2,6 @@ using System;
 using VALLAREX.ReportingFramework;
 using VALLAREX.BasicApplicationLayer;
 using System.IO;
-using System.Windows;
 using System.Windows.Forms;
 using VALLAREX.Localization;
 using VALLAREX.DiagnosticLayer.ECUFile.SubClasses;
