@@ -89,7 +89,7 @@ namespace ReportExample
                     request.TypOfJob = QueuedReportJobs.Fleet_Report;
                     List<ReportingECUdata> fleet = new List<ReportingECUdata>();
                     foreach (string file in a)
-                        foreach (ECUFileData.ECUFileDataUpload.ECU ecu in LoadEcus(file)) fleet.Add(new ReportingECUdata(ecu));
+                        foreach (ECUFileData.ECUFileDataUpload.ECU ecu in LoadEcus(file)) fleet.Add(new ReportingECUdata { ECU = ecu, Filename = Path.GetFullPath(file) });
                     request.job_Fleet = new ReportRequestData_Fleet { ECUDataList = fleet, Filenames = FullPaths(a), MakeItInteractive = true };
                     break;
                 case "delta":

@@ -12,22 +12,10 @@ namespace VALLAREX.ReportingFramework.Tests
 {
     public class ExcelExportTests
     {
-        private static string SampleFile(string name)
-        {
-            DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-            while (dir != null && !File.Exists(Path.Combine(dir.FullName, "examples", "data", name)))
-            {
-                dir = dir.Parent;
-            }
-            Assert.NotNull(dir);
-            return Path.Combine(dir.FullName, "examples", "data", name);
-        }
-
         [Fact]
         public void FleetExportWritesDescriptionAndTheChosenSectionsOfBothECUs()
         {
-            ECUFileData data = new ECUfileManager(SampleFile("diwa3_e310.xml")).GetECUData();
-            List<ECUFileData.ECUFileDataUpload.ECU> ecus = data.ECUFileDataUploads.SelectMany(u => u.ECUList).ToList();
+            List<ECUFileData.ECUFileDataUpload.ECU> ecus = TestFiles.Ecus("diwa3_e310.xml");
             Assert.Equal(2, ecus.Count);
 
             string folder = Path.Combine(Path.GetTempPath(), "excelexport_" + Guid.NewGuid().ToString("N"));

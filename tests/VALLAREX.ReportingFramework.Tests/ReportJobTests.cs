@@ -1,0 +1,189 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Runtime.Serialization;
+using System.Threading;
+using VALLAREX.BasicApplicationLayer.IO;
+using VALLAREX.DiagnosticLayer.ECUFile;
+using VALLAREX.ReportingFramework.QueuedReporting;
+using Xunit;
+
+namespace VALLAREX.ReportingFramework.Tests
+{
+    /// <summary>Each report job as the tool's window starts it, on the samples of examples/data.</summary>
+    public class ReportJobTests : IDisposable
+    {
+        private readonly string reports;
+
+        public ReportJobTests()
+        {
+            reports = TestFiles.TempFolder("reports_");
+            FileNameMapping.Instance.PathReports = reports;
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(reports, true);
+        }
+
+        private static string Page(ReportResult.ReportUploadResult.ReportECUResult ecu, string page)
+        {
+            Assert.True(File.Exists(ecu.ReportFilename), ecu.ReportFilename);
+            return File.ReadAllText(Path.Combine(Path.GetDirectoryName(ecu.ReportFilename), page));
+        }
+
+        [Theory]
+        [InlineData("diwa6_uds.xml", "overview.htm", "SW 6.12.03")]
+        [InlineData("diwa5.xml", "keydata.htm", "299,900")]
+        [InlineData("diwa5h.xml", "overview.htm", "D 864.5H")]
+        [InlineData("diwa3_e310.xml", "overview.htm", "DS 864 122 04")]
+        [InlineData("diwa3_e200.xml", "overview.htm", "D 854.3")]
+        [InlineData("diwahybrid.xml", "overview.htm", "HYB 03.12.007")]
+        [InlineData("viab.xml", "overview.htm", "VIAB 2.07")]
+        [InlineData("retarder.xml", "identification.htm", "R 115 HV")]
+        public void EcuReportWritesTheFamilysPagesForEveryUnit(string file, string page, string sampleValue)
+        {
+            ReportResult result = new Report().CreateReport(TestFiles.Sample(file), TestFiles.Worker());
+
+            Assert.Equal(ReportingResultState.OK, result.State);
+            List<ReportResult.ReportUploadResult.ReportECUResult> ecus = result.UploadList.SelectMany(u => u.ECUList).ToList();
+            Assert.Equal(2, ecus.Count);
+            Assert.All(ecus, ecu => Assert.Equal(TestFiles.Sample(file), ecu.OrginalECUFileList.Single()));
+            Assert.Contains(sampleValue, Page(ecus[0], page));
+        }
+
+        [Fact]
+        public void BdsReportWritesStartRuntimeAndKeyDataPages()
+        {
+            ReportResult result = new Report().CreateBDSReport(TestFiles.Sample("bds_e200.xml"), 2, 493, TestFiles.Worker());
+
+            Assert.Equal(ReportingResultState.OK, result.State);
+            ReportResult.ReportUploadResult.ReportECUResult ecu = result.UploadList.Single().ECUList.Single();
+            Assert.Contains("3330:00:00", Page(ecu, "runtimedata.htm"));
+            Assert.Contains("3,330", Page(ecu, "keydata.htm"));
+        }
+
+        [Fact]
+        public void FleetReportShowsEveryVehicle()
+        {
+            List<ReportingECUdata> fleet = TestFiles.Ecus("diwa5.xml").Concat(TestFiles.Ecus("diwa3_e310.xml"))
+                .Select(ecu => new ReportingECUdata { ECU = ecu }).ToList();
+
+            ReportResult result = new Report().CreateServiceFleetReport(fleet, TestFiles.Worker(), true, new List<string> { "a", "b" });
+
+            Assert.NotEqual(ReportingResultState.Error, result.State);
+            string overview = Page(result.UploadList.Single().ECUList.Single(), "Overview_servicereportkeydata.htm");
+            Assert.Contains("D5_0510", overview);
+            Assert.Contains("5.09.03", overview);
+            Assert.Contains("Vehicle 3", overview);
+        }
+
+        [Fact]
+        public void DeltaReportComparesTwoUnitsUnderTheirNames()
+        {
+            List<ECUFileData.ECUFileDataUpload.ECU> ecus = TestFiles.Ecus("diwa3_e310.xml");
+
+            ReportResult result = new Report().CreateServiceDifferenceReport(ecus[0], ecus[1], TestFiles.Worker(), new List<string>(),
+                Color.Blue, Color.Red, Color.Green, "Before", "After", "Change");
+
+            Assert.Equal(ReportingResultState.OK, result.State);
+            string page = Page(result.UploadList.Single().ECUList.Single(), "servicereport.htm");
+            Assert.Contains("Before", page);
+            Assert.Contains("After", page);
+        }
+
+        [Fact]
+        public void DrivingReportComparesTwoDrivesWithTheSavingInTheSecondCurrency()
+        {
+            List<ECUFileData.ECUFileDataUpload.ECU> a = TestFiles.Ecus("diwa5.xml");
+            List<ECUFileData.ECUFileDataUpload.ECU> b = TestFiles.Ecus("diwa3_e310.xml");
+
+            ReportResult result = new Report().CreateDrivingAnalysisReport(a[0], a[0], b[0], b[0], 32, 28, 1.5, 80000, 1.1, "CHF",
+                TestFiles.Worker(), new List<string>());
+
+            Assert.Equal(ReportingResultState.OK, result.State);
+            string page = Page(result.UploadList.Single().ECUList.Single(), "drivinganalysisdata.htm");
+            Assert.Contains("4.800", page);
+            Assert.Contains("5.280 CHF", page);
+        }
+
+        [Fact]
+        public void QueuedJobComesBackThroughJobCompletedWhileTheQueueIsBusy()
+        {
+            // as in a console host: the queue's worker reports on pool threads, not on this one
+            SynchronizationContext.SetSynchronizationContext(null);
+            QueuedReportGeneration queue = new QueuedReportGeneration();
+            List<bool> busy = new List<bool>();
+            queue.PropertyChanged += (s, e) => { if (e.PropertyName == "IsBusy") lock (busy) busy.Add(queue.IsBusy); };
+            QueuedJobResult completed = null;
+            ManualResetEvent done = new ManualResetEvent(false);
+            queue.JobCompleted += (s, e) => { completed = e; done.Set(); };
+
+            QueuedReportJobRequest request = new QueuedReportJobRequest();
+            request.TypOfJob = QueuedReportJobs.ECU_Report;
+            request.job_ECU = new ReportRequestData_ECU { Filename = TestFiles.Sample("retarder.xml") };
+            queue.SetJob(request);
+
+            Assert.True(done.WaitOne(TimeSpan.FromSeconds(60)));
+            Assert.Equal(ReportingViewTyps.HTML, completed.TypOfView);
+            Assert.Equal(ReportingResultState.OK, completed.HTMLReportResult.State);
+            for (int i = 0; i < 50 && queue.IsBusy; i++) Thread.Sleep(100);
+            lock (busy)
+            {
+                Assert.Equal(true, busy.First());
+                Assert.Equal(false, busy.Last());
+            }
+        }
+
+        [Fact]
+        public void FaultyEcuFileGivesErrorWithItsMessage()
+        {
+            string file = Path.Combine(reports, "broken.xml");
+            File.WriteAllText(file, "<ECUFileData><broken");
+
+            ReportResult result = new Report().CreateReport(file, TestFiles.Worker());
+
+            Assert.Equal(ReportingResultState.Error, result.State);
+            Assert.Equal("ECU file faulty! No ECU Data available", result.Message);
+            Assert.Null(result.UploadList);
+        }
+
+        [Fact]
+        public void UploadWithAnInvalidUnitIsAWarning()
+        {
+            ECUFileData data = new ECUfileManager(TestFiles.Sample("retarder.xml")).GetECUData();
+            data.ECUFileDataUploads[0].ECUList[1].DataIsValid = false;
+            string file = Path.Combine(reports, "one_invalid.xml");
+            using (FileStream stream = File.Create(file))
+            {
+                new DataContractSerializer(typeof(ECUFileData)).WriteObject(stream, data);
+            }
+
+            ReportResult result = new Report().CreateReport(file, TestFiles.Worker());
+
+            ReportResult.ReportUploadResult upload = result.UploadList.Single();
+            Assert.Equal(ReportingResultState.Warning, upload.State);
+            Assert.Equal(ReportingResultState.OK, upload.ECUList[0].State);
+            Assert.Equal(ReportingResultState.Error, upload.ECUList[1].State);
+        }
+
+        [Fact]
+        public void NewReportDeletesReportFoldersOlderThanTheSetDays()
+        {
+            string old = Directory.CreateDirectory(Path.Combine(reports, "Process_1_ECU_1")).FullName;
+            string recent = Directory.CreateDirectory(Path.Combine(reports, "Process_1_ECU_2")).FullName;
+            string other = Directory.CreateDirectory(Path.Combine(reports, "Keep_1")).FullName;
+            Directory.SetLastAccessTime(old, DateTime.Today.AddDays(-40));
+            Directory.SetLastAccessTime(other, DateTime.Today.AddDays(-40));
+
+            new Report();
+
+            Assert.False(Directory.Exists(old));
+            Assert.True(Directory.Exists(recent));
+            Assert.True(Directory.Exists(other));
+        }
+    }
+}
