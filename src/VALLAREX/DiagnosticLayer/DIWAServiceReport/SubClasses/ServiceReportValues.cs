@@ -166,9 +166,18 @@ namespace VALLAREX.DiagnosticLayer.DIWAServiceReport.SubClasses
         public SORTclassification SORTclassification { get; set; }
     }
 
-    /// <summary>The runtime fields of a unit that the service pages show (null where the unit has none).</summary>
+    /// <summary>
+    /// The runtime fields of a unit that the service pages show. A field the unit does not have
+    /// is an empty field (DataIsValid false); ServiceReportManager fills them by ID.
+    /// </summary>
     public class ServiceRuntimeData
     {
+        public ServiceRuntimeData()
+        {
+            foreach (System.Reflection.PropertyInfo property in typeof(ServiceRuntimeData).GetProperties())
+                property.SetValue(this, new RuntimeDataField());
+        }
+
         public RuntimeDataField DriveAndStandstillClasses { get; set; }
         public RuntimeDataField FrequencyInN2classInTopographie { get; set; }
         public RuntimeDataField FrequencyInN2classUponRetarderBrakingStart { get; set; }

@@ -1,3 +1,4 @@
+using System.Linq;
 using VALLAREX.DiagnosticLayer.AdaptionData;
 using VALLAREX.DiagnosticLayer.ECUFile;
 using VALLAREX.DiagnosticLayer.RuntimeData;
@@ -27,9 +28,13 @@ namespace VALLAREX.DiagnosticLayer.DIWAServiceReport
 
             data.AdaptionData = new DIWAAdaptionManager().GetDIWAAdaptionAnalysis(ecuData.AdaptionData);
 
+            if (ecuData.EventMemory != null && ecuData.EventMemory.DataIsValid)
+                FillServiceReportEventMem(data, EventPriorities(ecuData.EventMemory.ArrayOfEvents));
+
             if (ecuData.DataIsValid && ecuData.RuntimeData != null && ecuData.RuntimeData.DataIsValid)
                 FillServiceReportData(data, ecuData.RuntimeData.DataFields, new KeyFigureManager().GetDIWAKeyFigures(ecuData));
 
+            FillServiceReportStates(data);
             return data;
         }
 
@@ -53,6 +58,11 @@ namespace VALLAREX.DiagnosticLayer.DIWAServiceReport
 
             data.AdaptionData = new DIWAAdaptionManager().GetDIWAAdaptionAnalysis(ecuData.AdaptionData);
 
+            // the E200 event list gives the priority of each event directly
+            if (ecuData.EventMemoryData != null && ecuData.EventMemoryData.DataIsValid)
+                FillServiceReportEventMem(data, ecuData.EventMemoryData.EventList.Select(entry => entry.Priority));
+
+            FillServiceReportStates(data);
             return data;
         }
     }

@@ -27,9 +27,13 @@ namespace VALLAREX.DiagnosticLayer.DIWAServiceReport
 
             data.AdaptionData = new DIWAAdaptionManager().GetDIWAAdaptionAnalysis(ecuData.AdaptionData);
 
+            if (ecuData.EventMemory != null && ecuData.EventMemory.DataIsValid)
+                FillServiceReportEventMem(data, EventPriorities(ecuData.EventMemory.ArrayOfEvents));
+
             if (ecuData.DataIsValid && ecuData.RuntimeData != null && ecuData.RuntimeData.DataIsValid)
                 FillServiceReportData(data, ecuData.RuntimeData.DataFields, new KeyFigureManager().GetDIWAKeyFigures(ecuData));
 
+            FillServiceReportStates(data);
             return data;
         }
     }

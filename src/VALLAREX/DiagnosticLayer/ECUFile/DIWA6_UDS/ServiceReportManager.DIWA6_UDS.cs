@@ -1,6 +1,6 @@
+using System.Linq;
 using VALLAREX.DiagnosticLayer.AdaptionData;
 using VALLAREX.DiagnosticLayer.ECUFile;
-using VALLAREX.DiagnosticLayer.ECUFile.SubClasses;
 using VALLAREX.DiagnosticLayer.RuntimeData;
 
 namespace VALLAREX.DiagnosticLayer.DIWAServiceReport
@@ -29,46 +29,14 @@ namespace VALLAREX.DiagnosticLayer.DIWAServiceReport
 
             data.AdaptionData = new DIWAAdaptionManager().GetDIWAAdaptionAnalysis(ecuData.AdaptionData);
 
-            if (ecuData.EventMemory != null && ecuData.EventMemory.DataIsValid && data.ServiceReportEventMem != null)
-                FillServiceReportEventMem(data, ecuData.EventMemory);
+            if (ecuData.EventMemory != null && ecuData.EventMemory.DataIsValid && ecuData.EventMemory.EventMemChrono != null)
+                FillServiceReportEventMem(data, ecuData.EventMemory.EventMemChrono.Select(entry => (int)entry.Priority));
 
             if (ecuData.DataIsValid && ecuData.RuntimeData != null && ecuData.RuntimeData.DataIsValid)
                 FillServiceReportData(data, ecuData.RuntimeData.DataFields, new KeyFigureManager().GetDIWAKeyFigures(ecuData));
 
+            FillServiceReportStates(data);
             return data;
-        }
-
-        /// <summary>
-        /// Counts the entries of the current event memory (EventMemChrono) by priority, grouped as
-        /// the DIWA6 event memory pages group them: 1 and 2 errors, 3 and 4 faults, 5, 6 and 8
-        /// notes, 7 early warnings. The state is Error with current errors and Warning with
-        /// current faults or early warnings only.
-        /// </summary>
-        private void FillServiceReportEventMem(DIWAServiceReportData data, UDS_DIWA6_ECUEventDataField eventMemory)
-        {
-            int errors = 0, faults = 0, notes = 0, earlyWarnings = 0, events = 0;
-            foreach (UDS_DIWA5_EventMem_Entrie entry in eventMemory.EventMemChrono)
-            {
-                switch (entry.Priority)
-                {
-                    case 1: case 2: errors++; events++; break;
-                    case 3: case 4: faults++; events++; break;
-                    case 5: case 6: case 8: notes++; events++; break;
-                    case 7: earlyWarnings++; events++; break;
-                }
-            }
-
-            data.ServiceReportEventMem.NrOfCurrentErrors = errors;
-            data.ServiceReportEventMem.NrOfCurrentFaults = faults;
-            data.ServiceReportEventMem.NrOfCurrentNotes = notes;
-            data.ServiceReportEventMem.NrOfCurrentEarlyWarnings = earlyWarnings;
-            data.ServiceReportEventMem.NrOfCurrentEvents = events;
-            data.ServiceReportEventMem.DataIsValid = true;
-
-            if (errors > 0)
-                data.EventMemState = DIWAServiceReportDataState.Error;
-            else if (faults > 0 || earlyWarnings > 0)
-                data.EventMemState = DIWAServiceReportDataState.Warning;
         }
     }
 }
