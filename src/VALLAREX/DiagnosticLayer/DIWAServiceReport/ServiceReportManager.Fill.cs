@@ -67,6 +67,14 @@ namespace VALLAREX.DiagnosticLayer.DIWAServiceReport
         public void FillServiceReportData(DIWAServiceReportData data, Dictionary<int, RuntimeDataField> runtimeFields, DIWAKeyFigues keyFigures)
         {
             SetSecurity(data);
+            FillServiceReportKeyData(data, keyFigures);
+            FillServiceRuntimeData(data, runtimeFields);
+            FillServiceClassification(data, keyFigures);
+        }
+
+        /// <summary>The key data from the key figures of runtime data with header and totals fields.</summary>
+        private static void FillServiceReportKeyData(DIWAServiceReportData data, DIWAKeyFigues keyFigures)
+        {
             if (keyFigures != null && keyFigures.DataIsValid && keyFigures.E300keyData.DataIsValid)
             {
                 DIWAKeyFiguresE300 figures = keyFigures.E300keyData;
@@ -93,9 +101,6 @@ namespace VALLAREX.DiagnosticLayer.DIWAServiceReport
                 key.PartOfDriveTime4Gear_pm = KeyValue(figures.PartOfDriveTime4Gear);
                 key.RatioDriveToStandstillTime = KeyValue(figures.RatioDriveToStandstillTime);
             }
-
-            FillServiceRuntimeData(data, runtimeFields);
-            FillServiceClassification(data, keyFigures);
         }
 
         private static ServiceReportKeyValue KeyValue(DIWAKeyFigure figure)
