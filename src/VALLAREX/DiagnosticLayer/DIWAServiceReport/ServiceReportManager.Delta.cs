@@ -68,6 +68,25 @@ namespace VALLAREX.DiagnosticLayer.DIWAServiceReport
             }
             delta.ServiceReportKeyData.RuntimeVersion = d2.ServiceReportKeyData.RuntimeVersion;
 
+            // the classification of the period from the key figures of the subtracted counters
+            if (ecuA.RuntimeData != null && ecuB.RuntimeData != null && ecuA.RuntimeData.DataIsValid && ecuB.RuntimeData.DataIsValid)
+            {
+                KWP_DIWA3_E200_EcuRuntimeDataField counters = new KWP_DIWA3_E200_EcuRuntimeDataField() { DataIsValid = true, Version = ecuB.RuntimeData.Version };
+                foreach (KeyValuePair<int, E200_RuntimeField> entry in ecuB.RuntimeData.DataFields)
+                {
+                    E200_RuntimeField a;
+                    bool valid = entry.Value.DataIsValid && ecuA.RuntimeData.DataFields.TryGetValue(entry.Key, out a) && a.DataIsValid && a.Value <= entry.Value.Value;
+                    counters.DataFields.Add(entry.Key, new E200_RuntimeField() { DataIsValid = valid, Value = valid ? entry.Value.Value - ecuA.RuntimeData.DataFields[entry.Key].Value : 0 });
+                }
+                DIWAKeyFigues period = new KeyFigureManager().GetDIWAKeyFigures(counters, ecuB.ProjectTyp,
+                    ecuB.SmartBoxInfoData != null ? ecuB.SmartBoxInfoData.Axle : 0,
+                    ecuB.SmartBoxInfoData != null ? ecuB.SmartBoxInfoData.DynamicTyreRadius : 0);
+                // only the classification is taken from the period; the key data stay B − A
+                DIWAServiceReportData periodData = new DIWAServiceReportData();
+                FillServiceReportData(periodData, period);
+                delta.ServiceClassification = periodData.ServiceClassification;
+            }
+
             FillServiceReportStates(delta);
             return delta;
         }
