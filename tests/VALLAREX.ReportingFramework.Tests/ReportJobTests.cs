@@ -133,8 +133,8 @@ namespace VALLAREX.ReportingFramework.Tests
             for (int i = 0; i < 50 && queue.IsBusy; i++) Thread.Sleep(100);
             lock (busy)
             {
-                Assert.Equal(true, busy.First());
-                Assert.Equal(false, busy.Last());
+                Assert.True(busy.First());
+                Assert.False(busy.Last());
             }
         }
 
