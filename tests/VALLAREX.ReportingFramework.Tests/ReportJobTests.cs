@@ -93,6 +93,13 @@ namespace VALLAREX.ReportingFramework.Tests
             string page = Page(result.UploadList.Single().ECUList.Single(), "servicereport.htm");
             Assert.Contains("Before", page);
             Assert.Contains("After", page);
+
+            // the unit with the lower mileage is vehicle 1 (with its name) whichever comes first
+            ReportResult swapped = new Report().CreateServiceDifferenceReport(ecus[1], ecus[0], TestFiles.Worker(), new List<string>(),
+                Color.Red, Color.Blue, Color.Green, "After", "Before", "Change");
+            ReportResult.ReportUploadResult.ReportECUResult second = swapped.UploadList.Single().ECUList.Single();
+            Assert.Equal(page, Page(second, "servicereport.htm"));
+            Assert.Equal(Page(result.UploadList.Single().ECUList.Single(), "Overview_servicereportkeydata.htm"), Page(second, "Overview_servicereportkeydata.htm"));
         }
 
         [Fact]
