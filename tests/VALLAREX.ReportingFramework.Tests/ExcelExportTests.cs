@@ -13,10 +13,11 @@ namespace VALLAREX.ReportingFramework.Tests
     public class ExcelExportTests
     {
         [Fact]
-        public void FleetExportWritesDescriptionAndTheChosenSectionsOfBothECUs()
+        public void FleetExportWritesDescriptionAndTheChosenSectionsOfEveryECU()
         {
             List<ECUFileData.ECUFileDataUpload.ECU> ecus = TestFiles.Ecus("diwa3_e310.xml");
             Assert.Equal(2, ecus.Count);
+            ecus.AddRange(TestFiles.Ecus("diwa6_uds.xml"));
 
             string folder = Path.Combine(Path.GetTempPath(), "excelexport_" + Guid.NewGuid().ToString("N"));
             string oldReports = FileNameMapping.Instance.PathReports;
@@ -33,15 +34,16 @@ namespace VALLAREX.ReportingFramework.Tests
                     Assert.Equal(3, workbook.Worksheets.Count);
                     IXLWorksheet fleet = workbook.Worksheets.First();
                     Assert.Equal("Nordhafen", fleet.Cell(1, 2).GetString());
-                    Assert.Equal(2, fleet.Cell(5, 2).GetValue<int>());
+                    Assert.Equal(4, fleet.Cell(5, 2).GetValue<int>());
 
                     // service data: one row per ECU below the header, with the sample's values
                     IXLWorksheet service = workbook.Worksheet("Service data");
-                    Assert.Equal(3, service.LastRowUsed().RowNumber());
+                    Assert.Equal(5, service.LastRowUsed().RowNumber());
                     Assert.NotNull(service.CellsUsed().FirstOrDefault(c => c.GetString() == "Oil change at 360000 km"));
                     Assert.NotNull(service.CellsUsed().FirstOrDefault(c => c.GetString() == "1104522"));
+                    Assert.NotNull(service.CellsUsed().FirstOrDefault(c => c.GetString() == "Retarder oil ageing: 23.5 %"));
 
-                    Assert.True(workbook.Worksheets.Contains("Key data"));
+                    Assert.Equal(5, workbook.Worksheet("Key data").LastRowUsed().RowNumber());
                     Assert.False(workbook.Worksheets.Contains("Event memory"));
                 }
             }

@@ -365,6 +365,22 @@ namespace VALLAREX.Service
                 }
                 return rows;
             }
+            else if (ecu.Typ == typeof(UDS_DIWA6_ECUFile))
+            {
+                UDS_DIWA6_ECUFile data = (UDS_DIWA6_ECUFile)ecu.Object;
+                if (data.EventMemory == null || !data.EventMemory.DataIsValid) return NotAvailable(Text("FaultCode"));
+                EventINIManager iniManager = new EventINIManager();
+                List<Row> rows = new List<Row>();
+                int number = 1;
+                foreach (UDS_DIWA5_EventMem_Entrie entrie in data.EventMemory.EventMemChrono)
+                {
+                    EventINIDesciprtionData desc = iniManager.GetEventINIData(entrie.DTC * 256 + entrie.TypOfEvent, ECUHardwareTyp.DIWA6_UDS_ECU, ProjectTyp.UDS_DIWA6, "???", new List<string> { "|" });
+                    Row row = GetEventRow(number++, entrie.DTC * 256 + entrie.TypOfEvent, desc, entrie.Priority, entrie.OccurenceCounter, "X6");
+                    row.Add(Text("EM_State"), entrie.StatusOfDTC);
+                    rows.Add(row);
+                }
+                return rows;
+            }
             return new List<Row>();
         }
 
@@ -389,11 +405,11 @@ namespace VALLAREX.Service
         }
 
         /// <summary>The fault code is the one of the description file, else the code of the event bytes.</summary>
-        private Row GetEventRow(int number, int code, EventINIDesciprtionData desc, int priority, int counter)
+        private Row GetEventRow(int number, int code, EventINIDesciprtionData desc, int priority, int counter, string codeFormat = "X4")
         {
             Row row = new Row();
             row.Add(Text("FaultNumber"), number);
-            row.Add(Text("FaultCode"), desc.DataIsValid ? desc.FaultCodeHex : code.ToString("X4"));
+            row.Add(Text("FaultCode"), desc.DataIsValid ? desc.FaultCodeHex : code.ToString(codeFormat));
             row.Add(Text("FaultLoc"), desc.DataIsValid ? desc.FaultLocation : strNotAvailable);
             row.Add(Text("FaultType"), desc.DataIsValid ? desc.FaultType : strNotAvailable);
             row.Add(Text("Occurance"), counter);
@@ -431,6 +447,12 @@ namespace VALLAREX.Service
                 field = data.ServiceData;
                 values = data.ServiceData?.ServiceData;
             }
+            else if (ecu.Typ == typeof(UDS_DIWA6_ECUFile))
+            {
+                UDS_DIWA6_ECUFile data = (UDS_DIWA6_ECUFile)ecu.Object;
+                field = data.ServiceData;
+                values = data.ServiceData?.ServiceData;
+            }
             else
             {
                 return new List<Row>();
@@ -451,6 +473,17 @@ namespace VALLAREX.Service
 
         private List<Row> GetSPConfigurationRows(ECU ecu)
         {
+            if (ecu.Typ == typeof(UDS_DIWA6_ECUFile))
+            {
+                DIWASPUDSconfigDP configurationUDS = new DIWASPManager().GetSPConfigurationUDS(((UDS_DIWA6_ECUFile)ecu.Object).SIDData);
+                if (!configurationUDS.DataIsValid) return NotAvailable(Text("LID_CurrentSP"));
+                Row rowUDS = new Row();
+                rowUDS.Add(Text("LID_CurrentSP"), configurationUDS.SPPosition);
+                AddMembers(rowUDS, Text("OV_SpOpen") + " ", configurationUDS.ConfigurationOpen);
+                AddMembers(rowUDS, Text("OV_SpGnd") + " ", configurationUDS.ConfigurationGND);
+                AddMembers(rowUDS, Text("OV_SpV") + " ", configurationUDS.ConfigurationV24);
+                return Single(rowUDS);
+            }
             DIWASPConfiguration configuration;
             if (ecu.Typ == typeof(KWP_DIWA3_E310_ECUFile))
             {
@@ -498,6 +531,11 @@ namespace VALLAREX.Service
                 field = ((KWP_DIWA5H_ECUFile)ecu.Object).SIDData;
                 values = ((KWP_DIWA5H_ECUFile)ecu.Object).SIDData?.SIDValues;
             }
+            else if (ecu.Typ == typeof(UDS_DIWA6_ECUFile))
+            {
+                field = ((UDS_DIWA6_ECUFile)ecu.Object).SIDData;
+                values = ((UDS_DIWA6_ECUFile)ecu.Object).SIDData?.SIDValues;
+            }
             else
             {
                 return new List<Row>();
@@ -520,7 +558,7 @@ namespace VALLAREX.Service
             if (!IsRuntimeDataValid(ecu))
             {
                 return ecu.Typ == typeof(KWP_DIWA3_E310_ECUFile) || ecu.Typ == typeof(KWP_DIWA5_ECUFile) || ecu.Typ == typeof(KWP_DIWA5H_ECUFile)
-                    ? NotAvailable(Text("InvalidRuntimeData")) : new List<Row>();
+                    || ecu.Typ == typeof(UDS_DIWA6_ECUFile) ? NotAvailable(Text("InvalidRuntimeData")) : new List<Row>();
             }
             if (ecu.Typ == typeof(KWP_DIWA3_E310_ECUFile))
             {
@@ -533,6 +571,10 @@ namespace VALLAREX.Service
             else if (ecu.Typ == typeof(KWP_DIWA5H_ECUFile))
             {
                 keyFigures = new KeyFigureManager().GetDIWAKeyFigures((KWP_DIWA5H_ECUFile)ecu.Object);
+            }
+            else if (ecu.Typ == typeof(UDS_DIWA6_ECUFile))
+            {
+                keyFigures = new KeyFigureManager().GetDIWAKeyFigures((UDS_DIWA6_ECUFile)ecu.Object);
             }
             else
             {
@@ -561,6 +603,11 @@ namespace VALLAREX.Service
             {
                 field = ((KWP_DIWA5H_ECUFile)ecu.Object).RuntimeData;
                 dataFields = ((KWP_DIWA5H_ECUFile)ecu.Object).RuntimeData?.DataFields;
+            }
+            else if (ecu.Typ == typeof(UDS_DIWA6_ECUFile))
+            {
+                field = ((UDS_DIWA6_ECUFile)ecu.Object).RuntimeData;
+                dataFields = ((UDS_DIWA6_ECUFile)ecu.Object).RuntimeData?.DataFields;
             }
             return field != null && field.DataIsValid && dataFields != null && dataFields.ContainsKey(0) && dataFields[0].DataIsValid;
         }
@@ -627,6 +674,11 @@ namespace VALLAREX.Service
             {
                 field = ((KWP_DIWA5H_ECUFile)ecu.Object).RuntimeData;
                 dataFields = ((KWP_DIWA5H_ECUFile)ecu.Object).RuntimeData?.DataFields;
+            }
+            else if (ecu.Typ == typeof(UDS_DIWA6_ECUFile))
+            {
+                field = ((UDS_DIWA6_ECUFile)ecu.Object).RuntimeData;
+                dataFields = ((UDS_DIWA6_ECUFile)ecu.Object).RuntimeData?.DataFields;
             }
             else
             {
@@ -698,6 +750,10 @@ namespace VALLAREX.Service
             {
                 analysis = new DIWAAdaptionManager().GetDIWAAdaptionAnalysis(((KWP_DIWA5_ECUFile)ecu.Object).AdaptionData);
             }
+            else if (ecu.Typ == typeof(UDS_DIWA6_ECUFile))
+            {
+                analysis = new DIWAAdaptionManager().GetDIWAAdaptionAnalysis(((UDS_DIWA6_ECUFile)ecu.Object).AdaptionData);
+            }
             else
             {
                 return new List<Row>();
@@ -742,6 +798,12 @@ namespace VALLAREX.Service
                 field = ((KWP_DIWA5H_ECUFile)ecu.Object).SIDData;
                 sidValues = ((KWP_DIWA5H_ECUFile)ecu.Object).SIDData?.SIDValues;
                 project = ProjectTyp.P1E_DIWA5H;
+            }
+            else if (ecu.Typ == typeof(UDS_DIWA6_ECUFile))
+            {
+                field = ((UDS_DIWA6_ECUFile)ecu.Object).SIDData;
+                sidValues = ((UDS_DIWA6_ECUFile)ecu.Object).SIDData?.SIDValues;
+                project = ProjectTyp.DIWA6;
             }
             else
             {
@@ -796,6 +858,13 @@ namespace VALLAREX.Service
                 intelHex = data.DataSetData?.IntelHex;
                 software = data.Software;
                 dataSetAddress = 0x405E00 - 0x1E00;
+            }
+            else if (ecu.Typ == typeof(UDS_DIWA6_ECUFile))
+            {
+                UDS_DIWA6_ECUFile data = (UDS_DIWA6_ECUFile)ecu.Object;
+                field = data.DataSetData;
+                intelHex = data.DataSetData?.IntelHex;
+                software = data.Software;
             }
             else
             {
