@@ -56,8 +56,8 @@ namespace VALLAREX.BasicApplicationLayer
         US,
         Expert,
 
-        si = SI, metric = SI, METRIC = SI, MetricSI = SI, SI_Units = SI, EUROPE = SI, INTERNATIONAL = SI, kilometer = SI,
+        si = SI, metric = SI, METRIC = SI, SI_Units = SI, EUROPE = SI, INTERNATIONAL = SI, kilometer = SI,
         us = US, US_Units = US, UNITED_STATES = US, ImperialUnit = US, IMPERIAL = US, ClassicUS = US, Nonmetric = US, mile = US,
-        ET_Units = Expert, CHM = Expert, meter = Expert,
+        ET_Units = Expert, CHM = Expert, meter = Expert, MetricSI = Expert,
     }
 }
