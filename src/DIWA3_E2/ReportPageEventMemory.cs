@@ -713,8 +713,8 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3_E2
                 String strHTMLCodeSPAnalysisTab = "";
                 String strHTMLCodeExpertTab = "";
 
-                // Turns the number into a 0-based list index. From here on EventNr is the index,
-                // so the overview tab shows "N° 0" for the first event.
+                // Turns the number into a 0-based list index. From here on EventNr is the index;
+                // the overview tab shows it 1-based again, "N° 1" for the first event.
                 EventNr--;
                 //firstly the tab array is started at 0, so at the beginning of every prepare task its counter is reduced!
 
@@ -1395,7 +1395,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3_E2
                 {
                     eventArray[0, 1].value= "";
                     eventArray[1, 1].value= "";
-                    eventArray[2, 1].value="N° " + (EventNr).ToString();
+                    eventArray[2, 1].value="N° " + (EventNr + 1).ToString();
                     eventArray[3, 1].value= eventData.ErrorLocation.ToString("X3") + "h   " + eventData.ErrorTyp.ToString("X3") + "h";
                     eventArray[4, 1].value= GetRepairManualLinksString(eventData);
                     eventArray[5, 1].value= eventData.Fehlerort;
