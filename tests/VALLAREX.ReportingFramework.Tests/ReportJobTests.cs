@@ -128,6 +128,9 @@ namespace VALLAREX.ReportingFramework.Tests
             QueuedJobResult completed = null;
             ManualResetEvent done = new ManualResetEvent(false);
             queue.JobCompleted += (s, e) => { completed = e; done.Set(); };
+            // an abort on the idle queue: the job queued right after it is built and answered by the fresh worker
+            Thread.Sleep(500);
+            queue.AbortReportGeneration();
 
             QueuedReportJobRequest request = new QueuedReportJobRequest();
             request.TypOfJob = QueuedReportJobs.ECU_Report;

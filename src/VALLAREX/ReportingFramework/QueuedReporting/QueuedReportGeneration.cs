@@ -370,13 +370,13 @@ namespace VALLAREX.ReportingFramework.QueuedReporting
                 bool running = true;
                 do
                 {
+                    // Polling interval. A newly queued job starts after up to about one second,
+                    // and an idle worker sends 202 once per second.
+                    Thread.Sleep(1000);
                     if (worker.CancellationPending)
                     {
                         break;
                     }
-                    // Polling interval. A newly queued job starts after up to about one second,
-                    // and an idle worker sends 202 once per second.
-                    Thread.Sleep(1000);
                     if (RequestedReports.Count > 0)
                     {
                         //Report that we are busy....
