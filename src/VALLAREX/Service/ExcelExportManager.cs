@@ -635,7 +635,7 @@ namespace VALLAREX.Service
             return Single(GetKeyFigureRow(keyFigures.E200keyData, KeyFiguresE200));
         }
 
-        /// <summary>One column per key figure: its text and unit as header, its formatted value.</summary>
+        /// <summary>One column per key figure: its text as header (an n.a. value has no unit), its formatted value.</summary>
         private Row GetKeyFigureRow(object keyData, string[,] figures)
         {
             Row row = new Row();
@@ -644,10 +644,6 @@ namespace VALLAREX.Service
                 DIWAKeyFigure figure = keyData.GetType().GetProperty(figures[i, 1]).GetValue(keyData, null) as DIWAKeyFigure;
                 if (figure == null) continue;
                 string header = Text(figures[i, 0]);
-                if (!string.IsNullOrEmpty(figure.FormatedUnit))
-                {
-                    header += " [" + figure.FormatedUnit + "]";
-                }
                 row.Add(header, figure.FormatedValue);
             }
             return row;
