@@ -90,7 +90,12 @@ namespace VALLAREX.DiagnosticLayer.DIWAServiceReport
                 key.AxisCorrectionValue = KeyValue(figures.HeaderParameterAxisCorrectionValue);
                 key.DynamicTireRadius = KeyValue(figures.HeaderParameterDynamicTireRadius);
                 key.Festbremspunkt = KeyValue(figures.BlockedBrakePoint);
-                key.FuelConsumptiomPer_100km = KeyValue(figures.TotalFuelConsumption);
+                if (figures.TotalFuelConsumption.FormatedValue != "n.a." && figures.TotalMileage.FormatedValue != "n.a." && figures.TotalMileage.RawValue > 0)
+                {
+                    // litres per 100 km of the total litres over the total mileage
+                    double per100km = figures.TotalFuelConsumption.RawValue * 100.0 / figures.TotalMileage.RawValue;
+                    key.FuelConsumptiomPer_100km = KeyValue(new DIWAKeyFigure() { RawValue = per100km, FormatedValue = per100km.ToString("N1"), FormatedUnit = figures.TotalFuelConsumption.FormatedUnit });
+                }
                 key.NumOfBrakingsPerKm = KeyValue(figures.NumOfBrakingsPerKm);
                 key.NumOfGearShiftsPerHour = KeyValue(figures.NumOfGearShiftsPerHour);
                 key.NumOfShiftingsPerKm = KeyValue(figures.NumOfShiftingsPerKm);
