@@ -110,7 +110,7 @@ namespace VALLAREX.ReportingFramework.Tests
         }
 
         [Fact]
-        public void DeltaIsBMinusAAndItsClassificationRatesThePeriodBetween()
+        public void DeltaCountersAreBMinusAAndItsRatiosAndClassificationRateThePeriodBetween()
         {
             // A: 10 h, 200 km, 10 km/h forward, 80 °C; B: 20 h, 400 km, 20 km/h forward, 95 °C.
             // Between them: 10 h, 200 km, 30 km/h forward, 110 °C.
@@ -135,6 +135,7 @@ namespace VALLAREX.ReportingFramework.Tests
             DIWAServiceReportData delta = new ServiceReportManager().GetDeltaData(d1, d2, k1, k2, r1, r2);
 
             Assert.Equal(200.0, delta.ServiceReportKeyData.TotalMileage.RawValue, 6);
+            Assert.Equal(30.0, delta.ServiceReportKeyData.AverageSpeedSORT.RawValue, 6);
             Assert.Equal(new long[,] { { 3, 3 } }, delta.ServiceRuntimeData.SpeedProfil.Values);
             Assert.False(delta.ServiceRuntimeData.TimeSlicesDrivePedalPosition.DataIsValid);
             DIWAAdaptionAnalysis adaption = (DIWAAdaptionAnalysis)delta.AdaptionData;

@@ -12,10 +12,11 @@ namespace VALLAREX.DiagnosticLayer.DIWAServiceReport
 {
     /// <summary>
     /// The difference of two read-outs for the delta report: B − A, A the read-out with the lower
-    /// mileage. Key figures, runtime field values and adaption values are subtracted; a value
-    /// that one of the two lacks stays not valid. The classification of the difference rates what
-    /// happened between the read-outs: it is worked out from the subtracted runtime fields and
-    /// the key figures of the subtracted totals.
+    /// mileage. Counters (hours, km, blocked brake points), header parameters, runtime field values
+    /// and adaption values are subtracted; a value that one of the two lacks stays not valid. The
+    /// ratios (speeds, per km, shares, temperatures, fuel per 100 km) and the classification of the
+    /// difference rate what happened between the read-outs: they are worked out from the subtracted
+    /// runtime fields and the key figures of the subtracted totals.
     /// </summary>
     public partial class ServiceReportManager
     {
@@ -35,7 +36,11 @@ namespace VALLAREX.DiagnosticLayer.DIWAServiceReport
                 r2.TryGetValue(HeaderFieldID, out header);
             fields.TryGetValue(DriveAndStandstillID, out totals);
             // the project type is not used by the common key figure part
-            FillServiceClassification(delta, new KeyFigureManager().GetDIWAKeyFigures(header, totals, default(ProjectTyp)));
+            DIWAKeyFigues period = new KeyFigureManager().GetDIWAKeyFigures(header, totals, default(ProjectTyp));
+            FillServiceClassification(delta, period);
+            DIWAServiceReportData periodData = new DIWAServiceReportData();
+            FillServiceReportKeyData(periodData, period);
+            delta.ServiceReportKeyData = PeriodKeyData(periodData.ServiceReportKeyData, delta.ServiceReportKeyData);
 
             FillServiceReportStates(delta);
             return delta;
@@ -68,7 +73,7 @@ namespace VALLAREX.DiagnosticLayer.DIWAServiceReport
             }
             delta.ServiceReportKeyData.RuntimeVersion = d2.ServiceReportKeyData.RuntimeVersion;
 
-            // the classification of the period from the key figures of the subtracted counters
+            // the classification and the ratios of the period from the key figures of the subtracted counters
             if (ecuA.RuntimeData != null && ecuB.RuntimeData != null && ecuA.RuntimeData.DataIsValid && ecuB.RuntimeData.DataIsValid)
             {
                 KWP_DIWA3_E200_EcuRuntimeDataField counters = new KWP_DIWA3_E200_EcuRuntimeDataField() { DataIsValid = true, Version = ecuB.RuntimeData.Version };
@@ -81,14 +86,29 @@ namespace VALLAREX.DiagnosticLayer.DIWAServiceReport
                 DIWAKeyFigues period = new KeyFigureManager().GetDIWAKeyFigures(counters, ecuB.ProjectTyp,
                     ecuB.SmartBoxInfoData != null ? ecuB.SmartBoxInfoData.Axle : 0,
                     ecuB.SmartBoxInfoData != null ? ecuB.SmartBoxInfoData.DynamicTyreRadius : 0);
-                // only the classification is taken from the period; the key data stay B − A
                 DIWAServiceReportData periodData = new DIWAServiceReportData();
                 FillServiceReportData(periodData, period);
                 delta.ServiceClassification = periodData.ServiceClassification;
+                delta.ServiceReportKeyData = PeriodKeyData(periodData.ServiceReportKeyData, delta.ServiceReportKeyData);
             }
 
             FillServiceReportStates(delta);
             return delta;
+        }
+
+        /// <summary>
+        /// The key data of a difference: the ratios of the period's key data, the counters, header
+        /// parameters and runtime version of the difference's (B − A).
+        /// </summary>
+        private static ServiceReportKeyData PeriodKeyData(ServiceReportKeyData period, ServiceReportKeyData difference)
+        {
+            period.TotalTime = difference.TotalTime;
+            period.TotalMileage = difference.TotalMileage;
+            period.Festbremspunkt = difference.Festbremspunkt;
+            period.AxisCorrectionValue = difference.AxisCorrectionValue;
+            period.DynamicTireRadius = difference.DynamicTireRadius;
+            period.RuntimeVersion = difference.RuntimeVersion;
+            return period;
         }
 
         /// <summary>A difference's header (B's) and adaption values.</summary>
