@@ -53,7 +53,7 @@ namespace VALLAREX.ReportingFramework.Pages.ServiceFleet
                 ServiceReportManager srm = new ServiceReportManager();
                 List<DIWAServiceReportData> ServiceFleetDataList = new List<DIWAServiceReportData>();
                 bool someUnitsWithoutData = false;
-                Color[] colors = GetColorArray(ecuList.Count);
+                Color[] colors = GetColorArray(ecuList.Count) ?? GetFullColorArray(ecuList.Count, new List<Color>());
                 for (int i = 0; i < ecuList.Count; i++)
                 {
                     if (worker.CancellationPending)
