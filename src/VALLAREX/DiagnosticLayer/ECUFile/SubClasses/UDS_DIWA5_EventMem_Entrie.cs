@@ -6,7 +6,7 @@ namespace VALLAREX.DiagnosticLayer.ECUFile.SubClasses
     /// <summary>
     /// One entry of the event memory of a UDS unit: the fault (DTC, type of event), its number
     /// in the memory, priority, occurrence counter and state, and when it first occurred and
-    /// last disappeared (date and time, mileage [km], seconds from start to the event and from the
+    /// last disappeared (date and time, mileage [m], seconds from start to the event and from the
     /// event to the read-out request).
     /// </summary>
     [DataContract]
