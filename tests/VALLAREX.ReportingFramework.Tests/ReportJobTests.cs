@@ -58,7 +58,7 @@ namespace VALLAREX.ReportingFramework.Tests
         [Fact]
         public void BdsReportWritesStartRuntimeAndKeyDataPages()
         {
-            ReportResult result = new Report().CreateBDSReport(TestFiles.Sample("bds_e200.xml"), 2, 493, TestFiles.Worker());
+            ReportResult result = new Report().CreateBDSReport(TestFiles.Sample("bds_e200.xml"), 4100, 493, TestFiles.Worker());
 
             Assert.Equal(ReportingResultState.OK, result.State);
             ReportResult.ReportUploadResult.ReportECUResult ecu = result.UploadList.Single().ECUList.Single();
