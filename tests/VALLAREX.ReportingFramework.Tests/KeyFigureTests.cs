@@ -30,18 +30,18 @@ namespace VALLAREX.ReportingFramework.Tests
             Assert.Equal("n.a.", keys.AverageTemperatureRetOil.FormatedValue);     // no retarder braking time
 
             // a totals field without the brake and temperature rows, and one too short
-            long[,] rows = new long[14, 1];
+            long[,] rows = new long[26, 1];
             rows[0, 0] = rows[2, 0] = 3600;     // 1 h, all of it driving in gear 1
             rows[6, 0] = 4000;                  // 4 km
             rows[10, 0] = 4;                    // shifts 1-2
-            rows[13, 0] = 8;                    // stops
-            DIWAKeyFigues fourteen = manager.GetDIWAKeyFigures(null, ServiceReportTests.Field(7, rows), ProjectTyp.none);
-            Assert.True(fourteen.DataIsValid);
-            Assert.Equal(2.0, fourteen.E300keyData.NumOfStopsPerKm.RawValue, 6);
-            Assert.Equal(4.0, fourteen.E300keyData.NumOfGearShiftsPerHour.RawValue, 6);
-            Assert.Equal("n.a.", fourteen.E300keyData.NumOfBrakingsPerKm.FormatedValue);
+            rows[25, 0] = 8;                    // stops
+            DIWAKeyFigues twentySix = manager.GetDIWAKeyFigures(null, ServiceReportTests.Field(7, rows), ProjectTyp.none);
+            Assert.True(twentySix.DataIsValid);
+            Assert.Equal(2.0, twentySix.E300keyData.NumOfStopsPerKm.RawValue, 6);
+            Assert.Equal(4.0, twentySix.E300keyData.NumOfGearShiftsPerHour.RawValue, 6);
+            Assert.Equal("n.a.", twentySix.E300keyData.NumOfBrakingsPerKm.FormatedValue);
 
-            Assert.False(manager.GetDIWAKeyFigures(null, ServiceReportTests.Field(7, new long[13, 1]), ProjectTyp.none).DataIsValid);
+            Assert.False(manager.GetDIWAKeyFigures(null, ServiceReportTests.Field(7, new long[25, 1]), ProjectTyp.none).DataIsValid);
         }
 
         [Fact]

@@ -96,16 +96,16 @@ namespace VALLAREX.ReportingFramework.Tests
         /// <summary>A totals field (ID 7): hours, km, the hours and km with forward gear engaged, the mean oil temperature.</summary>
         internal static RuntimeDataField Totals(long hours, long km, long forwardHours, long forwardKm, long meanOil)
         {
-            long[,] rows = new long[26, 1];
+            long[,] rows = new long[38, 1];
             rows[0, 0] = hours * 3600;
             for (int gear = 0; gear < 4; gear++)
             {
                 rows[2 + gear, 0] = hours * 3600 / 8;
                 rows[6 + gear, 0] = km * 1000 / 4;
             }
-            rows[19, 0] = forwardHours * 3600;
-            rows[20, 0] = forwardKm * 1000;
-            rows[23, 0] = meanOil * hours * 3600;
+            rows[31, 0] = forwardHours * 3600;
+            rows[32, 0] = forwardKm * 1000;
+            rows[35, 0] = meanOil * hours * 3600;
             return Field(7, rows);
         }
 

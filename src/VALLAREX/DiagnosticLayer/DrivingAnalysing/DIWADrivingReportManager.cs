@@ -15,8 +15,8 @@ namespace VALLAREX.DiagnosticLayer.DrivingAnalysing
     /// </summary>
     /// <remarks>
     /// Totals field (ID 7), Values[row, 0]: 0 total time [s], 1 standstill time [s], 2-5 drive
-    /// time in gear 1-4 [s], 6-9 distance in gear 1-4 [m], 13 stops, 17 cruise time [s],
-    /// 22 fuel [ml] (see KeyFigureManager). The distributions are the fields with the IDs that the
+    /// time in gear 1-4 [s], 6-9 distance in gear 1-4 [m], 25 stops, 29 cruise time [s],
+    /// 34 fuel [ml] (see KeyFigureManager). The distributions are the fields with the IDs that the
     /// driving page's chart settings name: 0x04 speed, 0x05 accelerator pedal position, 0x30 and
     /// 0x31 the braking lever and pedal positions, 0x32 output torque over output speed while
     /// braking.
@@ -171,14 +171,14 @@ namespace VALLAREX.DiagnosticLayer.DrivingAnalysing
             }
 
             RuntimeDataField totals = GetDifference(before.Fields, after.Fields, TotalsFieldID);
-            if (totals != null && totals.Values.GetLength(0) >= 14 && totals.Values.GetLength(1) > 0)
+            if (totals != null && totals.Values.GetLength(0) >= 26 && totals.Values.GetLength(1) > 0)
             {
                 DIWADrivingKeyData keys = drive.KeyData;
                 double seconds = totals.Values[0, 0];
                 double standstillSeconds = totals.Values[1, 0];
                 double driveSeconds = totals.Values[2, 0] + totals.Values[3, 0] + totals.Values[4, 0] + totals.Values[5, 0];
                 double km = (totals.Values[6, 0] + totals.Values[7, 0] + totals.Values[8, 0] + totals.Values[9, 0]) / 1000.0;
-                double stops = totals.Values[13, 0];
+                double stops = totals.Values[25, 0];
 
                 Set(keys.TotalTime, seconds / 3600.0, "N1", " h");
                 Set(keys.TotalMileage, km, "N1", " km");
@@ -187,10 +187,10 @@ namespace VALLAREX.DiagnosticLayer.DrivingAnalysing
                 Set(keys.NumberOfStops, stops, "N0", "");
                 Set(keys.RatioDriveToStandstillTime, Divide(driveSeconds, standstillSeconds), "N2", "");
 
-                if (totals.Values.GetLength(0) >= 23)
+                if (totals.Values.GetLength(0) >= 35)
                 {
-                    double litres = totals.Values[22, 0] / 1000.0;
-                    Set(keys.RatioCruiseTimeToDriveTime, Divide(100.0 * totals.Values[17, 0], driveSeconds), "N1", " %");
+                    double litres = totals.Values[34, 0] / 1000.0;
+                    Set(keys.RatioCruiseTimeToDriveTime, Divide(100.0 * totals.Values[29, 0], driveSeconds), "N1", " %");
                     if (litres > 0)
                     {
                         Set(keys.FuelConsumptiomPer_100km, Divide(100.0 * litres, km), "N1", "");

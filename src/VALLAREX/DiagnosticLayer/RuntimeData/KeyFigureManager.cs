@@ -15,12 +15,13 @@ namespace VALLAREX.DiagnosticLayer.RuntimeData
     /// 6 time slices of consistence, 7 time slices of no cumulation, 8 dynamic tyre radius [mm],
     /// 9 axle correction value, 10 correction of the gear transmission ratio.
     /// Totals field, Values[row, 0]: 0 total time [s], 1 standstill time [s], 2-5 drive time in
-    /// gear 1-4 [s], 6-9 distance in gear 1-4 [m], 10-12 shifts 1-2, 2-3, 3-4, 13 stops,
-    /// 14 brakings, 15 braking time [s], 16 retarder braking time [s], 17 cruise control time [s],
-    /// 18 time under load [s], 19 time with forward gear engaged [s], 20 distance with forward
-    /// gear engaged [m], 21 blocked brake points, 22 fuel [ml], 23 transmission oil temperature
-    /// summed over the total time [°C·s], 24 retarder oil temperature summed over the retarder
-    /// braking time [°C·s], 25 retarder oil ageing index [0.01 %].
+    /// gear 1-4 [s], 6-9 distance in gear 1-4 [m], 10-11 shifts 1-2, 2-3, 12-23 the twelve
+    /// stop-time counters [s] that the stop pages read, 24 shifts 3-4, 25 stops, 26 brakings,
+    /// 27 braking time [s], 28 retarder braking time [s], 29 cruise control time [s], 30 time
+    /// under load [s], 31 time with forward gear engaged [s], 32 distance with forward gear
+    /// engaged [m], 33 blocked brake points, 34 fuel [ml], 35 transmission oil temperature
+    /// summed over the total time [°C·s], 36 retarder oil temperature summed over the retarder
+    /// braking time [°C·s], 37 retarder oil ageing index [0.01 %].
     /// A figure whose rows are missing or whose divisor is zero stays "n.a.".
     /// </remarks>
     public partial class KeyFigureManager
@@ -46,13 +47,13 @@ namespace VALLAREX.DiagnosticLayer.RuntimeData
                 SetRaw(keys.HeaderParameterCorrectionGearTransmissionRatio, header, 10);
             }
 
-            if (totals != null && totals.DataIsValid && totals.Values != null && totals.Values.GetLength(0) >= 14)
+            if (totals != null && totals.DataIsValid && totals.Values != null && totals.Values.GetLength(0) >= 26)
             {
                 double totalHours = Row(totals, 0) / 3600.0;
                 double driveSeconds = Row(totals, 2) + Row(totals, 3) + Row(totals, 4) + Row(totals, 5);
                 double driveHours = driveSeconds / 3600.0;
                 double km = (Row(totals, 6) + Row(totals, 7) + Row(totals, 8) + Row(totals, 9)) / 1000.0;
-                double shifts = Row(totals, 10) + Row(totals, 11) + Row(totals, 12);
+                double shifts = Row(totals, 10) + Row(totals, 11) + Row(totals, 24);
 
                 Set(keys.TotalTime, totalHours, "N0", "h");
                 Set(keys.TotalMileage, km, "N0", "km");
@@ -70,24 +71,24 @@ namespace VALLAREX.DiagnosticLayer.RuntimeData
                 Set(keys.NumOfGearShifts, shifts, "N0", "");
                 Set(keys.NumOfGearShifts1_2, Row(totals, 10), "N0", "");
                 Set(keys.NumOfGearShifts2_3, Row(totals, 11), "N0", "");
-                Set(keys.NumOfGearShifts3_4, Row(totals, 12), "N0", "");
+                Set(keys.NumOfGearShifts3_4, Row(totals, 24), "N0", "");
                 Set(keys.NumOfGearShiftsPerHour, Divide(shifts, driveHours), "N1", "1/h");
                 Set(keys.NumOfShiftingsPerKm, Divide(shifts, km), "N2", "1/km");
-                Set(keys.NumOfStopsPerKm, Divide(Row(totals, 13), km), "N2", "1/km");
+                Set(keys.NumOfStopsPerKm, Divide(Row(totals, 25), km), "N2", "1/km");
 
-                if (totals.Values.GetLength(0) >= 26)
+                if (totals.Values.GetLength(0) >= 38)
                 {
-                    Set(keys.NumOfBrakingsPerKm, Divide(Row(totals, 14), km), "N2", "1/km");
-                    Set(keys.RatioBrakeTimeToDriveTime, Divide(100.0 * Row(totals, 15), driveSeconds), "N1", "%");
-                    Set(keys.PartOfRetarderBraking, Divide(100.0 * Row(totals, 16), Row(totals, 15)), "N1", "%");
-                    Set(keys.RatioCruiseTimeToDriveTime, Divide(100.0 * Row(totals, 17), driveSeconds), "N1", "%");
-                    Set(keys.RatioLoadTimeToDriveTime, Divide(100.0 * Row(totals, 18), driveSeconds), "N1", "%");
-                    Set(keys.AverageSpeedForwardEngaged, Divide(Row(totals, 20) / 1000.0, Row(totals, 19) / 3600.0), "N1", "km/h");
-                    Set(keys.BlockedBrakePoint, Row(totals, 21), "N0", "");
-                    Set(keys.TotalFuelConsumption, Row(totals, 22) / 1000.0, "N0", "l");
-                    Set(keys.AverageTemperatureTransOil, Divide(Row(totals, 23), Row(totals, 0)), "N0", "°C");
-                    Set(keys.AverageTemperatureRetOil, Divide(Row(totals, 24), Row(totals, 16)), "N0", "°C");
-                    Set(keys.RetOilAgingIndex, Row(totals, 25) / 100.0, "N2", "%");
+                    Set(keys.NumOfBrakingsPerKm, Divide(Row(totals, 26), km), "N2", "1/km");
+                    Set(keys.RatioBrakeTimeToDriveTime, Divide(100.0 * Row(totals, 27), driveSeconds), "N1", "%");
+                    Set(keys.PartOfRetarderBraking, Divide(100.0 * Row(totals, 28), Row(totals, 27)), "N1", "%");
+                    Set(keys.RatioCruiseTimeToDriveTime, Divide(100.0 * Row(totals, 29), driveSeconds), "N1", "%");
+                    Set(keys.RatioLoadTimeToDriveTime, Divide(100.0 * Row(totals, 30), driveSeconds), "N1", "%");
+                    Set(keys.AverageSpeedForwardEngaged, Divide(Row(totals, 32) / 1000.0, Row(totals, 31) / 3600.0), "N1", "km/h");
+                    Set(keys.BlockedBrakePoint, Row(totals, 33), "N0", "");
+                    Set(keys.TotalFuelConsumption, Row(totals, 34) / 1000.0, "N0", "l");
+                    Set(keys.AverageTemperatureTransOil, Divide(Row(totals, 35), Row(totals, 0)), "N0", "°C");
+                    Set(keys.AverageTemperatureRetOil, Divide(Row(totals, 36), Row(totals, 28)), "N0", "°C");
+                    Set(keys.RetOilAgingIndex, Row(totals, 37) / 100.0, "N2", "%");
                 }
 
                 keys.DataIsValid = true;
