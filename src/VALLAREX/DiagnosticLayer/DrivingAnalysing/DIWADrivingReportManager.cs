@@ -205,11 +205,11 @@ namespace VALLAREX.DiagnosticLayer.DrivingAnalysing
             }
 
             DIWADrivingRuntimeData runtime = drive.RuntimeData;
-            runtime.TimeSlicesDrivePedalPosition = GetDifference(before.Fields, after.Fields, DrivePedalPositionID) ?? new RuntimeDataField();
-            runtime.TimeSlicesBrakePedalPositions = GetDifference(before.Fields, after.Fields, BrakePedalPositionID) ?? new RuntimeDataField();
-            runtime.TimeSlicesBrakeHandLeaverPositions = GetDifference(before.Fields, after.Fields, BrakeHandLeaverPositionID) ?? new RuntimeDataField();
-            runtime.FrequencyOfM2overN2DuringBraking = GetDifference(before.Fields, after.Fields, M2overN2DuringBrakingID) ?? new RuntimeDataField();
-            runtime.SpeedProfil = GetDifference(before.Fields, after.Fields, SpeedProfilID) ?? new RuntimeDataField();
+            runtime.TimeSlicesDrivePedalPosition = GetDifference(before.Fields, after.Fields, DrivePedalPositionID) ?? new RuntimeDataField { ID = DrivePedalPositionID };
+            runtime.TimeSlicesBrakePedalPositions = GetDifference(before.Fields, after.Fields, BrakePedalPositionID) ?? new RuntimeDataField { ID = BrakePedalPositionID };
+            runtime.TimeSlicesBrakeHandLeaverPositions = GetDifference(before.Fields, after.Fields, BrakeHandLeaverPositionID) ?? new RuntimeDataField { ID = BrakeHandLeaverPositionID };
+            runtime.FrequencyOfM2overN2DuringBraking = GetDifference(before.Fields, after.Fields, M2overN2DuringBrakingID) ?? new RuntimeDataField { ID = M2overN2DuringBrakingID };
+            runtime.SpeedProfil = GetDifference(before.Fields, after.Fields, SpeedProfilID) ?? new RuntimeDataField { ID = SpeedProfilID };
             runtime.DataIsValid = runtime.TimeSlicesDrivePedalPosition.DataIsValid || runtime.TimeSlicesBrakePedalPositions.DataIsValid
                 || runtime.TimeSlicesBrakeHandLeaverPositions.DataIsValid || runtime.FrequencyOfM2overN2DuringBraking.DataIsValid
                 || runtime.SpeedProfil.DataIsValid;
