@@ -587,8 +587,17 @@ namespace VALLAREX.Service
         /// <summary>The key data pages compute key figures only from valid runtime data with a valid first field.</summary>
         private static bool IsRuntimeDataValid(ECU ecu)
         {
-            ECUField field = null;
-            Dictionary<int, RuntimeDataField> dataFields = null;
+            ECUField field;
+            Dictionary<int, RuntimeDataField> dataFields;
+            GetRuntimeData(ecu, out field, out dataFields);
+            return field != null && field.DataIsValid && dataFields != null && dataFields.ContainsKey(0) && dataFields[0].DataIsValid;
+        }
+
+        /// <summary>The runtime data of a family that has runtime fields; false for the others.</summary>
+        private static bool GetRuntimeData(ECU ecu, out ECUField field, out Dictionary<int, RuntimeDataField> dataFields)
+        {
+            field = null;
+            dataFields = null;
             if (ecu.Typ == typeof(KWP_DIWA3_E310_ECUFile))
             {
                 field = ((KWP_DIWA3_E310_ECUFile)ecu.Object).RuntimeData;
@@ -609,7 +618,11 @@ namespace VALLAREX.Service
                 field = ((UDS_DIWA6_ECUFile)ecu.Object).RuntimeData;
                 dataFields = ((UDS_DIWA6_ECUFile)ecu.Object).RuntimeData?.DataFields;
             }
-            return field != null && field.DataIsValid && dataFields != null && dataFields.ContainsKey(0) && dataFields[0].DataIsValid;
+            else
+            {
+                return false;
+            }
+            return true;
         }
 
         private List<Row> GetKeyDataE200Rows(ECU ecu)
@@ -656,30 +669,7 @@ namespace VALLAREX.Service
         {
             ECUField field;
             Dictionary<int, RuntimeDataField> dataFields;
-            if (ecu.Typ == typeof(KWP_DIWA3_E310_ECUFile))
-            {
-                field = ((KWP_DIWA3_E310_ECUFile)ecu.Object).RuntimeData;
-                dataFields = ((KWP_DIWA3_E310_ECUFile)ecu.Object).RuntimeData?.DataFields;
-            }
-            else if (ecu.Typ == typeof(KWP_DIWA5_ECUFile))
-            {
-                field = ((KWP_DIWA5_ECUFile)ecu.Object).RuntimeData;
-                dataFields = ((KWP_DIWA5_ECUFile)ecu.Object).RuntimeData?.DataFields;
-            }
-            else if (ecu.Typ == typeof(KWP_DIWA5H_ECUFile))
-            {
-                field = ((KWP_DIWA5H_ECUFile)ecu.Object).RuntimeData;
-                dataFields = ((KWP_DIWA5H_ECUFile)ecu.Object).RuntimeData?.DataFields;
-            }
-            else if (ecu.Typ == typeof(UDS_DIWA6_ECUFile))
-            {
-                field = ((UDS_DIWA6_ECUFile)ecu.Object).RuntimeData;
-                dataFields = ((UDS_DIWA6_ECUFile)ecu.Object).RuntimeData?.DataFields;
-            }
-            else
-            {
-                return new List<Row>();
-            }
+            if (!GetRuntimeData(ecu, out field, out dataFields)) return new List<Row>();
             if (field == null || !field.DataIsValid || dataFields == null) return NotAvailable(Text("Content_Runtime"));
 
             List<Row> rows = new List<Row>();
