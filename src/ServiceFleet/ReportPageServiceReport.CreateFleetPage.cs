@@ -53,7 +53,7 @@ namespace VALLAREX.ReportingFramework.Pages.ServiceFleet
                 ServiceReportManager srm = new ServiceReportManager();
                 List<DIWAServiceReportData> ServiceFleetDataList = new List<DIWAServiceReportData>();
                 bool someUnitsWithoutData = false;
-                Color[] colors = GetColorArray(ecuList.Count) ?? GetFullColorArray(ecuList.Count, new List<Color>());
+                Color[] colors = ecuList.Count > 5 ? GetFullColorArray(ecuList.Count, new List<Color>()) : GetColorArray(ecuList.Count);
                 for (int i = 0; i < ecuList.Count; i++)
                 {
                     if (worker.CancellationPending)

@@ -53,6 +53,7 @@ namespace VALLAREX.ReportingFramework.Tests
             Assert.Equal(2, ecus.Count);
             Assert.All(ecus, ecu => Assert.Equal(TestFiles.Sample(file), ecu.OrginalECUFileList.Single()));
             Assert.Contains(sampleValue, Page(ecus[0], page));
+            Assert.Matches("content.htm\"[^>]*>\\s*<frame [^>]*name=\"RECHTS\"", Page(ecus[0], "start.htm"));
         }
 
         [Fact]
@@ -79,6 +80,9 @@ namespace VALLAREX.ReportingFramework.Tests
             Assert.Contains("D5_0510", overview);
             Assert.Contains("5.09.03", overview);
             Assert.Contains("Vehicle 3", overview);
+
+            ReportResult empty = new Report().CreateServiceFleetReport(new List<ReportingECUdata>(), TestFiles.Worker(), true, new List<string>());
+            Assert.Equal(ReportingResultState.Error, empty.State);
         }
 
         [Fact]

@@ -153,9 +153,15 @@ namespace VALLAREX.BasicApplicationLayer.IO.HTML
 
         #region Frames
 
+        /// <summary>Frames written since a report's "ReportingFrameSet" opened (0 outside one): its
+        /// second frame, the one that shows the pages, is named RECHTS, the frame the menus' links open in.</summary>
+        [ThreadStatic]
+        private static int framesOfReportingSet;
+
         /// <summary>Frameset of a left frame of the given width and a right frame with the rest.</summary>
         public static string TagFrameset(int leftWidth, int border, string name)
         {
+            framesOfReportingSet = name == "ReportingFrameSet" ? 1 : 0;
             return "<frameset cols=\"" + leftWidth + ",*\" border=\"" + border + "\" frameborder=\"" + (border > 0 ? "1" : "0")
                 + "\" framespacing=\"" + border + "\" name=\"" + name + "\">";
         }
@@ -165,10 +171,13 @@ namespace VALLAREX.BasicApplicationLayer.IO.HTML
             return TagFrameset(leftWidth, 0, name);
         }
 
-        /// <summary>Frame showing a page; the frame is named after the target.</summary>
+        /// <summary>Frame showing a page; the frame is named after the target, or RECHTS as a report's page frame.</summary>
         public static string TagFrame(string source, Target target)
         {
-            return "<frame src=\"" + source + "\" name=\"" + TargetName(target) + "\">";
+            string name = framesOfReportingSet == 2 ? "RECHTS" : TargetName(target);
+            if (framesOfReportingSet > 0)
+                framesOfReportingSet++;
+            return "<frame src=\"" + source + "\" name=\"" + name + "\">";
         }
 
         /// <summary>Frame with its own id and background colour.</summary>
