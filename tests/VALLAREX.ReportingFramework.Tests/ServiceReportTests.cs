@@ -1,4 +1,7 @@
 using System.Collections.Generic;
+using System.Linq;
+using VALLAREX.BasicApplicationLayer.IO;
+using VALLAREX.BasicApplicationLayer.IO.XML;
 using VALLAREX.DiagnosticLayer.AdaptionData;
 using VALLAREX.DiagnosticLayer.Defines;
 using VALLAREX.DiagnosticLayer.DIWAServiceReport;
@@ -71,6 +74,20 @@ namespace VALLAREX.ReportingFramework.Tests
             Assert.Equal(12.5, c.LOR.Value, 6);
             Assert.Equal(68.75, c.APPX.Value, 6);
             Assert.Equal(STATE.WARNING, c.APPX.ValueState);
+        }
+
+        [Fact]
+        public void EveryServiceRuntimeFieldHasItsOwnFieldIDWithARuntimeDescription()
+        {
+            DIWAServiceReportData data = new DIWAServiceReportData();
+            XMLReader texts = new XMLReader(FileNameMapping.Instance.FilenameReporterRuntimeXML_EN);
+
+            new ServiceReportManager().FillServiceReportData(data, null, null);
+
+            List<int> ids = typeof(ServiceRuntimeData).GetProperties().Select(p => ((RuntimeDataField)p.GetValue(data.ServiceRuntimeData)).ID).ToList();
+            Assert.DoesNotContain(0, ids);
+            Assert.Equal(ids.Count, ids.Distinct().Count());
+            Assert.All(ids, id => Assert.NotEqual("?", texts.GetLanguageNodeBD("BDdata", "Id" + id.ToString("X4"), "L", "?")));
         }
 
         [Theory]

@@ -52,6 +52,7 @@ namespace VALLAREX.DiagnosticLayer.DIWAServiceReport
             DIWAServiceReportData d1 = GetServiceReportData(ecuA);
             DIWAServiceReportData d2 = GetServiceReportData(ecuB);
             DIWAServiceReportData delta = NewDeltaData(d1, d2);
+            FillServiceRuntimeData(delta, null);
 
             foreach (PropertyInfo property in typeof(ServiceReportKeyData).GetProperties())
             {

@@ -14,33 +14,42 @@ namespace VALLAREX.DiagnosticLayer.DIWAServiceReport
     /// IDs the runtime, driving and service pages name; KeyFigureManager describes the totals):
     /// 0x04 SpeedProfil (speed classes; the columns are the gears 1 to 4),
     /// 0x05 TimeSlicesDrivePedalPosition (accelerator pedal position classes, 0-100 % split evenly),
+    /// 0x06 TimeSlicesGearRangeSelectorPosition (selector position classes),
     /// 0x07 DriveAndStandstillClasses (the totals field: drive and standstill times ...),
+    /// 0x08 FrequencyStoptimesInDriveSections, 0x09 FrequencyStoptimesInRunOut (stop time classes),
     /// 0x10-0x13 TimeSlicesM1n1Classes_1gear to _4gear (X: torque M1 in classes of 125 Nm from 0,
     ///   Y: speed n1 in classes of 200 rpm, the first up to 600 rpm, the last above 3400 rpm, as
     ///   ZenririxDiagnosticToolsSetting's LOR limits count them),
     /// 0x25 RotationClassAtBrakingStart (output speed classes),
-    /// 0x30 TimeSlicesHandLeaverPosition (braking lever position classes),
-    /// 0x31 TimeSlicesBrakePedalPositions (brake pedal position classes),
-    /// 0x32 TorquesAndSpeeds (output torque over output speed while braking),
+    /// 0x26 FrequencyInN2classUponRetarderBrakingStart (output speed classes),
+    /// 0x30 TimeSlicesHandLeaverPosition (electronic retarder relative power, set by the braking lever),
+    /// 0x31 TimeSlicesBrakePedalPositions (distribution of the retarder power, set by the brake pedal),
+    /// 0x32 TorquesAndSpeeds (retarder power in Nm: output torque over output speed while braking),
+    /// 0x33 ReasonsNoRetarder, 0x34 ReasonsNoANS (reason classes),
     /// 0x50 TemperatureClassTransmissionOil, 0x51 TemperatureClassRetarderOil, 0x52 TemperatureClassECU,
+    /// 0x60 TimeSlicesSPConfig (specific parameter configuration classes),
     /// 0xF5 FrequencyInN2classInTopographie (gradient classes).
-    /// No page names the IDs of FrequencyInN2classUponRetarderBrakingStart,
-    /// FrequencyStoptimesInDriveSections, FrequencyStoptimesInRunOut, ReasonsNoANS, ReasonsNoRetarder,
-    /// TimeSlicesGearRangeSelectorPosition and TimeSlicesSPConfig; they stay empty fields.
     /// </remarks>
     public partial class ServiceReportManager
     {
         private const int SpeedProfilID = 0x04;
         private const int DrivePedalPositionID = 0x05;
+        private const int GearRangeSelectorPositionID = 0x06;
         private const int DriveAndStandstillID = 0x07;
+        private const int StoptimesInDriveSectionsID = 0x08;
+        private const int StoptimesInRunOutID = 0x09;
         private const int M1n1Gear1ID = 0x10;
         private const int RotationAtBrakingStartID = 0x25;
+        private const int RotationAtRetarderBrakingStartID = 0x26;
         private const int HandLeaverPositionID = 0x30;
         private const int BrakePedalPositionID = 0x31;
         private const int TorquesAndSpeedsID = 0x32;
+        private const int ReasonsNoRetarderID = 0x33;
+        private const int ReasonsNoANSID = 0x34;
         private const int TemperatureTransmissionOilID = 0x50;
         private const int TemperatureRetarderOilID = 0x51;
         private const int TemperatureECUID = 0x52;
+        private const int SPConfigID = 0x60;
         private const int TopographieID = 0xF5;
 
         // Limits of the classification: LOR counts the time at or below 1200 rpm with 1000 Nm or
@@ -141,6 +150,13 @@ namespace VALLAREX.DiagnosticLayer.DIWAServiceReport
             runtime.TemperatureClassRetarderOil = Field(data, fields, TemperatureRetarderOilID);
             runtime.TemperatureClassECU = Field(data, fields, TemperatureECUID);
             runtime.FrequencyInN2classInTopographie = Field(data, fields, TopographieID);
+            runtime.TimeSlicesGearRangeSelectorPosition = Field(data, fields, GearRangeSelectorPositionID);
+            runtime.FrequencyStoptimesInDriveSections = Field(data, fields, StoptimesInDriveSectionsID);
+            runtime.FrequencyStoptimesInRunOut = Field(data, fields, StoptimesInRunOutID);
+            runtime.FrequencyInN2classUponRetarderBrakingStart = Field(data, fields, RotationAtRetarderBrakingStartID);
+            runtime.ReasonsNoRetarder = Field(data, fields, ReasonsNoRetarderID);
+            runtime.ReasonsNoANS = Field(data, fields, ReasonsNoANSID);
+            runtime.TimeSlicesSPConfig = Field(data, fields, SPConfigID);
         }
 
         /// <summary>A copy of the unit's field with the ID (an empty field when it has none), shown only when the user may see runtime data.</summary>

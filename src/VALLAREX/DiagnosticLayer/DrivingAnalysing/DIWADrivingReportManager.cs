@@ -17,9 +17,9 @@ namespace VALLAREX.DiagnosticLayer.DrivingAnalysing
     /// Totals field (ID 7), Values[row, 0]: 0 total time [s], 1 standstill time [s], 2-5 drive
     /// time in gear 1-4 [s], 6-9 distance in gear 1-4 [m], 25 stops, 29 cruise time [s],
     /// 34 fuel [ml] (see KeyFigureManager). The distributions are the fields with the IDs that the
-    /// driving page's chart settings name: 0x04 speed, 0x05 accelerator pedal position, 0x30 and
-    /// 0x31 the braking lever and pedal positions, 0x32 output torque over output speed while
-    /// braking.
+    /// driving page's chart settings name: 0x04 speed, 0x05 accelerator pedal position, 0x30 the
+    /// electronic retarder relative power (braking lever) and 0x31 its distribution (brake pedal),
+    /// 0x32 the retarder power in Nm (output torque over output speed while braking).
     /// </remarks>
     public partial class DIWADrivingReportManager
     {

@@ -43,8 +43,9 @@ namespace VALLAREX.DiagnosticLayer.DIWAServiceReport
         /// Service report data of one DIWA3 E200 unit (or BDS recording): the upload's header, the
         /// adaption analysis, the event memory counts and the key data from the E200 key figures
         /// (with the axle ratio and tyre radius of the SmartBox header). Its runtime data are a
-        /// block of counters, not runtime fields, so it has no service runtime fields; of the
-        /// classification only the SORT cycle (from the average speed) and T100 are rated.
+        /// block of counters, not runtime fields, so its service runtime fields stay empty (each
+        /// with its field ID); of the classification only the SORT cycle (from the average speed)
+        /// and T100 are rated.
         /// </summary>
         public DIWAServiceReportData GetServiceReportData(KWP_DIWA3_E200_ECUFile ecuData)
         {
@@ -78,6 +79,7 @@ namespace VALLAREX.DiagnosticLayer.DIWAServiceReport
         private void FillServiceReportData(DIWAServiceReportData data, DIWAKeyFigues keyFigures)
         {
             SetSecurity(data);
+            FillServiceRuntimeData(data, null);
             if (keyFigures == null || !keyFigures.DataIsValid || !keyFigures.E200keyData.DataIsValid)
                 return;
             DIWAKeyFiguresE200 figures = keyFigures.E200keyData;
