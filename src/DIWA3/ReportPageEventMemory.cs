@@ -1979,8 +1979,8 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3
             HtmlTabField[,] TabArea = new HtmlTabField[4, 5];
             VALLAREX.DiagnosticLayer.EventTabFile.EventTabManager TabManager = new VALLAREX.DiagnosticLayer.EventTabFile.EventTabManager();
             List<string> list = TabManager.GetAvailableSoftwareVersions();
-            // Loaded for the report's software version; every row of the second table reads from
-            // this same data.
+            // Loaded for the report's software version; the first table reads from this data,
+            // while each row of the second table loads the data of its own version.
             VALLAREX.DiagnosticLayer.EventTabFile.EventTabData EventInfo = TabManager.GetEventTabData(Software, null);
             string htmlCode = "";
             try
@@ -2103,7 +2103,8 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3
                 {
                     TabArea[i, 0].format = Constant.FormatValueBright;
                     TabArea[i, 0].value = list[i - 1];
-                    VALLAREX.DiagnosticLayer.EventTabFile.EventTabEntrie entrie1 = EventInfo.EventTabDataList.Find(delegate(VALLAREX.DiagnosticLayer.EventTabFile.EventTabEntrie Entrie) { return Entrie.EventCode == TempEventCode1; });
+                    VALLAREX.DiagnosticLayer.EventTabFile.EventTabData EventInfoVersion = TabManager.GetEventTabData(list[i - 1], null);
+                    VALLAREX.DiagnosticLayer.EventTabFile.EventTabEntrie entrie1 = EventInfoVersion.EventTabDataList.Find(delegate(VALLAREX.DiagnosticLayer.EventTabFile.EventTabEntrie Entrie) { return Entrie.EventCode == TempEventCode1; });
                     if (entrie1 != null)
                     {
                         TabArea[i, 1].format = Constant.FormatValueBright;
