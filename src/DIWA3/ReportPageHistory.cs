@@ -226,10 +226,12 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3
                                 // this the data object holds miles, not km. The error marker is
                                 // passed along so that the check below still works on the
                                 // converted value.
-                                HistoryItem.MileageProduct = (int)VALLAREX.BasicApplicationLayer.Converter.Converter.UnitTransformations.MileageSI2US(
-                                    HistoryItem.MileageProduct, Constants.i32Error);
-                                HistoryItem.MileageVehicle = (int)VALLAREX.BasicApplicationLayer.Converter.Converter.UnitTransformations.MileageSI2US(
-                                    HistoryItem.MileageVehicle, Constants.i32Error);                                
+                                if (HistoryItem.MileageProduct != Constants.i32NotAvailable)
+                                    HistoryItem.MileageProduct = (int)VALLAREX.BasicApplicationLayer.Converter.Converter.UnitTransformations.MileageSI2US(
+                                        HistoryItem.MileageProduct, Constants.i32Error);
+                                if (HistoryItem.MileageVehicle != Constants.i32NotAvailable)
+                                    HistoryItem.MileageVehicle = (int)VALLAREX.BasicApplicationLayer.Converter.Converter.UnitTransformations.MileageSI2US(
+                                        HistoryItem.MileageVehicle, Constants.i32Error);                                
                             }
 
                             //  Build Transmission Mileage
@@ -252,8 +254,8 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3
                             TempHTMLHistoryTab[colcounter, 1].value = tdate;
                             TempHTMLHistoryTab[colcounter, 2].value = ttime;
                             TempHTMLHistoryTab[colcounter, 3].value = tstime;
-                            TempHTMLHistoryTab[colcounter, 4].value = tovmileage;
-                            TempHTMLHistoryTab[colcounter, 5].value = toamileage;
+                            TempHTMLHistoryTab[colcounter, 4].value = toamileage;
+                            TempHTMLHistoryTab[colcounter, 5].value = tovmileage;
                             // The event text is looked up by resource key. "HE" plus the ID as six
                             // hex digits, e.g. ID 0x1A3 gives the key "HE0001A3".
                             TempHTMLHistoryTab[colcounter, 6].value = rm.GetString(msg);
