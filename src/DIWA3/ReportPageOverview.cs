@@ -167,7 +167,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3
 
                 int row = 0;
 
-                for (int tabrow = 0; tabrow < 42; tabrow++)
+                for (int tabrow = 0; tabrow < objTabField.GetLength(0); tabrow++)
                 {
                     for (int tabcol = 0; tabcol < 6; tabcol++)
                     {              
