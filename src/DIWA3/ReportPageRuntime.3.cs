@@ -81,12 +81,9 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3
                             // Groups are walked in order, and each group's start and end are
                             // inclusive. iGroup moves to the next group only after the series at
                             // the current group's end.
-                            if ((i >= Datafield.Charting.XY.Ygroup[iGroup].start) && (i <= Datafield.Charting.XY.Ygroup[iGroup].end))
+                            if ((iGroup < iDatafieldlengthY) && (i >= Datafield.Charting.XY.Ygroup[iGroup].start) && (i <= Datafield.Charting.XY.Ygroup[iGroup].end))
                             {
                                 LastColor = Datafield.Charting.XY.Ygroup[iGroup].color;
-
-                                if (i == Datafield.Charting.XY.Ygroup[iGroup].end)
-                                    iGroup++;
                             }
                             // With full colour on, no colour is set here, so the chart library
                             // picks the series colour.
@@ -94,12 +91,14 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3
                             {
                                 // The major-colour mode gives the whole group one colour.
                                 // Otherwise the colour is derived from the series position within
-                                // the group's range.
-                                if (Datafield.Charting.XY.MajorColorY)
+                                // the group's range; past the last group the previous colour is kept.
+                                if (Datafield.Charting.XY.MajorColorY || (iGroup >= iDatafieldlengthY))
                                     SimpleSeries.DefaultElement.Color = Colors.GetColor(LastColor);
                                 else
                                     SimpleSeries.DefaultElement.Color = Colors.GetColor(Datafield.Charting.XY.Ygroup[iGroup].start, Datafield.Charting.XY.Ygroup[iGroup].end, i, LastColor);
                             }
+                            if ((iGroup < iDatafieldlengthY) && (i == Datafield.Charting.XY.Ygroup[iGroup].end))
+                                iGroup++;
                             for (int j = 0; j < xNum; j++)
                             {
                                 Element Position = new Element();
@@ -169,20 +168,20 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3
                         {
                             Series SimpleSeries = new Series();
                             SimpleSeries.Name = LegendarrayX[i];
-                            if ((i >= Datafield.Charting.XY.Xgroup[iGroup].start) && (i <= Datafield.Charting.XY.Xgroup[iGroup].end))
+                            if ((iGroup < iDatafieldlengthX) && (i >= Datafield.Charting.XY.Xgroup[iGroup].start) && (i <= Datafield.Charting.XY.Xgroup[iGroup].end))
                             {
 
                                 LastColor = Datafield.Charting.XY.Xgroup[iGroup].color;
-                                if (i == Datafield.Charting.XY.Xgroup[iGroup].end)
-                                    iGroup++;
                             }
                             if (!(Datafield.Charting.XY.FullColorX))
                             {
-                                if (Datafield.Charting.XY.MajorColorX)
+                                if (Datafield.Charting.XY.MajorColorX || (iGroup >= iDatafieldlengthX))
                                     SimpleSeries.DefaultElement.Color = Colors.GetColor(LastColor);
                                 else
                                     SimpleSeries.DefaultElement.Color = Colors.GetColor(Datafield.Charting.XY.Xgroup[iGroup].start, Datafield.Charting.XY.Xgroup[iGroup].end, i, LastColor);
                             }
+                            if ((iGroup < iDatafieldlengthX) && (i == Datafield.Charting.XY.Xgroup[iGroup].end))
+                                iGroup++;
                             for (int j = 0; j < yNum; j++)
                             {
                                 Element Position = new Element();
