@@ -2116,7 +2116,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5
       List<String> Versions = _eventTabManager.GetAvailableSoftwareVersions();
 
 
-      // The tab data is loaded once, for the ECU's own software version only. Loading happens
+      // The tab data for the ECU's own software version is loaded here. Loading happens
       // before the try, so a failure here is not caught by this method.
       EventTabData eventTabData = _eventTabManager.GetEventTabData(Software, null);
 
@@ -2220,9 +2220,10 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5
         {
           htmlField2[i, 0].format = Constant.FormatValueBright;
           htmlField2[i, 0].value = Versions[i - 1];
-          // Every row searches the same table, the one loaded for Software. The row whose version
+          // Every row searches the table loaded for its own version. The row whose version
           // equals Software is shown in red.
-          EventTabEntrie Entrie = eventTabData.EventTabDataList.Find(delegate(EventTabEntrie entry) { return entry.EventCode == EventCode2; });
+          EventTabData versionTabData = _eventTabManager.GetEventTabData(Versions[i - 1], null);
+          EventTabEntrie Entrie = versionTabData.EventTabDataList.Find(delegate(EventTabEntrie entry) { return entry.EventCode == EventCode2; });
           if (Entrie != null)
           {
             htmlField2[i, 1].format = Constant.FormatValueBright;
