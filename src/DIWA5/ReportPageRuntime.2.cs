@@ -185,7 +185,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5
                         // x reaches the current group's end. Pie ranges must therefore be sorted,
                         // ascending and non-overlapping, or later groups are never reached.
                         // Indices outside the current range are dropped from both charts.
-                        if (x >= Datafield.Charting.Pie.Pie[firstpie].start && x <= Datafield.Charting.Pie.Pie[firstpie].end)
+                        if (firstpie < GroupCount && x >= Datafield.Charting.Pie.Pie[firstpie].start && x <= Datafield.Charting.Pie.Pie[firstpie].end)
                         {
                             if (actElementMain.YValue != 0)
                             {
@@ -358,6 +358,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5
                         Series[] yseries = new Series[yNum + 1];
 
                         actgroup = 0;
+                        int colgroupY = 0;
                         int[,] sum = new int[1, xNum];
                         for (int xx = 0; xx < xNum; xx++) sum[0, xx] = 1;
 
@@ -372,6 +373,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5
                             if (y >= Datafield.Charting.XY.Ygroup[actgroup].start && y <= Datafield.Charting.XY.Ygroup[actgroup].end)
                             {
                                 col = Datafield.Charting.XY.Ygroup[actgroup].color;
+                                colgroupY = actgroup;
                                 if (y == Datafield.Charting.XY.Ygroup[actgroup].end)
                                     actgroup++;
                             }
@@ -386,7 +388,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5
                                 if (Datafield.Charting.XY.MajorColorY)
                                     ys.DefaultElement.Color = Colors.GetColor(col);
                                 else
-                                    ys.DefaultElement.Color = Colors.GetColor(Datafield.Charting.XY.Ygroup[actgroup].start, Datafield.Charting.XY.Ygroup[actgroup].end, y, col);
+                                    ys.DefaultElement.Color = Colors.GetColor(Datafield.Charting.XY.Ygroup[colgroupY].start, Datafield.Charting.XY.Ygroup[colgroupY].end, y, col);
                             }
 
                             for (int x = 0; x < xNum; x++)
@@ -458,6 +460,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5
                         SeriesCollection scX = new SeriesCollection();
 
                         actgroup = 0;
+                        int colgroupX = 0;
                         for (int x = 0; x < xNum; x++)
                         {
                             Series xs = new Series();
@@ -467,6 +470,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5
                             if (x >= Datafield.Charting.XY.Xgroup[actgroup].start && x <= Datafield.Charting.XY.Xgroup[actgroup].end)
                             {
                                 col = Datafield.Charting.XY.Xgroup[actgroup].color;
+                                colgroupX = actgroup;
                                 if (x == Datafield.Charting.XY.Xgroup[actgroup].end)
                                     actgroup++;
                             }
@@ -476,7 +480,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5
                                 if (Datafield.Charting.XY.MajorColorX)
                                     xs.DefaultElement.Color = Colors.GetColor(col);
                                 else
-                                    xs.DefaultElement.Color = Colors.GetColor(Datafield.Charting.XY.Xgroup[actgroup].start, Datafield.Charting.XY.Xgroup[actgroup].end, x, col);
+                                    xs.DefaultElement.Color = Colors.GetColor(Datafield.Charting.XY.Xgroup[colgroupX].start, Datafield.Charting.XY.Xgroup[colgroupX].end, x, col);
                             }
 
                             for (int y = 0; y < yNum; y++)
