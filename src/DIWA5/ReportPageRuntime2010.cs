@@ -64,7 +64,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5
                     // one, and the last group's next group is the first one.
                     if (ActualGroupIndexListIndex == 0)
                     {
-                        NextGroupIndex = GroupIndexList[ActualGroupIndexListIndex + 1];
+                        NextGroupIndex = GroupIndexList[(ActualGroupIndexListIndex + 1) % GroupIndexList.Count];
                         LastGroupIndex = GroupIndexList[GroupIndexList.Count - 1];
                     }
                     else if (ActualGroupIndexListIndex == GroupIndexList.Count - 1)
