@@ -139,16 +139,10 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5
                         if (ServiceItem.Key != ((int)KeyIDDIWA5.FingerPrintKey).ToString("X2"))
                         {
                             onlyFingerPrint = false;
-                            // Values are HTML-encoded here and written raw later. A second run
-                            // over the same data would encode them twice.
-                            ServiceItem.Value = WebUtility.HtmlEncode(ServiceItem.Value).Replace(Environment.NewLine, "<br/>");
                         }
                         else
                         {
                             fingerprintItem = ServiceItem;
-                            // The fingerprint value is split on ';' and each part is shown on its
-                            // own line.
-                            ServiceItem.Value = string.Join("<br>", Array.ConvertAll(ServiceItem.Value.Split(';'), part => WebUtility.HtmlEncode(part).Replace(Environment.NewLine, "<br/>")));
                         }
                     }
 
@@ -216,7 +210,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5
                                     if (ServiceItem.Key == ((int)KeyIDDIWA5.FingerPrintKey).ToString("X2"))
                                     {
                                         ServiceTab[i, 0].value = "Fingerprint";
-                                        ServiceTab[i, 1].value = ServiceItem.Value;
+                                        ServiceTab[i, 1].value = EncodeServiceValue(ServiceItem);
                                     }
                                     else
                                     {
@@ -229,7 +223,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5
                                             HTMLText = rm.GetString("SD_KeyUnknown") + WebUtility.HtmlEncode(ServiceItem.Key);
                                         }
                                         ServiceTab[i, 0].value = HTMLText;
-                                        ServiceTab[i, 1].value = ServiceItem.Value;
+                                        ServiceTab[i, 1].value = EncodeServiceValue(ServiceItem);
                                     }
                                 }
                                 else
@@ -242,7 +236,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5
                                     if (ServiceItem.Key == ((int)KeyIDDIWA5.FingerPrintKey).ToString("X2"))
                                     {
                                         ServiceTab[i, 0].value = "Fingerprint";
-                                        ServiceTab[i, 1].value = ServiceItem.Value;
+                                        ServiceTab[i, 1].value = EncodeServiceValue(ServiceItem);
                                     }
                                     else
                                     {
@@ -253,7 +247,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5
                                             HTMLText = rm.GetString("SD_KeyUnknown") + WebUtility.HtmlEncode(ServiceItem.Key);
                                         }
                                         ServiceTab[i, 0].value = HTMLText;
-                                        ServiceTab[i, 1].value = ServiceItem.Value;
+                                        ServiceTab[i, 1].value = EncodeServiceValue(ServiceItem);
                                     }
                                 }
                                 // Rows that were left unused at the end stay default and are
@@ -297,6 +291,17 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5
 
                 strHTMLCodeContent = HTMLWriter.CreateMessage(rm.GetString("ServiceData0"), ResourceReportFilenames.FilenameImageAttention, HtmlStyle.none).ToString();
             }
+        }
+
+        /// <summary>
+        /// Returns the HTML-encoded display text of a service value without changing the item.
+        /// The fingerprint value is split on ';' and each part is shown on its own line.
+        /// </summary>
+        private static string EncodeServiceValue(ServiceDataValue item)
+        {
+            if (item.Key == ((int)KeyIDDIWA5.FingerPrintKey).ToString("X2"))
+                return string.Join("<br>", Array.ConvertAll(item.Value.Split(';'), part => WebUtility.HtmlEncode(part).Replace(Environment.NewLine, "<br/>")));
+            return WebUtility.HtmlEncode(item.Value).Replace(Environment.NewLine, "<br/>");
         }
 
         #endregion
