@@ -2143,7 +2143,8 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5H
                 {
                     tabFMIL[i, 0].format = Constant.FormatValueBright;
                     tabFMIL[i, 0].value = VerList[i - 1];
-                    EventTabEntrie foundEntrie = personalTab.EventTabDataList.Find(delegate(EventTabEntrie Entrie)
+                    EventTabData versionTab = LookUp.GetEventTabData(VerList[i - 1], null);
+                    EventTabEntrie foundEntrie = versionTab.EventTabDataList.Find(delegate(EventTabEntrie Entrie)
                     {
                         return Entrie.EventCode == TempEventCode;
                     });
