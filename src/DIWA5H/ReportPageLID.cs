@@ -705,9 +705,9 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5H
                     // position outside the three cases leaves all three bullets hollow.
                     switch (objCurrentSP.SPPosition)
                     {
-                        case DIWASPPosition.SPV24: fields[15, 3].value = GetFilledBullet(); break;
+                        case DIWASPPosition.SPV24: fields[15, 1].value = GetFilledBullet(); break;
                         case DIWASPPosition.SPOpen: fields[15, 2].value = GetFilledBullet(); break;
-                        case DIWASPPosition.SPGND: fields[15, 1].value = GetFilledBullet(); break;
+                        case DIWASPPosition.SPGND: fields[15, 3].value = GetFilledBullet(); break;
                         default: break;
                     }
 
