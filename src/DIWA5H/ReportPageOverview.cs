@@ -760,8 +760,8 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5H
 
                             intCounter++;
                             objTabolature[intCounter, 2].value = rm.GetString("OV_SpSwitch");
-                            if (tSPConfig.SPPosition == DIWASPPosition.Open) objTabolature[intCounter, 3].value = "GND";
-                            else if (tSPConfig.SPPosition == DIWASPPosition.Ground) objTabolature[intCounter, 3].value = "open";
+                            if (tSPConfig.SPPosition == DIWASPPosition.Open) objTabolature[intCounter, 3].value = "open";
+                            else if (tSPConfig.SPPosition == DIWASPPosition.Ground) objTabolature[intCounter, 3].value = "GND";
                             else if (tSPConfig.SPPosition == DIWASPPosition.PossitiveVoltage) objTabolature[intCounter, 3].value = "+24V";
                             else objTabolature[intCounter, 3].value = "n.a.";
                             intCounter++;
