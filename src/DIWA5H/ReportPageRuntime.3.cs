@@ -394,6 +394,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5H
 
                                 // Y groups are walked in order in the same way as the pie groups.
                                 // Once the last group is passed, later indices keep its colour.
+                                int intYColGroup = intGroupCounter;
                                 if (Ytemp >= Datafield.Charting.XY.Ygroup[intGroupCounter].start && Ytemp <= Datafield.Charting.XY.Ygroup[intGroupCounter].end)
                                 {
                                     enumGroupCol = Datafield.Charting.XY.Ygroup[intGroupCounter].color;
@@ -408,7 +409,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5H
                                     if (Datafield.Charting.XY.MajorColorY)
                                         objSEt.DefaultElement.Color = Colors.GetColor(enumGroupCol);
                                     else
-                                        objSEt.DefaultElement.Color = Colors.GetColor(Datafield.Charting.XY.Ygroup[intGroupCounter].start, Datafield.Charting.XY.Ygroup[intGroupCounter].end, Ytemp, enumGroupCol);
+                                        objSEt.DefaultElement.Color = Colors.GetColor(Datafield.Charting.XY.Ygroup[intYColGroup].start, Datafield.Charting.XY.Ygroup[intYColGroup].end, Ytemp, enumGroupCol);
                                 }
 
                                 for (int Xtemp = 0; Xtemp < intXnum; Xtemp++)
@@ -488,6 +489,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5H
 
                                 // X groups advance the same way as the Y groups, with the counter
                                 // reset above for this pass.
+                                int intXColGroup = intGroupCounter;
                                 if (Xtemp >= Datafield.Charting.XY.Xgroup[intGroupCounter].start && Xtemp <= Datafield.Charting.XY.Xgroup[intGroupCounter].end)
                                 {
                                     enumGroupCol = Datafield.Charting.XY.Xgroup[intGroupCounter].color;
@@ -500,7 +502,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5H
                                     if (Datafield.Charting.XY.MajorColorX)
                                         objSEx.DefaultElement.Color = Colors.GetColor(enumGroupCol);
                                     else
-                                        objSEx.DefaultElement.Color = Colors.GetColor(Datafield.Charting.XY.Xgroup[intGroupCounter].start, Datafield.Charting.XY.Xgroup[intGroupCounter].end, Xtemp, enumGroupCol);
+                                        objSEx.DefaultElement.Color = Colors.GetColor(Datafield.Charting.XY.Xgroup[intXColGroup].start, Datafield.Charting.XY.Xgroup[intXColGroup].end, Xtemp, enumGroupCol);
                                 }
 
                                 // Each X range becomes one line drawn across all Y entries. This
