@@ -93,7 +93,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5H
 
                     stringHTML1[3, 0].value = "3";
                     stringHTML1[3, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID32", "Item", "standzeit", "???");
-                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[1].DataIsValid) stringHTML1[3, 2].value = RuntimeHelpers.GetTimeString(dataObject.RuntimeData.E200RuntimeData.DataFields[2].Value);
+                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[2].DataIsValid) stringHTML1[3, 2].value = RuntimeHelpers.GetTimeString(dataObject.RuntimeData.E200RuntimeData.DataFields[2].Value);
                     else stringHTML1[3, 2].value = strErrorString;
                     stringHTML1[3, 3].value = strTimeUnitAll;
 
@@ -105,7 +105,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5H
                     stringHTML1[4, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID32", "Item", "schreibZaehlerEE", "???");
                     // FormatToThousand groups the digits of the counter for display. The unit
                     // column shows "Nr" for counts.
-                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[1].DataIsValid) stringHTML1[4, 2].value = Converter.sFormat.FormatToThousand(dataObject.RuntimeData.E200RuntimeData.DataFields[3].Value);
+                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[3].DataIsValid) stringHTML1[4, 2].value = Converter.sFormat.FormatToThousand(dataObject.RuntimeData.E200RuntimeData.DataFields[3].Value);
                     else stringHTML1[4, 2].value = strErrorString;
                     stringHTML1[4, 3].value = strTimeUnit;
 
@@ -115,7 +115,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5H
 
                     stringHTML1[5, 0].value = "5";
                     stringHTML1[5, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID32", "Item", "anzahl_n_GA", "???");
-                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[1].DataIsValid) stringHTML1[5, 2].value = Converter.sFormat.FormatToThousand(dataObject.RuntimeData.E200RuntimeData.DataFields[4].Value);
+                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[4].DataIsValid) stringHTML1[5, 2].value = Converter.sFormat.FormatToThousand(dataObject.RuntimeData.E200RuntimeData.DataFields[4].Value);
                     else stringHTML1[5, 2].value = strErrorString;
                     stringHTML1[5, 3].value = strTimeUnit;
 
@@ -162,7 +162,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5H
 
                     stringHTML2[1, 0].value = "1";
                     stringHTML2[1, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID38", "Item", "resetBetriebsZeit", "???");
-                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[0].DataIsValid) stringHTML2[1, 2].value = RuntimeHelpers.GetTimeString(dataObject.RuntimeData.E200RuntimeData.DataFields[45].Value);
+                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[45].DataIsValid) stringHTML2[1, 2].value = RuntimeHelpers.GetTimeString(dataObject.RuntimeData.E200RuntimeData.DataFields[45].Value);
                     else stringHTML2[1, 2].value = strErrorString;
                     stringHTML2[1, 3].value = strTimeUnitAll;
 
@@ -172,7 +172,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5H
 
                     stringHTML2[2, 0].value = "2";
                     stringHTML2[2, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID38", "Item", "resetCode", "???");
-                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[0].DataIsValid) stringHTML2[2, 2].value = dataObject.RuntimeData.E200RuntimeData.DataFields[46].Value.ToString();
+                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[46].DataIsValid) stringHTML2[2, 2].value = dataObject.RuntimeData.E200RuntimeData.DataFields[46].Value.ToString();
                     else stringHTML2[2, 2].value = strErrorString;
                     // The reset code is written as Value.ToString(), so it appears in decimal,
                     // even though the unit column says "Hex".
@@ -184,7 +184,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5H
 
                     stringHTML2[3, 0].value = "3";
                     stringHTML2[3, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID38", "Item", "resetCodeSR", "???");
-                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[0].DataIsValid) stringHTML2[3, 2].value = dataObject.RuntimeData.E200RuntimeData.DataFields[47].Value.ToString();
+                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[47].DataIsValid) stringHTML2[3, 2].value = dataObject.RuntimeData.E200RuntimeData.DataFields[47].Value.ToString();
                     else stringHTML2[3, 2].value = strErrorString;
                     stringHTML2[3, 3].value = "Hex";
 
@@ -194,7 +194,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5H
 
                     stringHTML2[4, 0].value = "4";
                     stringHTML2[4, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID38", "Item", "resetGang", "???");
-                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[0].DataIsValid) stringHTML2[4, 2].value = dataObject.RuntimeData.E200RuntimeData.DataFields[48].Value.ToString();
+                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[48].DataIsValid) stringHTML2[4, 2].value = dataObject.RuntimeData.E200RuntimeData.DataFields[48].Value.ToString();
                     else stringHTML2[4, 2].value = strErrorString;
                     stringHTML2[4, 3].value = strTimeUnit;
 
@@ -204,7 +204,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5H
 
                     stringHTML2[5, 0].value = "5";
                     stringHTML2[5, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID38", "Item", "resetNaechsterGang", "???");
-                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[0].DataIsValid) stringHTML2[5, 2].value = dataObject.RuntimeData.E200RuntimeData.DataFields[49].Value.ToString();
+                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[49].DataIsValid) stringHTML2[5, 2].value = dataObject.RuntimeData.E200RuntimeData.DataFields[49].Value.ToString();
                     else stringHTML2[5, 2].value = strErrorString;
                     stringHTML2[5, 3].value = strTimeUnit;
 
@@ -214,7 +214,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5H
 
                     stringHTML2[6, 0].value = "6";
                     stringHTML2[6, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID38", "Item", "resetLastgeber", "???");
-                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[0].DataIsValid) stringHTML2[6, 2].value = dataObject.RuntimeData.E200RuntimeData.DataFields[50].Value.ToString();
+                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[50].DataIsValid) stringHTML2[6, 2].value = dataObject.RuntimeData.E200RuntimeData.DataFields[50].Value.ToString();
                     else stringHTML2[6, 2].value = strErrorString;
                     stringHTML2[6, 3].value = strTimeUnit;
 
@@ -224,7 +224,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5H
 
                     stringHTML2[7, 0].value = "7";
                     stringHTML2[7, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID38", "Item", "resetRetarderstufe", "???");
-                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[0].DataIsValid) stringHTML2[7, 2].value = dataObject.RuntimeData.E200RuntimeData.DataFields[51].Value.ToString();
+                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[51].DataIsValid) stringHTML2[7, 2].value = dataObject.RuntimeData.E200RuntimeData.DataFields[51].Value.ToString();
                     else stringHTML2[7, 2].value = strErrorString;
                     stringHTML2[7, 3].value = strTimeUnit;
 
@@ -234,7 +234,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5H
 
                     stringHTML2[8, 0].value = "8";
                     stringHTML2[8, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID38", "Item", "resetAbtriebsfrequenz", "???");
-                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[0].DataIsValid) stringHTML2[8, 2].value = dataObject.RuntimeData.E200RuntimeData.DataFields[52].Value.ToString();
+                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[52].DataIsValid) stringHTML2[8, 2].value = dataObject.RuntimeData.E200RuntimeData.DataFields[52].Value.ToString();
                     else stringHTML2[8, 2].value = strErrorString;
                     // The output frequency is shown as the raw counter value, with "Hz" as its
                     // unit.
