@@ -1994,9 +1994,9 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
                     strHeader2[row, 0].format = Constant.FormatValueBright250;
                     strHeader2[row, 0].value = Sofwares[row - 1];
 
-                    // Every row looks up the same entry in TabData for the ECU's own software, so
-                    // all rows show the same SPN/FMI values.
-                    EventTabEntrie entr = TabData.EventTabDataList.Find(Entrie => Entrie.EventCode == strID);
+                    // Each row looks up the entry in the event table of that row's software version.
+                    EventTabData rowTabData = tabManager.GetEventTabData(Sofwares[row - 1], null);
+                    EventTabEntrie entr = rowTabData.EventTabDataList.Find(Entrie => Entrie.EventCode == strID);
                     if (entr != null)
                     {
                         strHeader2[row, 1].format = Constant.FormatValueBright250;
