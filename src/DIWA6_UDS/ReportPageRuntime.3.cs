@@ -375,7 +375,6 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
                             if (i >= Datafield.Charting.XY.Ygroup[pie].start && i <= Datafield.Charting.XY.Ygroup[pie].end)
                             {
                                 groupcolor = Datafield.Charting.XY.Ygroup[pie].color;
-								if (i == Datafield.Charting.XY.Ygroup[pie].end) pie++;
                             }
 
                             if (!Datafield.Charting.XY.FullColorY)
@@ -386,13 +385,12 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
                                 }
                                 else
                                 {
-                                    // This reads Ygroup[pie] after a possible increment, so the
-                                    // last index of a group is colored with the next group's
-                                    // range. When the final group ends, this index is out of range
-                                    // and the call throws.
+                                    // This reads Ygroup[pie] before the index moves forward, so
+                                    // each index is colored with its own group's range.
                                     chartSer.DefaultElement.Color = Colors.GetColor(Datafield.Charting.XY.Ygroup[pie].start, Datafield.Charting.XY.Ygroup[pie].end, i, groupcolor);
                                 }
                             }
+                            if (i == Datafield.Charting.XY.Ygroup[pie].end) pie++;
 
                             for (int a = 0; a < numX; a++)
                             {
@@ -472,7 +470,6 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
                             if (i >= Datafield.Charting.XY.Xgroup[pie].start && i <= Datafield.Charting.XY.Xgroup[pie].end)
                             {
                                 groupcolor = Datafield.Charting.XY.Xgroup[pie].color;
-                                if (i == Datafield.Charting.XY.Xgroup[pie].end) pie++;
                             }
 
                             if (!Datafield.Charting.XY.FullColorX)
@@ -483,10 +480,11 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
                                 }
                                 else
                                 {
-                                    // Has the same group-index lookahead as the Y branch.
+                                    // Uses the group range the same way as the Y branch.
                                     chartSer.DefaultElement.Color = Colors.GetColor(Datafield.Charting.XY.Xgroup[pie].start, Datafield.Charting.XY.Xgroup[pie].end, i, groupcolor);
                                 }
                             }
+                            if (i == Datafield.Charting.XY.Xgroup[pie].end) pie++;
                             for (int a = 0; a < numY; a++)
                             {
                                 Element chartElem = new Element();
