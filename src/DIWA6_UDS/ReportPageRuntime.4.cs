@@ -2460,6 +2460,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
 
                             strRuntimeHTML_E200 += "<br>" + strTitle1 + "<br>" + HTMLWriter.Table(FieldDesc1, 0, 0, 100, true).ToString();
                             strRuntimeHTML_E200 += "<br>" + strTitle2 + "<br>" + HTMLWriter.Table(FieldDesc2, 0, 0, 100, true).ToString();
+                            strRuntimeHTML_E200 += "<br>" + strTitle3 + "<br>" + HTMLWriter.Table(FieldDesc3, 0, 0, 100, true).ToString();
                             strRuntimeHTML_E200 += "<br>" + strTitle4 + "<br>" + HTMLWriter.Table(FieldDesc4, 0, 0, 100, true).ToString();
                             strRuntimeHTML_E200 += "<br>" + strTitle5 + "<br>" + HTMLWriter.Table(FieldDesc5, 0, 0, 100, true).ToString();
                             strRuntimeHTML_E200 += "<br>" + strTitle6 + "<br>" + HTMLWriter.Table(FieldDesc6, 0, 0, 100, true).ToString();
