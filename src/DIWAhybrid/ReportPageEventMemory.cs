@@ -1650,13 +1650,14 @@ namespace VALLAREX.ReportingFramework.Pages.DIWAhybrid
                 int TempEventCode = EventEntrie.MussBestandteil.Ereignissort * 256 + EventEntrie.MussBestandteil.EreignisartAktuell;
 
                 // Row i shows software version i - 1. The lookup in every row uses the table
-                // loaded for Software.
+                // loaded for that row's version.
                 for (int i = 1; i < FieldList.GetLength(0); i++)
                 {
                     FieldList[i, 0].format = Constant.FormatValueBright;
                     FieldList[i, 0].value = TempAvailabsvSoftwareVersions[i - 1];
 
-                    EventTabEntrie TempEntrie = TempEventTabObject.EventTabDataList.Find(delegate(EventTabEntrie Entrie) { return Entrie.EventCode == TempEventCode; });
+                    EventTabData VersionEventTabObject = EvTabManager.GetEventTabData(TempAvailabsvSoftwareVersions[i - 1]);
+                    EventTabEntrie TempEntrie = VersionEventTabObject.EventTabDataList.Find(delegate(EventTabEntrie Entrie) { return Entrie.EventCode == TempEventCode; });
                     if (TempEntrie != null)
                     {
                         FieldList[i, 1].format = Constant.FormatValueBright;
