@@ -46,7 +46,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWAhybrid
 
                 // The second page is written only when the market identification service is
                 // granted. Otherwise only the first file is written, and its body is
-                // strHTMLCodeContent, which this method does not build in that branch.
+                // strHTMLCodeContent, built from the identification table in that branch.
                 if (objSecurityManager.AccessReportingService(ALADINReportingService.Reporting_Market_Ident))
                 {
 
@@ -92,6 +92,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWAhybrid
                 }
                 else
                 {
+                    CreateIdentContent(dataObject);
                     WriteHTMLPage(this.strFilenamePage, strHTMLCodeContent, "", JSEndCodeForHeader);
                 }
 
