@@ -1093,7 +1093,7 @@ namespace VALLAREX.ReportingFramework.Pages.DrivingAnalysis
                 if (dataArrayY != null)
                     DataArrayY.Add(k, dataArrayY);
                 // Overwritten on every loop pass, so the labels from the last drive are used for
-                // all series; a null here makes the chart loop throw at e.Name.
+                // all series; a null here makes the chart loop name elements by their index.
                 formatXYUnits = tempUnits;
                 formatYUnits = tempYUnits;
             }
@@ -1247,9 +1247,9 @@ namespace VALLAREX.ReportingFramework.Pages.DrivingAnalysis
                             dValue = 100;
                         if (dValue < 0)
                             dValue = 0;
-                        // Assumes one label per data row; fewer labels throw IndexOutOfRange,
-                        // which the caller's try block catches.
-                        e.Name = formatXYUnits[i];
+                        // Uses one label per data row; missing labels fall back to the row
+                        // index.
+                        e.Name = (formatXYUnits != null && i < formatXYUnits.Length) ? formatXYUnits[i] : i.ToString();
                         e.YValue = (dValue);
                         e.XValue = i;
                         serieColor.Elements.Add(e);
@@ -1351,7 +1351,7 @@ namespace VALLAREX.ReportingFramework.Pages.DrivingAnalysis
                             dValue = 100;
                         if (dValue < 0)
                             dValue = 0;
-                        e.Name = formatYUnits[i];
+                        e.Name = (formatYUnits != null && i < formatYUnits.Length) ? formatYUnits[i] : i.ToString();
                         e.YValue = (dValue);
                         e.XValue = i;
                         serieColor.Elements.Add(e);
