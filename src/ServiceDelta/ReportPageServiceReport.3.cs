@@ -257,17 +257,15 @@ namespace VALLAREX.ReportingFramework.Pages.ServiceDelta
                                 }
                                 else
                                 {
-                                    // In this unlinked branch the delta cell ignores supervisor
-                                    // mode and TJumpDetected. A negative delta shows only the jump
-                                    // text without a number, while zero or a positive delta shows
-                                    // the value.
-                                    if (valueC >= 0)
+                                    // In this unlinked branch the delta cell shows the jump text
+                                    // with the value only in supervisor mode with a jump flagged.
+                                    if (Settings.Instance.AllSettings.ReportingSets.TemperaturesSupervisorMode && VehilceDelta.ServiceClassification.T100Value.TJumpDetected)
                                     {
-                                        tablehtml[row_Temperature_descr, 4].value = VehilceDelta.ServiceClassification.T100Value.Value.ToString("N1");
+                                        tablehtml[row_Temperature_descr, 4].value = rm.GetString("SR_TJump") + " ( " + VehilceDelta.ServiceClassification.T100Value.Value.ToString("N1") + " ) ";
                                     }
                                     else
                                     {
-                                        tablehtml[row_Temperature_descr, 4].value = rm.GetString("SR_TJump");
+                                        tablehtml[row_Temperature_descr, 4].value = VehilceDelta.ServiceClassification.T100Value.Value.ToString("N1");
                                     }
                                 }
 
