@@ -105,9 +105,8 @@ namespace VALLAREX.ReportingFramework.Pages.ServiceDelta
                 if (XCollectYaxels != null) ListXCollectYaxels.Add(XCollectYaxels);
                 if (YCollectXaxels != null) ListYCollectXaxels.Add(YCollectXaxels);
                 // These are overwritten on every pass, so after the loop they hold the labels of
-                // the last field only. Every series reuses them as slice names, so that last
-                // field's labels must be non-null and hold at least as many entries as any series
-                // has rows.
+                // the last field only. Every series reuses them as slice names; rows that they
+                // do not cover get no slice name.
                 FormatedXU = FormatedSXStrings;
                 FormatedYU = FormatedSYStrings;
             }
@@ -204,8 +203,9 @@ namespace VALLAREX.ReportingFramework.Pages.ServiceDelta
                         if (tmpval < 0)
                             tmpval = 0;
                         // The slice name is indexed by row. If the labels array is shorter than
-                        // the rows, or null, this throws.
-                        PieSlice.Name = FormatedXU[g];
+                        // the rows, or null, the slice keeps no name.
+                        if (FormatedXU != null && g < FormatedXU.Length)
+                            PieSlice.Name = FormatedXU[g];
                         PieSlice.YValue = tmpval;
                         PieSlice.XValue = g;
                         
@@ -309,9 +309,10 @@ namespace VALLAREX.ReportingFramework.Pages.ServiceDelta
                             tmpval = 100;
                         if (tmpval < 0)
                             tmpval = 0;
-                        // Same rule as for X: the last field's Y labels must cover every row of
-                        // every series.
-                        PieSlice.Name = FormatedYU[g];
+                        // Same rule as for X: rows that the last field's Y labels do not cover
+                        // get no slice name.
+                        if (FormatedYU != null && g < FormatedYU.Length)
+                            PieSlice.Name = FormatedYU[g];
                         PieSlice.YValue = tmpval;
                         PieSlice.XValue = g;
                         
