@@ -580,9 +580,9 @@ namespace VALLAREX.ReportingFramework.Pages.ServiceDelta
 
                     #region Delta MajorTabPage
 
-                    // The delta pages use the "Overview_" prefix. Unlike the vehicle pages, their
-                    // tabs only apply the security flags to what is listed; the three delta pages
-                    // further down are always written.
+                    // The delta pages use the "Overview_" prefix. Like the vehicle pages, each of
+                    // the three delta pages further down is written only if its security flag is
+                    // set.
                     HTMLTabPage ht31 = new HTMLTabPage();
                     ht31.Name = rm.GetString("SR_SpecPara");
                     ht31.Link = ResourceReportFilenames.FilenamePageServiceReport;
@@ -664,8 +664,11 @@ namespace VALLAREX.ReportingFramework.Pages.ServiceDelta
 
                     #endregion AdaptionD
 
+                    if (data1.SecurityShowKeyDataData == true)
                     this.WriteHTMLPage(Path.Combine(strPathHTMLReport, "Overview_" + ResourceReportFilenames.FilenamePageServiceReportKeyData), strHTMLCodeContentD31, "", JSEndCodeForHeader);
+                    if (data1.SecurityShowRuntimeData == true)
                     this.WriteHTMLPage(Path.Combine(strPathHTMLReport, "Overview_" + ResourceReportFilenames.FilenamePageServiceReportRuntimeData), strHTMLCodeContentD32, "<script type='text/javascript'> CallAndDec(); </script>", JSEndCodeForHeader);
+                    if (data1.SecurityShowAdaptionDataData == true)
                     this.WriteHTMLPage(Path.Combine(strPathHTMLReport, "Overview_" + ResourceReportFilenames.FilenamePageServiceAdaptionData), strHTMLCodeContentD33, "", JSEndCodeForHeader);
 
                     // The comparison basis data is appended to the main tab content started above.
