@@ -647,8 +647,7 @@ namespace VALLAREX.ReportingFramework.Pages.ServiceFleet
                         objLogger.Log(ex);
                     }
                 }
-                // Block 9. Unlike the other blocks, its output also depends on the first vehicle's
-                // DataIsValid.
+                // Block 9. Like the other blocks, it is appended when any vehicle has valid data.
                 if (theData.ServiceRuntimeData.TemperatureClassECU.AccessPermitted == true)
                 {
                     try
@@ -665,15 +664,15 @@ namespace VALLAREX.ReportingFramework.Pages.ServiceFleet
                         Dictionary<string, RuntimeDataField> dictionaryTemperatureClassECUList = new Dictionary<string, RuntimeDataField>();
                         RuntimeDataType types = RuntimeDataType.Klassenzähler;
                         string RuntimeDataID = "";
-                        // Taken from the first vehicle only. If that vehicle's data is invalid,
-                        // the block is built but not appended, even when other vehicles have valid
-                        // data; Printed is still set.
+                        // Taken from the first vehicle, and set below as soon as any vehicle has
+                        // valid data; Printed is still set.
                         Boolean Show = ServiceFleetDataList.ToArray()[0].ServiceRuntimeData.TemperatureClassECU.DataIsValid;
                         foreach (DIWAServiceReportData reportdata in ServiceFleetDataList)
                         {
                             if (reportdata.ServiceRuntimeData.TemperatureClassECU.DataIsValid == true)
                             {
                                 dictionaryTemperatureClassECUList.Add(reportdata.Workname, reportdata.ServiceRuntimeData.TemperatureClassECU);
+                                Show = true;
                                 types = reportdata.ServiceRuntimeData.TemperatureClassECU.zTypes;
                                 HTMLBlockTemperatureClassECU.TextHeaderLinkZeile = xmlTextaccessBDaxels.GetLanguageNodeBD("BDdata",
                                     "Id" + reportdata.ServiceRuntimeData.TemperatureClassECU.ID.ToString("X4"),
