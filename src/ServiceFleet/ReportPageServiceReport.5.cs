@@ -867,16 +867,16 @@ namespace VALLAREX.ReportingFramework.Pages.ServiceFleet
                 
                 //Hier wird die Hellste Farbe hinzugefügt
 
-                for (int i = 1; i <= hh_p2; i = i + 1)
+                for (int i = 1; i <= hh_p2 + k; i = i + 1)
                 {
-                    // GetColor is given the enlarged total (hh_p2 + k), but only the first hh_p2
-                    // slots are filled. The extra k slots stay default Color values.
+                    // GetColor is given the enlarged total (hh_p2 + k), and all hh_p2 + k slots
+                    // are filled, so excluded colours can be replaced.
                     ColorList_H[i - 1] = Colors.GetColor(1, hh_p2 + k, i, RuntimeChartingColorGroups.Gradient_Vertical);
                 }
 
                 //Hier wird die dunklere Farbe hinzugefügt
 
-                for (int i = 1; i <= hh; i = i + 1)
+                for (int i = 1; i <= hh + k; i = i + 1)
                 {
                     ColorList_H2[i - 1] = Colors.GetColor(1, hh + k, i, RuntimeChartingColorGroups.BWB_Gradient_lightBlue);
                 }
@@ -951,8 +951,9 @@ namespace VALLAREX.ReportingFramework.Pages.ServiceFleet
             {
                 Debug.WriteLine("Exception = " + ex.Message + "Wo: " + ex.StackTrace);
                 
-                // The retry has no exclusions, so it cannot fail on an exclusion overflow. It
-                // still recurses again if something else throws.
+                // The retry has no exclusions, so it cannot fail on an exclusion overflow. If
+                // the call already had no exclusions, default colours are returned instead.
+                if (DoNotUse != null && DoNotUse.Count == 0) return new Color[NrofColors];
                 return GetFullColorArray(NrofColors, new List<Color>());
             }
         }
