@@ -964,7 +964,7 @@ namespace VALLAREX.ReportingFramework.Pages.ServiceFleet
                 	#region DynamicTireRadius
                     // The unit is fixed here as "mm" rather than taken from the figure.
                     aKeyDataTable[25, 0].value = rm.GetString("RIO_DynTyreRad");
-                    if (ServiceFleetDataList[iIdx].ServiceReportKeyData.AxisCorrectionValue.DataIsValid)
+                    if (ServiceFleetDataList[iIdx].ServiceReportKeyData.DynamicTireRadius.DataIsValid)
                     {
                         aKeyDataTable[25, IOffset_VehilceTableLine + iIdx].value =  ServiceFleetDataList[iIdx].ServiceReportKeyData.DynamicTireRadius.FormatedValue;
                         aKeyDataTable[25, 1].value = "mm";
@@ -976,7 +976,7 @@ namespace VALLAREX.ReportingFramework.Pages.ServiceFleet
 
                     }
 
-                    if (BShowAverage && AverageData.ServiceReportKeyData.AxisCorrectionValue.DataIsValid)
+                    if (BShowAverage && AverageData.ServiceReportKeyData.DynamicTireRadius.DataIsValid)
                     {
                         aKeyDataTable[25, 2].value = AverageData.ServiceReportKeyData.DynamicTireRadius.FormatedValue;
                         aKeyDataTable[25, 2].format = Constant.FormatValueBright;
