@@ -117,7 +117,7 @@ namespace VALLAREX.ReportingFramework.Pages.ServiceFleet
                             // under the same numbering for the tabs to resolve.
                             TabPage.Link = "Vehicle" + i.ToString() + "_" + actPageFileName;
                             // This ID is passed to SetServiceFleetLinkBlockStyle together with
-                            // "Vehicle<i>SRid", so the two must keep the same number i.
+                            // "Vehicle<workname>SRid", the cookie set by the vehicle list checkbox.
                             TabPage.ID = "TabVehicle" + i.ToString();
                             // Only the tab of the page being built is marked current. On the
                             // overview bar no vehicle tab is current and the overview tab is.
@@ -132,7 +132,7 @@ namespace VALLAREX.ReportingFramework.Pages.ServiceFleet
                             // control is emitted.
                             if (MakeItInteractive)
                                 shortVersion = shortVersion + "<script type='text/javascript'> SetServiceFleetLinkBlockStyle('TabVehicle" + i.ToString() + "',"
-                                    + "'Vehicle" + i.ToString() + "SRid');  </script> ";
+                                    + "'Vehicle" + EncodeScriptString(ServiceFleetDataList[i - 1].Workname.ToString().Trim()) + "SRid');  </script> ";
                             else
                                 shortVersion = "";
                         }
@@ -165,7 +165,7 @@ namespace VALLAREX.ReportingFramework.Pages.ServiceFleet
                         TabPageListOVTab.Add(TabPage);
                         if (MakeItInteractive)
                             shortVersionOVTab = shortVersionOVTab + "<script type='text/javascript'> SetServiceFleetLinkBlockStyle('TabVehicle" + i.ToString() + "',"
-                                + "'Vehicle" + i.ToString() + "SRid');  </script> ";
+                                + "'Vehicle" + EncodeScriptString(ServiceFleetDataList[i - 1].Workname.ToString().Trim()) + "SRid');  </script> ";
                         else
                             shortVersionOVTab = "";
                     }
