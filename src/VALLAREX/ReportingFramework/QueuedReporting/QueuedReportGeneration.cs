@@ -368,6 +368,8 @@ namespace VALLAREX.ReportingFramework.QueuedReporting
                 BackgroundWorker worker = sender as BackgroundWorker;
 
                 bool running = true;
+                // This worker serves only the queue that was current when it started.
+                ConcurrentQueue<QueuedReportJobRequest> ownQueue = RequestedReports;
                 do
                 {
                     // Polling interval. A newly queued job starts after up to about one second,
@@ -377,14 +379,14 @@ namespace VALLAREX.ReportingFramework.QueuedReporting
                     {
                         break;
                     }
-                    if (RequestedReports.Count > 0)
+                    if (ownQueue.Count > 0)
                     {
                         //Report that we are busy....
                         worker.ReportProgress(201, null);
                         try
                         {
                             QueuedReportJobRequest jobitem;
-                            bool dequeueSucceeds = RequestedReports.TryDequeue(out jobitem);
+                            bool dequeueSucceeds = ownQueue.TryDequeue(out jobitem);
                             if (dequeueSucceeds)
                             {
                                 // A new Report and result object are created per job, so no state
