@@ -1359,7 +1359,8 @@ namespace VALLAREX.ReportingFramework.Pages.VIAB
                     tableSoftwareVersions[i, 0].format = Constant.FormatValueBright;
                     tableSoftwareVersions[i, 0].value = softwareversions[i - 1];
                     
-                    EventTabEntrie entrie = resultEventData.EventTabDataList.Find(delegate(EventTabEntrie Entrie)
+                    EventTabData versionEventData = manager.GetEventTabData(softwareversions[i - 1], null);
+                    EventTabEntrie entrie = versionEventData.EventTabDataList.Find(delegate(EventTabEntrie Entrie)
                     {
                         return Entrie.EventCode == TempEventCode;
                     });
