@@ -411,10 +411,9 @@ namespace VALLAREX.ReportingFramework.Pages.ServiceFleet
                             if (yvalue >= 99.98) yvalue = 100.0;
                             if (yvalue < 0.0) yvalue = 0.0;
                             element.Name ="n.a.";
-                            // xLabels[i] is indexed per data row. If the label array is shorter
-                            // than the row count for this vehicle, this throws
-                            // IndexOutOfRangeException.
-                            if(xLabels != null && xLabels[i] != null)
+                            // xLabels[i] is indexed per data row. Rows that the label array
+                            // does not cover keep "n.a.".
+                            if(xLabels != null && i < xLabels.Length && xLabels[i] != null)
                             {
                                 element.Name = xLabels[i];
                             }
@@ -613,7 +612,7 @@ namespace VALLAREX.ReportingFramework.Pages.ServiceFleet
                             if (yvalue < 0.0) yvalue = 0.0;
 
                             element.Name = "n.a.";
-                            if (yLabels != null && yLabels[i] != null)
+                            if (yLabels != null && i < yLabels.Length && yLabels[i] != null)
                             {
                                 element.Name = yLabels[i];
                             }
