@@ -185,6 +185,24 @@ namespace VALLAREX.ReportingFramework.Tests
         }
 
         [Fact]
+        public void ServiceValueIsEncodedOnceOnTheServicePageAndTheServiceReportOfOneEcuReport()
+        {
+            ECUFileData data = new ECUfileManager(TestFiles.Sample("diwa5.xml")).GetECUData();
+            ((KWP_DIWA5_ECUFile)data.ECUFileDataUploads[0].ECUList[0].Object).ServiceData.ServiceData[0].Value = "Oil & filter change";
+            string file = Path.Combine(reports, "ampersand.xml");
+            using (FileStream stream = File.Create(file))
+            {
+                new DataContractSerializer(typeof(ECUFileData)).WriteObject(stream, data);
+            }
+
+            ReportResult result = new Report().CreateReport(file, TestFiles.Worker());
+
+            ReportResult.ReportUploadResult.ReportECUResult ecu = result.UploadList.Single().ECUList[0];
+            Assert.Contains("Oil &amp; filter change", Page(ecu, "servicedata.htm"));
+            Assert.Contains("Oil &amp; filter change", Page(ecu, "Vehicle1_serviceservice.htm"));
+        }
+
+        [Fact]
         public void NewReportDeletesReportFoldersOlderThanTheSetDays()
         {
             string old = Directory.CreateDirectory(Path.Combine(reports, "Process_1_ECU_1")).FullName;
