@@ -122,6 +122,21 @@ namespace VALLAREX.ReportingFramework.Tests
         }
 
         [Fact]
+        public void DrivingReportChartsASpeedProfileWhoseClassesDifferFromItsLabels()
+        {
+            // a unit that records one speed class fewer than the description text labels
+            List<ECUFileData.ECUFileDataUpload.ECU> a = TestFiles.Ecus("diwa5.xml");
+            foreach (ECUFileData.ECUFileDataUpload.ECU ecu in a) ((KWP_DIWA5_ECUFile)ecu.Object).RuntimeData.DataFields[4].xNum = 7;
+
+            ReportResult result = new Report().CreateDrivingAnalysisReport(a[0], a[1], a[0], a[1], 32, 28, 1.5, 80000, 1.1, "CHF",
+                TestFiles.Worker(), new List<string>());
+
+            string page = Page(result.UploadList.Single().ECUList.Single(), "drivinganalysisdata.htm");
+            Assert.Contains("Image_XId0004.png", page);
+            Assert.Contains("Image_YId0004.png", page);
+        }
+
+        [Fact]
         public void QueuedJobComesBackThroughJobCompletedWhileTheQueueIsBusy()
         {
             // as in a console host: the queue's worker reports on pool threads, not on this one
