@@ -168,6 +168,44 @@ namespace VALLAREX.ReportingFramework.Tests
         }
 
         [Fact]
+        public void JobQueuedRightAfterAnAbortOfABusyQueueIsAnswered()
+        {
+            // the queue's messages handled at once on its worker: the abort comes as it reports busy
+            SynchronizationContext.SetSynchronizationContext(new ImmediateContext());
+            QueuedReportGeneration queue = new QueuedReportGeneration();
+            queue.AbortReportGeneration();
+            SynchronizationContext.SetSynchronizationContext(null);
+            QueuedReportJobRequest next = EcuJob("retarder.xml");
+            queue.PropertyChanged += (s, e) =>
+            {
+                if (e.PropertyName != "IsBusy" || !queue.IsBusy || next == null) return;
+                QueuedReportJobRequest job = next;
+                next = null;
+                queue.AbortReportGeneration();
+                queue.SetJob(job);
+            };
+            ManualResetEvent done = new ManualResetEvent(false);
+            queue.JobCompleted += (s, e) => done.Set();
+
+            queue.SetJob(EcuJob("viab.xml"));
+
+            Assert.True(done.WaitOne(TimeSpan.FromSeconds(60)));
+        }
+
+        private static QueuedReportJobRequest EcuJob(string file)
+        {
+            QueuedReportJobRequest request = new QueuedReportJobRequest();
+            request.TypOfJob = QueuedReportJobs.ECU_Report;
+            request.job_ECU = new ReportRequestData_ECU { Filename = TestFiles.Sample(file) };
+            return request;
+        }
+
+        private class ImmediateContext : SynchronizationContext
+        {
+            public override void Post(SendOrPostCallback d, object state) { d(state); }
+        }
+
+        [Fact]
         public void FaultyEcuFileGivesErrorWithItsMessage()
         {
             string file = Path.Combine(reports, "broken.xml");
