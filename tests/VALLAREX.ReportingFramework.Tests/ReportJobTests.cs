@@ -56,6 +56,32 @@ namespace VALLAREX.ReportingFramework.Tests
             Assert.Matches("content.htm\"[^>]*>\\s*<frame [^>]*name=\"RECHTS\"", Page(ecus[0], "start.htm"));
         }
 
+        [Theory]
+        [InlineData("diwa6_uds.xml")]
+        [InlineData("diwa5.xml")]
+        [InlineData("diwa5h.xml")]
+        [InlineData("diwa3_e310.xml")]
+        [InlineData("diwahybrid.xml")]
+        [InlineData("viab.xml")]
+        public void EventPageShowsEachSoftwareVersionsOwnEventTable(string file)
+        {
+            // Only another version has a table: its row must show that table's SPN.
+            string folder = Directory.CreateDirectory(Path.Combine(FileNameMapping.Instance.PathDescFilesProgramFiles, "EventTab")).FullName;
+            string codes = "0123 0210 0305 0A02 0A10 0C01 1205 1208 1A4012 2104 2105 2111 2112 221304 31051F 3302 3307 3311 3314 3511 3512 4001 401C 440201 5201 5207";
+            File.WriteAllLines(Path.Combine(folder, "OTHER.csv"), new[] { "EventCode;SPNZenririx" }.Concat(codes.Split(' ').Select(c => c + ";2748")));
+            try
+            {
+                ReportResult result = new Report().CreateReport(TestFiles.Sample(file), TestFiles.Worker());
+
+                string dir = Path.GetDirectoryName(result.UploadList.First().ECUList.First().ReportFilename);
+                Assert.Contains(Directory.GetFiles(dir, "*eventmemory*.htm"), page => File.ReadAllText(page).Contains("0x0ABC"));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
         [Fact]
         public void BdsReportWritesStartRuntimeAndKeyDataPages()
         {
