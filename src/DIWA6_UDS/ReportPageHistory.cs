@@ -172,8 +172,10 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
                                 // so after this page is built the shared data object holds miles.
                                 // Running it again on the same object would convert the values a
                                 // second time.
-                                HistoryItem.MileageProduct = (int)Converter.UnitTransformations.MileageSI2US(HistoryItem.MileageProduct, Constants.i32Error);
-                                HistoryItem.MileageVehicle = (int)Converter.UnitTransformations.MileageSI2US(HistoryItem.MileageVehicle, Constants.i32Error);
+                                if (HistoryItem.MileageProduct != Constants.i32NotAvailable)
+                                    HistoryItem.MileageProduct = (int)Converter.UnitTransformations.MileageSI2US(HistoryItem.MileageProduct, Constants.i32Error);
+                                if (HistoryItem.MileageVehicle != Constants.i32NotAvailable)
+                                    HistoryItem.MileageVehicle = (int)Converter.UnitTransformations.MileageSI2US(HistoryItem.MileageVehicle, Constants.i32Error);
                             }
                             // Error and not-available values keep the "------" placeholder instead
                             // of a number.
