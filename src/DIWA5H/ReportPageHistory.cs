@@ -161,8 +161,8 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5H
                             TempHTMLHistoryTab[colcounter, 1].value = dateString;
                             TempHTMLHistoryTab[colcounter, 2].value = systemString;
                             TempHTMLHistoryTab[colcounter, 3].value = expiredString;
-                            TempHTMLHistoryTab[colcounter, 4].value = mileageProductString;
-                            TempHTMLHistoryTab[colcounter, 5].value = mileageVehicleString;
+                            TempHTMLHistoryTab[colcounter, 4].value = mileageVehicleString;
+                            TempHTMLHistoryTab[colcounter, 5].value = mileageProductString;
                             // The event text comes from resources by the HE key built above.
                             TempHTMLHistoryTab[colcounter, 6].value = rm.GetString(eventNumberIdentifier);
                             TempHTMLHistoryTab[colcounter, 7].value = HistoryItem.EventInformation;
