@@ -6,7 +6,10 @@ using System.IO;
 using System.Linq;
 using System.Runtime.Serialization;
 using System.Threading;
+using VALLAREX.BasicApplicationLayer;
+using VALLAREX.BasicApplicationLayer.Defines;
 using VALLAREX.BasicApplicationLayer.IO;
+using VALLAREX.BasicApplicationLayer.Settings;
 using VALLAREX.DiagnosticLayer.ECUFile;
 using VALLAREX.ReportingFramework.QueuedReporting;
 using Xunit;
@@ -79,6 +82,39 @@ namespace VALLAREX.ReportingFramework.Tests
             finally
             {
                 Directory.Delete(folder, true);
+            }
+        }
+
+        [Theory]
+        [InlineData("diwa3_e310.xml", "221,400", "221,380")]
+        [InlineData("diwa5.xml", "120,000", "119,800")]
+        [InlineData("diwa5h.xml", "120,000", "119,800")]
+        public void HistoryShowsVehicleMileageThenTransmissionMileageAsTheHeaderSays(string file, string vehicle, string transmission)
+        {
+            ReportResult result = new Report().CreateReport(TestFiles.Sample(file), TestFiles.Worker());
+
+            ReportResult.ReportUploadResult.ReportECUResult ecu = result.UploadList.SelectMany(u => u.ECUList).First();
+            Assert.Matches(">" + vehicle + "</td><td[^>]*>" + transmission + "</td>", Page(ecu, "historytrace.htm"));
+        }
+
+        [Fact]
+        public void HistoryInMilesShowsDashesForAMileageNotAvailable()
+        {
+            string file = Path.Combine(reports, "diwa5_na.xml");
+            File.WriteAllText(file, File.ReadAllText(TestFiles.Sample("diwa5.xml")).Replace(
+                "<d7p1:MileageVehicle>120000<", "<d7p1:MileageVehicle>" + Constants.i32NotAvailable + "<"));
+            Units unit = Settings.Instance.AllSettings.ApplicationSets.Unit;
+            Settings.Instance.AllSettings.ApplicationSets.Unit = Units.US;
+            try
+            {
+                ReportResult result = new Report().CreateReport(file, TestFiles.Worker());
+
+                ReportResult.ReportUploadResult.ReportECUResult ecu = result.UploadList.Single().ECUList[0];
+                Assert.Matches(">------</td><td[^>]*>74,440</td>", Page(ecu, "historytrace.htm"));
+            }
+            finally
+            {
+                Settings.Instance.AllSettings.ApplicationSets.Unit = unit;
             }
         }
 
