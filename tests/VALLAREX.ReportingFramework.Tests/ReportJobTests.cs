@@ -119,6 +119,16 @@ namespace VALLAREX.ReportingFramework.Tests
         }
 
         [Fact]
+        public void Diwa5HLidMarksTheLastSwitchPointUnderItsHeading()
+        {
+            ReportResult result = new Report().CreateReport(TestFiles.Sample("diwa5h.xml"), TestFiles.Worker());
+
+            // the sample's unit answers 61 0B 02 ...: last switch point V24, the first of V24, Open, GND
+            ReportResult.ReportUploadResult.ReportECUResult ecu = result.UploadList.Single().ECUList[0];
+            Assert.Matches("BulletFilled[^>]*></td><td[^>]*><img [^>]*BulletHollow[^>]*></td><td[^>]*><img [^>]*BulletHollow[^>]*></td><td[^>]*>Last switch point", Page(ecu, "lid0b.htm"));
+        }
+
+        [Fact]
         public void BdsReportWritesStartRuntimeAndKeyDataPages()
         {
             ReportResult result = new Report().CreateBDSReport(TestFiles.Sample("bds_e200.xml"), 4100, 493, TestFiles.Worker());
