@@ -128,6 +128,21 @@ namespace VALLAREX.ReportingFramework.Tests
             Assert.Matches("BulletFilled[^>]*></td><td[^>]*><img [^>]*BulletHollow[^>]*></td><td[^>]*><img [^>]*BulletHollow[^>]*></td><td[^>]*>Last switch point", Page(ecu, "lid0b.htm"));
         }
 
+        [Theory]
+        [InlineData("diwa5.xml")]
+        [InlineData("diwa5h.xml")]
+        public void EcuReportDrawsRuntimeXYChartsColouredByGroupRange(string sample)
+        {
+            string file = Path.Combine(reports, sample);
+            File.WriteAllText(file, File.ReadAllText(TestFiles.Sample(sample)).Replace("MajorColorX>true<", "MajorColorX>false<").Replace("MajorColorY>true<", "MajorColorY>false<"));
+
+            ReportResult result = new Report().CreateReport(file, TestFiles.Worker());
+
+            string runtime = Path.Combine(Path.GetDirectoryName(result.UploadList[0].ECUList[0].ReportFilename), "Runtime");
+            Assert.True(File.Exists(Path.Combine(runtime, "DiagramXY_33_X.png")));
+            Assert.True(File.Exists(Path.Combine(runtime, "DiagramXY_33_Y.png")));
+        }
+
         [Fact]
         public void BdsReportWritesStartRuntimeAndKeyDataPages()
         {
