@@ -102,15 +102,11 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
                         // index only moves forward when i reaches a group's end. If there is a gap
                         // before the next group's start, the index stays put and later entries
                         // keep the last color.
-                        if (i >= Datafield.Charting.Pie.Pie[pies].start && i <= Datafield.Charting.Pie.Pie[pies].end)
+                        if (pies < pieslength && i >= Datafield.Charting.Pie.Pie[pies].start && i <= Datafield.Charting.Pie.Pie[pies].end)
                         {
                             color = Datafield.Charting.Pie.Pie[pies].color;
                             fillcolor = Colors.GetColor(Datafield.Charting.Pie.Pie[pies].start, Datafield.Charting.Pie.Pie[pies].end, i, color);
 
-							// After the last group ends, pies equals the array length. Reading
-							// Pie[pies] for any further i throws IndexOutOfRangeException, and the
-							// catch turns that into a null result. So the groups must reach
-							// through xNum - 1.
 							if (i == Datafield.Charting.Pie.Pie[pies].end) pies++;
                         }
 
@@ -181,8 +177,8 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
                     // inside each.
                     for (int i = 0; i < num; i++)
                     {
-                        color = Datafield.Charting.Pie.Pie[pies].color;
-                        fillcolor = Colors.GetColor(Datafield.Charting.Pie.Pie[pies].start, Datafield.Charting.Pie.Pie[pies].end, i, color);
+                        if (pies < pieslength) color = Datafield.Charting.Pie.Pie[pies].color;
+                        if (pies < pieslength) fillcolor = Colors.GetColor(Datafield.Charting.Pie.Pie[pies].start, Datafield.Charting.Pie.Pie[pies].end, i, color);
                         chartElem.Name = Legendarray[i];
                         chartElem.YValue = Math.Round(Xcollect[i, 1] / 1000d);
                         chartElem.Color = Color.FromArgb(45, 66, 117);
@@ -192,7 +188,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
 
                         // An entry outside the current group's range is not added, but chartElem
                         // is not renewed, so its values are overwritten on the next pass.
-                        if (i >= Datafield.Charting.Pie.Pie[pies].start && i <= Datafield.Charting.Pie.Pie[pies].end)
+                        if (pies < pieslength && i >= Datafield.Charting.Pie.Pie[pies].start && i <= Datafield.Charting.Pie.Pie[pies].end)
                         {
                             if (chartElem.YValue != 0)
                             {
