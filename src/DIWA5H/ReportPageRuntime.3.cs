@@ -99,7 +99,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5H
                         // intGroupCounter moves to the next group once the last index of the
                         // current group has been reached. Indices before the current group's start
                         // keep the colour of the previous step.
-                        if (Xtemp >= Datafield.Charting.Pie.Pie[intGroupCounter].start && Xtemp <= Datafield.Charting.Pie.Pie[intGroupCounter].end)
+                        if (intGroupCounter < intGroupNum && Xtemp >= Datafield.Charting.Pie.Pie[intGroupCounter].start && Xtemp <= Datafield.Charting.Pie.Pie[intGroupCounter].end)
                         {
                             enumGroupCol = Datafield.Charting.Pie.Pie[intGroupCounter].color;
                             realcol = Colors.GetColor(Datafield.Charting.Pie.Pie[intGroupCounter].start, Datafield.Charting.Pie.Pie[intGroupCounter].end, Xtemp, enumGroupCol);
@@ -179,11 +179,8 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5H
 
                     for (int Xtemp = 0; Xtemp < intXnum; Xtemp++)
                     {
-                        // Here the current group is read on every pass without a range check. The
-                        // groups must therefore cover every index up to xNum - 1, or the array
-                        // access fails once the counter runs past the last group.
-                        enumGroupCol = Datafield.Charting.Pie.Pie[intGroupCounter].color;
-                        realcol = Colors.GetColor(Datafield.Charting.Pie.Pie[intGroupCounter].start, Datafield.Charting.Pie.Pie[intGroupCounter].end, Xtemp, enumGroupCol);
+                        if (intGroupCounter < intGroupNum) enumGroupCol = Datafield.Charting.Pie.Pie[intGroupCounter].color;
+                        if (intGroupCounter < intGroupNum) realcol = Colors.GetColor(Datafield.Charting.Pie.Pie[intGroupCounter].start, Datafield.Charting.Pie.Pie[intGroupCounter].end, Xtemp, enumGroupCol);
 
                         // One element is written for each range, but it is added only when the
                         // range lies inside the current group and is not zero. Otherwise the same
@@ -195,7 +192,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5H
                         objELouterInnerAcc.YValue = Math.Round((Xcollect[Xtemp, 1] / 1000d));
                         objELouterInnerAcc.Color = Color.FromArgb(45, 66, 117);
                         // A range outside the current group is left out of both charts.
-                        if (Xtemp >= Datafield.Charting.Pie.Pie[intGroupCounter].start && Xtemp <= Datafield.Charting.Pie.Pie[intGroupCounter].end)
+                        if (intGroupCounter < intGroupNum && Xtemp >= Datafield.Charting.Pie.Pie[intGroupCounter].start && Xtemp <= Datafield.Charting.Pie.Pie[intGroupCounter].end)
                         {
                             if (objELouterInner.YValue != 0)
                             {
