@@ -473,7 +473,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3
 						// Groups are walked in order by their start and end indices. The counter
 						// advances only when the index reaches a group's end, so the groups must
 						// be sorted and must not overlap.
-						if ((Counti >= Datafield.Charting.Pie.Pie[ChartingColorRowsCounter].start) &&
+						if ((ChartingColorRowsCounter < ColorGroupCounts) && (Counti >= Datafield.Charting.Pie.Pie[ChartingColorRowsCounter].start) &&
 								(Counti <= Datafield.Charting.Pie.Pie[ChartingColorRowsCounter].end))
 						{
 							ChartingColorRows = Datafield.Charting.Pie.Pie[ChartingColorRowsCounter].color;
@@ -542,13 +542,10 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3
 
 					Element newElementMain = new Element();
 					Element newElementSeco = new Element();
-					// Here the current group entry is read on every pass. The groups must
-					// therefore reach through the last legend index, or the access runs past the
-					// array and the method returns null.
 					for (int Counti = 0; Counti < Legendcount; Counti++)
 					{
-						ChartingColorRows = Datafield.Charting.Pie.Pie[ChartingColorRowsCounter].color;
-						seriesColor = Colors.GetColor(Datafield.Charting.Pie.Pie[ChartingColorRowsCounter].start,
+						if (ChartingColorRowsCounter < ColorGroupCounts) ChartingColorRows = Datafield.Charting.Pie.Pie[ChartingColorRowsCounter].color;
+						if (ChartingColorRowsCounter < ColorGroupCounts) seriesColor = Colors.GetColor(Datafield.Charting.Pie.Pie[ChartingColorRowsCounter].start,
 																				Datafield.Charting.Pie.Pie[ChartingColorRowsCounter].end,
 																				Counti, ChartingColorRows);
 
@@ -561,7 +558,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3
 						newElementSeco.Name = Legendarray[Counti];
 						newElementSeco.YValue = Math.Round((double)Xcollect[Counti, 1] / 1000);
 						newElementSeco.Color = Color.FromArgb(45, 66, 117); //Main Color
-						if ((Counti >= Datafield.Charting.Pie.Pie[ChartingColorRowsCounter].start) &&	(Counti <= Datafield.Charting.Pie.Pie[ChartingColorRowsCounter].end))
+						if ((ChartingColorRowsCounter < ColorGroupCounts) && (Counti >= Datafield.Charting.Pie.Pie[ChartingColorRowsCounter].start) &&	(Counti <= Datafield.Charting.Pie.Pie[ChartingColorRowsCounter].end))
 						{
 							//data
 							if (newElementMain.YValue != 0)
