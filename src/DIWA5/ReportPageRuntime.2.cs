@@ -370,7 +370,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5
                             // Colour groups are walked in order, the same way as the pie groups.
                             // An index outside the current group keeps the colour of the previous
                             // group.
-                            if (y >= Datafield.Charting.XY.Ygroup[actgroup].start && y <= Datafield.Charting.XY.Ygroup[actgroup].end)
+                            if (actgroup < yGroupCount && y >= Datafield.Charting.XY.Ygroup[actgroup].start && y <= Datafield.Charting.XY.Ygroup[actgroup].end)
                             {
                                 col = Datafield.Charting.XY.Ygroup[actgroup].color;
                                 colgroupY = actgroup;
@@ -467,7 +467,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5
                             xs.Name = LegendarrayX[x];
 
                             // Colour groups for x follow the same in-order rule as for y.
-                            if (x >= Datafield.Charting.XY.Xgroup[actgroup].start && x <= Datafield.Charting.XY.Xgroup[actgroup].end)
+                            if (actgroup < xGroupCount && x >= Datafield.Charting.XY.Xgroup[actgroup].start && x <= Datafield.Charting.XY.Xgroup[actgroup].end)
                             {
                                 col = Datafield.Charting.XY.Xgroup[actgroup].color;
                                 colgroupX = actgroup;
