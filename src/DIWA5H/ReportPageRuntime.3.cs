@@ -392,7 +392,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5H
                                 // Y groups are walked in order in the same way as the pie groups.
                                 // Once the last group is passed, later indices keep its colour.
                                 int intYColGroup = intGroupCounter;
-                                if (Ytemp >= Datafield.Charting.XY.Ygroup[intGroupCounter].start && Ytemp <= Datafield.Charting.XY.Ygroup[intGroupCounter].end)
+                                if (intGroupCounter < intYGroupNum && Ytemp >= Datafield.Charting.XY.Ygroup[intGroupCounter].start && Ytemp <= Datafield.Charting.XY.Ygroup[intGroupCounter].end)
                                 {
                                     enumGroupCol = Datafield.Charting.XY.Ygroup[intGroupCounter].color;
                                     if (Ytemp == Datafield.Charting.XY.Ygroup[intGroupCounter].end)
@@ -403,7 +403,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5H
                                 // palette colours each series.
                                 if (Datafield.Charting.XY.FullColorY == false)
                                 {
-                                    if (Datafield.Charting.XY.MajorColorY)
+                                    if (Datafield.Charting.XY.MajorColorY || intYColGroup >= intYGroupNum)
                                         objSEt.DefaultElement.Color = Colors.GetColor(enumGroupCol);
                                     else
                                         objSEt.DefaultElement.Color = Colors.GetColor(Datafield.Charting.XY.Ygroup[intYColGroup].start, Datafield.Charting.XY.Ygroup[intYColGroup].end, Ytemp, enumGroupCol);
@@ -487,7 +487,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5H
                                 // X groups advance the same way as the Y groups, with the counter
                                 // reset above for this pass.
                                 int intXColGroup = intGroupCounter;
-                                if (Xtemp >= Datafield.Charting.XY.Xgroup[intGroupCounter].start && Xtemp <= Datafield.Charting.XY.Xgroup[intGroupCounter].end)
+                                if (intGroupCounter < intXGroupNum && Xtemp >= Datafield.Charting.XY.Xgroup[intGroupCounter].start && Xtemp <= Datafield.Charting.XY.Xgroup[intGroupCounter].end)
                                 {
                                     enumGroupCol = Datafield.Charting.XY.Xgroup[intGroupCounter].color;
                                     if (Xtemp == Datafield.Charting.XY.Xgroup[intGroupCounter].end)
@@ -496,7 +496,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5H
 
                                 if (Datafield.Charting.XY.FullColorX == false)
                                 {
-                                    if (Datafield.Charting.XY.MajorColorX)
+                                    if (Datafield.Charting.XY.MajorColorX || intXColGroup >= intXGroupNum)
                                         objSEx.DefaultElement.Color = Colors.GetColor(enumGroupCol);
                                     else
                                         objSEx.DefaultElement.Color = Colors.GetColor(Datafield.Charting.XY.Xgroup[intXColGroup].start, Datafield.Charting.XY.Xgroup[intXColGroup].end, Xtemp, enumGroupCol);
