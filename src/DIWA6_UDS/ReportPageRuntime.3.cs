@@ -368,14 +368,14 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
 
                             // Works like the pie grouping: groups must be in order and contiguous,
                             // and the index moves forward on a group's end.
-                            if (i >= Datafield.Charting.XY.Ygroup[pie].start && i <= Datafield.Charting.XY.Ygroup[pie].end)
+                            if (pie < lengthY && i >= Datafield.Charting.XY.Ygroup[pie].start && i <= Datafield.Charting.XY.Ygroup[pie].end)
                             {
                                 groupcolor = Datafield.Charting.XY.Ygroup[pie].color;
                             }
 
                             if (!Datafield.Charting.XY.FullColorY)
                             {
-                                if (Datafield.Charting.XY.MajorColorY)
+                                if (Datafield.Charting.XY.MajorColorY || pie >= lengthY)
                                 {
                                     chartSer.DefaultElement.Color = Colors.GetColor(groupcolor);
                                 }
@@ -386,7 +386,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
                                     chartSer.DefaultElement.Color = Colors.GetColor(Datafield.Charting.XY.Ygroup[pie].start, Datafield.Charting.XY.Ygroup[pie].end, i, groupcolor);
                                 }
                             }
-                            if (i == Datafield.Charting.XY.Ygroup[pie].end) pie++;
+                            if (pie < lengthY && i == Datafield.Charting.XY.Ygroup[pie].end) pie++;
 
                             for (int a = 0; a < numX; a++)
                             {
@@ -463,14 +463,14 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
                             Series chartSer = new Series();
                             chartSer.Name = LegendarrayX[i];
 
-                            if (i >= Datafield.Charting.XY.Xgroup[pie].start && i <= Datafield.Charting.XY.Xgroup[pie].end)
+                            if (pie < lengthX && i >= Datafield.Charting.XY.Xgroup[pie].start && i <= Datafield.Charting.XY.Xgroup[pie].end)
                             {
                                 groupcolor = Datafield.Charting.XY.Xgroup[pie].color;
                             }
 
                             if (!Datafield.Charting.XY.FullColorX)
                             {
-                                if (Datafield.Charting.XY.MajorColorX)
+                                if (Datafield.Charting.XY.MajorColorX || pie >= lengthX)
                                 {
                                     chartSer.DefaultElement.Color = Colors.GetColor(groupcolor);
                                 }
@@ -480,7 +480,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
                                     chartSer.DefaultElement.Color = Colors.GetColor(Datafield.Charting.XY.Xgroup[pie].start, Datafield.Charting.XY.Xgroup[pie].end, i, groupcolor);
                                 }
                             }
-                            if (i == Datafield.Charting.XY.Xgroup[pie].end) pie++;
+                            if (pie < lengthX && i == Datafield.Charting.XY.Xgroup[pie].end) pie++;
                             for (int a = 0; a < numY; a++)
                             {
                                 Element chartElem = new Element();
