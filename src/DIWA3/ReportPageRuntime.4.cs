@@ -76,20 +76,20 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3
 
                     tabStamp2[3, 0].value = "3";
                     tabStamp2[3, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID32", "Item", "standzeit", "???"); ;
-                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[1].DataIsValid) tabStamp2[3, 2].value = RuntimeHelpers.GetTimeString(dataObject.RuntimeData.E200RuntimeData.DataFields[2].Value); else tabStamp2[3, 2].value = strNotAvailable;
+                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[2].DataIsValid) tabStamp2[3, 2].value = RuntimeHelpers.GetTimeString(dataObject.RuntimeData.E200RuntimeData.DataFields[2].Value); else tabStamp2[3, 2].value = strNotAvailable;
                     tabStamp2[3, 3].value = strChhmmss;
 
                     tabStamp2[4, 0].value = "4";
                     tabStamp2[4, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID32", "Item", "schreibZaehlerEE", "???"); ;
                     // Field 3 is shown as a counter through FormatToThousand. The same field is
                     // the reference in the plausibility table further down.
-                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[1].DataIsValid) tabStamp2[4, 2].value = Converter.sFormat.FormatToThousand(dataObject.RuntimeData.E200RuntimeData.DataFields[3].Value); else tabStamp2[4, 2].value = strNotAvailable;
+                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[3].DataIsValid) tabStamp2[4, 2].value = Converter.sFormat.FormatToThousand(dataObject.RuntimeData.E200RuntimeData.DataFields[3].Value); else tabStamp2[4, 2].value = strNotAvailable;
                     tabStamp2[4, 3].value = strNr;
 
                     tabStamp2[5, 0].value = "5";
                     tabStamp2[5, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID32", "Item", "anzahl_n_GA", "???"); ;
                     // Field 4 is also a counter and shares the same formatting as field 3.
-                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[1].DataIsValid) tabStamp2[5, 2].value = Converter.sFormat.FormatToThousand(dataObject.RuntimeData.E200RuntimeData.DataFields[4].Value); else tabStamp2[5, 2].value = strNotAvailable;
+                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[4].DataIsValid) tabStamp2[5, 2].value = Converter.sFormat.FormatToThousand(dataObject.RuntimeData.E200RuntimeData.DataFields[4].Value); else tabStamp2[5, 2].value = strNotAvailable;
                     tabStamp2[5, 3].value = strNr;
 
                     // Each cell first takes a Constant preset and is adjusted afterwards.
@@ -180,44 +180,44 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3
                     tabStamp1[1, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID38", "Item", "resetBetriebsZeit", "???"); ;
                     // The reset time is formatted like the operating time above, with the same hh
                     // : mm : ss unit.
-                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[0].DataIsValid) tabStamp1[1, 2].value = RuntimeHelpers.GetTimeString(dataObject.RuntimeData.E200RuntimeData.DataFields[45].Value); else tabStamp1[1, 2].value = strNotAvailable;
+                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[45].DataIsValid) tabStamp1[1, 2].value = RuntimeHelpers.GetTimeString(dataObject.RuntimeData.E200RuntimeData.DataFields[45].Value); else tabStamp1[1, 2].value = strNotAvailable;
                     tabStamp1[1, 3].value = strChhmmss;
 
                     tabStamp1[2, 0].value = "2";
                     tabStamp1[2, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID38", "Item", "resetCode", "???"); ;
                     // The reset codes are written with ToString, and their unit column carries the
                     // text Hex.
-                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[0].DataIsValid) tabStamp1[2, 2].value = dataObject.RuntimeData.E200RuntimeData.DataFields[46].Value.ToString(); else tabStamp1[2, 2].value = strNotAvailable;
+                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[46].DataIsValid) tabStamp1[2, 2].value = dataObject.RuntimeData.E200RuntimeData.DataFields[46].Value.ToString(); else tabStamp1[2, 2].value = strNotAvailable;
                     tabStamp1[2, 3].value = "Hex";
 
                     tabStamp1[3, 0].value = "3";
                     tabStamp1[3, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID38", "Item", "resetCodeSR", "???"); ;
-                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[0].DataIsValid) tabStamp1[3, 2].value = dataObject.RuntimeData.E200RuntimeData.DataFields[47].Value.ToString(); else tabStamp1[3, 2].value = strNotAvailable;
+                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[47].DataIsValid) tabStamp1[3, 2].value = dataObject.RuntimeData.E200RuntimeData.DataFields[47].Value.ToString(); else tabStamp1[3, 2].value = strNotAvailable;
                     tabStamp1[3, 3].value = "Hex";
 
                     tabStamp1[4, 0].value = "4";
                     tabStamp1[4, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID38", "Item", "resetGang", "???"); ;
-                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[0].DataIsValid) tabStamp1[4, 2].value = dataObject.RuntimeData.E200RuntimeData.DataFields[48].Value.ToString(); else tabStamp1[4, 2].value = strNotAvailable;
+                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[48].DataIsValid) tabStamp1[4, 2].value = dataObject.RuntimeData.E200RuntimeData.DataFields[48].Value.ToString(); else tabStamp1[4, 2].value = strNotAvailable;
                     tabStamp1[4, 3].value = strNr;
 
                     tabStamp1[5, 0].value = "5";
                     tabStamp1[5, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID38", "Item", "resetNaechsterGang", "???"); ;
-                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[0].DataIsValid) tabStamp1[5, 2].value = dataObject.RuntimeData.E200RuntimeData.DataFields[49].Value.ToString(); else tabStamp1[5, 2].value = strNotAvailable;
+                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[49].DataIsValid) tabStamp1[5, 2].value = dataObject.RuntimeData.E200RuntimeData.DataFields[49].Value.ToString(); else tabStamp1[5, 2].value = strNotAvailable;
                     tabStamp1[5, 3].value = strNr;
 
                     tabStamp1[6, 0].value = "6";
                     tabStamp1[6, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID38", "Item", "resetLastgeber", "???"); ;
-                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[0].DataIsValid) tabStamp1[6, 2].value = dataObject.RuntimeData.E200RuntimeData.DataFields[50].Value.ToString(); else tabStamp1[6, 2].value = strNotAvailable;
+                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[50].DataIsValid) tabStamp1[6, 2].value = dataObject.RuntimeData.E200RuntimeData.DataFields[50].Value.ToString(); else tabStamp1[6, 2].value = strNotAvailable;
                     tabStamp1[6, 3].value = strNr;
 
                     tabStamp1[7, 0].value = "7";
                     tabStamp1[7, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID38", "Item", "resetRetarderstufe", "???"); ;
-                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[0].DataIsValid) tabStamp1[7, 2].value = dataObject.RuntimeData.E200RuntimeData.DataFields[51].Value.ToString(); else tabStamp1[7, 2].value = strNotAvailable;
+                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[51].DataIsValid) tabStamp1[7, 2].value = dataObject.RuntimeData.E200RuntimeData.DataFields[51].Value.ToString(); else tabStamp1[7, 2].value = strNotAvailable;
                     tabStamp1[7, 3].value = strNr;
 
                     tabStamp1[8, 0].value = "8";
                     tabStamp1[8, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID38", "Item", "resetAbtriebsfrequenz", "???"); ;
-                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[0].DataIsValid) tabStamp1[8, 2].value = dataObject.RuntimeData.E200RuntimeData.DataFields[52].Value.ToString(); else tabStamp1[8, 2].value = strNotAvailable;
+                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[52].DataIsValid) tabStamp1[8, 2].value = dataObject.RuntimeData.E200RuntimeData.DataFields[52].Value.ToString(); else tabStamp1[8, 2].value = strNotAvailable;
                     // The last reset value uses Hz as its unit text.
                     tabStamp1[8, 3].value = "Hz";
 
