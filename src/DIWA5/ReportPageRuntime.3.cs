@@ -153,7 +153,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5
                     layoutTable_1[3, 0].value = "3";
                     layoutTable_1[3, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200
                         ("BDdata", "ID32", "Item", "standzeit", "???");
-                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[1].DataIsValid == true)
+                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[2].DataIsValid == true)
                         layoutTable_1[3, 2].value = RuntimeHelpers.GetTimeString(dataObject.RuntimeData.E200RuntimeData.DataFields[2].Value);
                     else layoutTable_1[3, 2].value = strNA;
                     layoutTable_1[3, 3].value = strTimeUnit;
@@ -161,7 +161,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5
                     layoutTable_1[4, 0].value = "4";
                     layoutTable_1[4, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200
                         ("BDdata", "ID32", "Item", "schreibZaehlerEE", "???");
-                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[1].DataIsValid == true)
+                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[3].DataIsValid == true)
                         layoutTable_1[4, 2].value = Converter.sFormat.FormatToThousand(dataObject.RuntimeData.E200RuntimeData.DataFields[3].Value);
                     else layoutTable_1[4, 2].value = strNA;
                     layoutTable_1[4, 3].value = strNumber;
@@ -169,7 +169,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5
                     layoutTable_1[5, 0].value = "5";
                     layoutTable_1[5, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200
                         ("BDdata", "ID32", "Item", "anzahl_n_GA", "???");
-                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[1].DataIsValid == true)
+                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[4].DataIsValid == true)
                         layoutTable_1[5, 2].value = Converter.sFormat.FormatToThousand(dataObject.RuntimeData.E200RuntimeData.DataFields[4].Value);
                     else layoutTable_1[5, 2].value = strNA; ;
                     layoutTable_1[5, 3].value = strNumber;
@@ -260,7 +260,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5
                     layoutTable_2[1, 0].value = "1";
                     layoutTable_2[1, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200
                         ("BDdata", "ID38", "Item", "resetBetriebsZeit", "???");
-                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[0].DataIsValid == true)
+                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[45].DataIsValid == true)
                         layoutTable_2[1, 2].value = RuntimeHelpers.GetTimeString(dataObject.RuntimeData.E200RuntimeData.DataFields[45].Value);
                     else layoutTable_2[1, 2].value = strNA;
                     layoutTable_2[1, 3].value = strTimeUnit;
@@ -268,7 +268,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5
                     layoutTable_2[2, 0].value = "2";
                     layoutTable_2[2, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200
                         ("BDdata", "ID38", "Item", "resetCode", "???");
-                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[0].DataIsValid == true)
+                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[46].DataIsValid == true)
                         layoutTable_2[2, 2].value = dataObject.RuntimeData.E200RuntimeData.DataFields[46].Value.ToString();
                     else layoutTable_2[2, 2].value = strNA;
                     layoutTable_2[2, 3].value = "Hex";
@@ -276,7 +276,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5
                     layoutTable_2[3, 0].value = "3";
                     layoutTable_2[3, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200
                         ("BDdata", "ID38", "Item", "resetCodeSR", "???");
-                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[0].DataIsValid == true)
+                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[47].DataIsValid == true)
                         layoutTable_2[3, 2].value = dataObject.RuntimeData.E200RuntimeData.DataFields[47].Value.ToString();
                     else layoutTable_2[3, 2].value = strNA;
                     layoutTable_2[3, 3].value = "Hex";
@@ -284,7 +284,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5
                     layoutTable_2[4, 0].value = "4";
                     layoutTable_2[4, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200
                         ("BDdata", "ID38", "Item", "resetGang", "???");
-                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[0].DataIsValid == true)
+                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[48].DataIsValid == true)
                         layoutTable_2[4, 2].value = dataObject.RuntimeData.E200RuntimeData.DataFields[48].Value.ToString();
                     else layoutTable_2[4, 2].value = strNA;
                     layoutTable_2[4, 3].value = strNumber;
@@ -292,7 +292,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5
                     layoutTable_2[5, 0].value = "5";
                     layoutTable_2[5, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200
                         ("BDdata", "ID38", "Item", "resetNaechsterGang", "???");
-                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[0].DataIsValid == true)
+                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[49].DataIsValid == true)
                         layoutTable_2[5, 2].value = dataObject.RuntimeData.E200RuntimeData.DataFields[49].Value.ToString();
                     else layoutTable_2[5, 2].value = strNA;
                     layoutTable_2[5, 3].value = strNumber;
@@ -300,7 +300,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5
                     layoutTable_2[6, 0].value = "6";
                     layoutTable_2[6, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200
                         ("BDdata", "ID38", "Item", "resetLastgeber", "???");
-                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[0].DataIsValid == true)
+                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[50].DataIsValid == true)
                         layoutTable_2[6, 2].value = dataObject.RuntimeData.E200RuntimeData.DataFields[50].Value.ToString();
                     else layoutTable_2[6, 2].value = strNA;
                     layoutTable_2[6, 3].value = strNumber;
@@ -308,7 +308,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5
                     layoutTable_2[7, 0].value = "7";
                     layoutTable_2[7, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200
                         ("BDdata", "ID38", "Item", "resetRetarderstufe", "???");
-                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[0].DataIsValid == true)
+                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[51].DataIsValid == true)
                         layoutTable_2[7, 2].value = dataObject.RuntimeData.E200RuntimeData.DataFields[51].Value.ToString();
                     else layoutTable_2[7, 2].value = strNA;
                     layoutTable_2[7, 3].value = strNumber;
@@ -316,7 +316,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5
                     layoutTable_2[8, 0].value = "8";
                     layoutTable_2[8, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200
                         ("BDdata", "ID38", "Item", "resetAbtriebsfrequenz", "???");
-                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[0].DataIsValid == true)
+                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[52].DataIsValid == true)
                         layoutTable_2[8, 2].value = dataObject.RuntimeData.E200RuntimeData.DataFields[52].Value.ToString();
                     else layoutTable_2[8, 2].value = strNA;
                     layoutTable_2[8, 3].value = "Hz";
