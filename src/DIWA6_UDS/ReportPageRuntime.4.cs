@@ -62,7 +62,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
 
                             FieldDesc1[3, 0].value = "3";
                             FieldDesc1[3, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID32", "Item", "standzeit", "???");
-                            if (dataObject.RuntimeData.E200RuntimeData.DataFields[1].DataIsValid)
+                            if (dataObject.RuntimeData.E200RuntimeData.DataFields[2].DataIsValid)
                                 FieldDesc1[3, 2].value = RuntimeHelpers.GetTimeString(dataObject.RuntimeData.E200RuntimeData.DataFields[2].Value);
                             else
                                 FieldDesc1[3, 2].value = str1;
@@ -70,7 +70,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
 
                             FieldDesc1[4, 0].value = "4";
                             FieldDesc1[4, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID32", "Item", "schreibZaehlerEE", "???");
-                            if (dataObject.RuntimeData.E200RuntimeData.DataFields[1].DataIsValid)
+                            if (dataObject.RuntimeData.E200RuntimeData.DataFields[3].DataIsValid)
                                 FieldDesc1[4, 2].value = Converter.sFormat.FormatToThousand(dataObject.RuntimeData.E200RuntimeData.DataFields[3].Value);
                             else
                                 FieldDesc1[4, 2].value = str1;
@@ -78,7 +78,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
 
                             FieldDesc1[5, 0].value = "5";
                             FieldDesc1[5, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID32", "Item", "anzahl_n_GA", "???");
-                            if (dataObject.RuntimeData.E200RuntimeData.DataFields[1].DataIsValid)
+                            if (dataObject.RuntimeData.E200RuntimeData.DataFields[4].DataIsValid)
                                 FieldDesc1[5, 2].value = Converter.sFormat.FormatToThousand(dataObject.RuntimeData.E200RuntimeData.DataFields[4].Value);
                             else
                                 FieldDesc1[5, 2].value = str1;
@@ -161,7 +161,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
 
                             FieldDesc2[1, 0].value = "1";
                             FieldDesc2[1, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID38", "Item", "resetBetriebsZeit", "???");
-                            if (dataObject.RuntimeData.E200RuntimeData.DataFields[0].DataIsValid)
+                            if (dataObject.RuntimeData.E200RuntimeData.DataFields[45].DataIsValid)
                                 FieldDesc2[1, 2].value = RuntimeHelpers.GetTimeString(dataObject.RuntimeData.E200RuntimeData.DataFields[45].Value);
                             else
                                 FieldDesc2[1, 2].value = str1;
@@ -169,7 +169,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
 
                             FieldDesc2[2, 0].value = "2";
                             FieldDesc2[2, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID38", "Item", "resetCode", "???");
-                            if (dataObject.RuntimeData.E200RuntimeData.DataFields[0].DataIsValid)
+                            if (dataObject.RuntimeData.E200RuntimeData.DataFields[46].DataIsValid)
                                 FieldDesc2[2, 2].value = dataObject.RuntimeData.E200RuntimeData.DataFields[46].Value.ToString();
                             else
                                 FieldDesc2[2, 2].value = str1;
@@ -177,7 +177,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
 
                             FieldDesc2[3, 0].value = "3";
                             FieldDesc2[3, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID38", "Item", "resetCodeSR", "???");
-                            if (dataObject.RuntimeData.E200RuntimeData.DataFields[0].DataIsValid)
+                            if (dataObject.RuntimeData.E200RuntimeData.DataFields[47].DataIsValid)
                                 FieldDesc2[3, 2].value = dataObject.RuntimeData.E200RuntimeData.DataFields[47].Value.ToString();
                             else
                                 FieldDesc2[3, 2].value = str1;
@@ -185,7 +185,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
 
                             FieldDesc2[4, 0].value = "4";
                             FieldDesc2[4, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID38", "Item", "resetGang", "???");
-                            if (dataObject.RuntimeData.E200RuntimeData.DataFields[0].DataIsValid)
+                            if (dataObject.RuntimeData.E200RuntimeData.DataFields[48].DataIsValid)
                                 FieldDesc2[4, 2].value = dataObject.RuntimeData.E200RuntimeData.DataFields[48].Value.ToString();
                             else
                                 FieldDesc2[4, 2].value = str1;
@@ -193,7 +193,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
 
                             FieldDesc2[5, 0].value = "5";
                             FieldDesc2[5, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID38", "Item", "resetNaechsterGang", "???");
-                            if (dataObject.RuntimeData.E200RuntimeData.DataFields[0].DataIsValid)
+                            if (dataObject.RuntimeData.E200RuntimeData.DataFields[49].DataIsValid)
                                 FieldDesc2[5, 2].value = dataObject.RuntimeData.E200RuntimeData.DataFields[49].Value.ToString();
                             else
                                 FieldDesc2[5, 2].value = str1;
@@ -201,7 +201,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
 
                             FieldDesc2[6, 0].value = "6";
                             FieldDesc2[6, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID38", "Item", "resetLastgeber", "???");
-                            if (dataObject.RuntimeData.E200RuntimeData.DataFields[0].DataIsValid)
+                            if (dataObject.RuntimeData.E200RuntimeData.DataFields[50].DataIsValid)
                                 FieldDesc2[6, 2].value = dataObject.RuntimeData.E200RuntimeData.DataFields[50].Value.ToString();
                             else
                                 FieldDesc2[6, 2].value = str1;
@@ -209,7 +209,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
 
                             FieldDesc2[7, 0].value = "7";
                             FieldDesc2[7, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID38", "Item", "resetRetarderstufe", "???");
-                            if (dataObject.RuntimeData.E200RuntimeData.DataFields[0].DataIsValid)
+                            if (dataObject.RuntimeData.E200RuntimeData.DataFields[51].DataIsValid)
                                 FieldDesc2[7, 2].value = dataObject.RuntimeData.E200RuntimeData.DataFields[51].Value.ToString();
                             else
                                 FieldDesc2[7, 2].value = str1;
@@ -217,7 +217,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
 
                             FieldDesc2[8, 0].value = "8";
                             FieldDesc2[8, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID38", "Item", "resetAbtriebsfrequenz", "???");
-                            if (dataObject.RuntimeData.E200RuntimeData.DataFields[0].DataIsValid)
+                            if (dataObject.RuntimeData.E200RuntimeData.DataFields[52].DataIsValid)
                                 FieldDesc2[8, 2].value = dataObject.RuntimeData.E200RuntimeData.DataFields[52].Value.ToString();
                             else
                                 FieldDesc2[8, 2].value = str1;
