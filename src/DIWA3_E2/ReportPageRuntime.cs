@@ -188,7 +188,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3_E2
 
                     RuntimeInfo[3, 0].value = "3";
                     RuntimeInfo[3, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID32", "Item", "standzeit", "???");
-                    if (dataObject.RuntimeData.DataFields[1].DataIsValid)
+                    if (dataObject.RuntimeData.DataFields[2].DataIsValid)
                         RuntimeInfo[3, 2].value = RuntimeHelpers.GetTimeString(dataObject.RuntimeData.DataFields[2].Value);
                     else
                         RuntimeInfo[3, 2].value = none;
@@ -196,7 +196,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3_E2
 
                     RuntimeInfo[4, 0].value = "4";
                     RuntimeInfo[4, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID32", "Item", "schreibZaehlerEE", "???");
-                    if (dataObject.RuntimeData.DataFields[1].DataIsValid)
+                    if (dataObject.RuntimeData.DataFields[3].DataIsValid)
                         RuntimeInfo[4, 2].value = Converter.sFormat.FormatToThousand(dataObject.RuntimeData.DataFields[3].Value);
                     else
                         RuntimeInfo[4, 2].value = none;
@@ -204,7 +204,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3_E2
 
                     RuntimeInfo[5, 0].value = "5";
                     RuntimeInfo[5, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID32", "Item", "anzahl_n_GA", "???");
-                    if (dataObject.RuntimeData.DataFields[1].DataIsValid)
+                    if (dataObject.RuntimeData.DataFields[4].DataIsValid)
                         RuntimeInfo[5, 2].value = Converter.sFormat.FormatToThousand(dataObject.RuntimeData.DataFields[4].Value);
                     else
                         RuntimeInfo[5, 2].value = none;
@@ -299,7 +299,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3_E2
 
                     ResetRuntimeInfo[1, 0].value = "1";
                     ResetRuntimeInfo[1, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID38", "Item", "resetBetriebsZeit", "???");
-                    if (dataObject.RuntimeData.DataFields[0].DataIsValid)
+                    if (dataObject.RuntimeData.DataFields[45].DataIsValid)
                         ResetRuntimeInfo[1, 2].value = RuntimeHelpers.GetTimeString(dataObject.RuntimeData.DataFields[45].Value);
                     else
                         ResetRuntimeInfo[1, 2].value = none;
@@ -307,7 +307,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3_E2
 
                     ResetRuntimeInfo[2, 0].value = "2";
                     ResetRuntimeInfo[2, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID38", "Item", "resetCode", "???");
-                    if (dataObject.RuntimeData.DataFields[0].DataIsValid)
+                    if (dataObject.RuntimeData.DataFields[46].DataIsValid)
                         ResetRuntimeInfo[2, 2].value = dataObject.RuntimeData.DataFields[46].Value.ToString();
                     else
                         ResetRuntimeInfo[2, 2].value = none;
@@ -317,7 +317,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3_E2
 
                     ResetRuntimeInfo[3, 0].value = "3";
                     ResetRuntimeInfo[3, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID38", "Item", "resetCodeSR", "???");
-                    if (dataObject.RuntimeData.DataFields[0].DataIsValid)
+                    if (dataObject.RuntimeData.DataFields[47].DataIsValid)
                         ResetRuntimeInfo[3, 2].value = dataObject.RuntimeData.DataFields[47].Value.ToString();
                     else
                         ResetRuntimeInfo[3, 2].value = none;
@@ -325,7 +325,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3_E2
 
                     ResetRuntimeInfo[4, 0].value = "4";
                     ResetRuntimeInfo[4, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID38", "Item", "resetGang", "???");
-                    if (dataObject.RuntimeData.DataFields[0].DataIsValid)
+                    if (dataObject.RuntimeData.DataFields[48].DataIsValid)
                         ResetRuntimeInfo[4, 2].value = dataObject.RuntimeData.DataFields[48].Value.ToString();
                     else
                         ResetRuntimeInfo[4, 2].value = none;
@@ -333,7 +333,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3_E2
 
                     ResetRuntimeInfo[5, 0].value = "5";
                     ResetRuntimeInfo[5, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID38", "Item", "resetNaechsterGang", "???");
-                    if (dataObject.RuntimeData.DataFields[0].DataIsValid)
+                    if (dataObject.RuntimeData.DataFields[49].DataIsValid)
                         ResetRuntimeInfo[5, 2].value = dataObject.RuntimeData.DataFields[49].Value.ToString();
                     else
                         ResetRuntimeInfo[5, 2].value = none;
@@ -341,7 +341,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3_E2
 
                     ResetRuntimeInfo[6, 0].value = "6";
                     ResetRuntimeInfo[6, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID38", "Item", "resetLastgeber", "???");
-                    if (dataObject.RuntimeData.DataFields[0].DataIsValid)
+                    if (dataObject.RuntimeData.DataFields[50].DataIsValid)
                         ResetRuntimeInfo[6, 2].value = dataObject.RuntimeData.DataFields[50].Value.ToString();
                     else
                         ResetRuntimeInfo[6, 2].value = none;
@@ -349,7 +349,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3_E2
 
                     ResetRuntimeInfo[7, 0].value = "7";
                     ResetRuntimeInfo[7, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID38", "Item", "resetRetarderstufe", "???");
-                    if (dataObject.RuntimeData.DataFields[0].DataIsValid)
+                    if (dataObject.RuntimeData.DataFields[51].DataIsValid)
                         ResetRuntimeInfo[7, 2].value = dataObject.RuntimeData.DataFields[51].Value.ToString();
                     else
                         ResetRuntimeInfo[7, 2].value = none;
@@ -357,7 +357,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3_E2
 
                     ResetRuntimeInfo[8, 0].value = "8";
                     ResetRuntimeInfo[8, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID38", "Item", "resetAbtriebsfrequenz", "???");
-                    if (dataObject.RuntimeData.DataFields[0].DataIsValid)
+                    if (dataObject.RuntimeData.DataFields[52].DataIsValid)
                         ResetRuntimeInfo[8, 2].value = dataObject.RuntimeData.DataFields[52].Value.ToString();
                     else
                         ResetRuntimeInfo[8, 2].value = none;
