@@ -134,7 +134,7 @@ namespace VALLAREX.ReportingFramework.Tests
         public void EcuReportDrawsRuntimeXYChartsColouredByGroupRange(string sample)
         {
             string file = Path.Combine(reports, sample);
-            File.WriteAllText(file, File.ReadAllText(TestFiles.Sample(sample)).Replace("MajorColorX>true<", "MajorColorX>false<").Replace("MajorColorY>true<", "MajorColorY>false<"));
+            File.WriteAllText(file, File.ReadAllText(TestFiles.Sample(sample)).Replace("MajorColorX>true<", "MajorColorX>false<").Replace("MajorColorY>true<", "MajorColorY>false<").Replace("Blue_All</d7p1:color>\n<d7p1:end>3<", "Blue_All</d7p1:color>\n<d7p1:end>2<"));
 
             ReportResult result = new Report().CreateReport(file, TestFiles.Worker());
 
