@@ -143,6 +143,21 @@ namespace VALLAREX.ReportingFramework.Tests
             Assert.True(File.Exists(Path.Combine(runtime, "DiagramXY_33_Y.png")));
         }
 
+        [Theory]
+        [InlineData("diwa5.xml")]
+        [InlineData("diwa5h.xml")]
+        public void EcuReportDrawsCumulatedRuntimePiesWhenTheLastGroupEndsBeforeTheLastClass(string sample)
+        {
+            string file = Path.Combine(reports, sample);
+            File.WriteAllText(file, File.ReadAllText(TestFiles.Sample(sample)).Replace("CummulateGroups>false<", "CummulateGroups>true<").Replace("<d7p1:end>11<", "<d7p1:end>10<"));
+
+            ReportResult result = new Report().CreateReport(file, TestFiles.Worker());
+
+            string runtime = Path.Combine(Path.GetDirectoryName(result.UploadList[0].ECUList[0].ReportFilename), "Runtime");
+            Assert.True(File.Exists(Path.Combine(runtime, "DiagramPie_80_Main.png")));
+            Assert.True(File.Exists(Path.Combine(runtime, "DiagramPie_80_Seco.png")));
+        }
+
         [Fact]
         public void BdsReportWritesStartRuntimeAndKeyDataPages()
         {
