@@ -99,7 +99,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5H
                         // intGroupCounter moves to the next group once the last index of the
                         // current group has been reached. Indices before the current group's start
                         // keep the colour of the previous step.
-                        if (Xtemp >= Datafield.Charting.Pie.Pie[intGroupCounter].start && Xtemp <= Datafield.Charting.Pie.Pie[intGroupCounter].end)
+                        if (intGroupCounter < intGroupNum && Xtemp >= Datafield.Charting.Pie.Pie[intGroupCounter].start && Xtemp <= Datafield.Charting.Pie.Pie[intGroupCounter].end)
                         {
                             enumGroupCol = Datafield.Charting.Pie.Pie[intGroupCounter].color;
                             realcol = Colors.GetColor(Datafield.Charting.Pie.Pie[intGroupCounter].start, Datafield.Charting.Pie.Pie[intGroupCounter].end, Xtemp, enumGroupCol);
@@ -179,11 +179,8 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5H
 
                     for (int Xtemp = 0; Xtemp < intXnum; Xtemp++)
                     {
-                        // Here the current group is read on every pass without a range check. The
-                        // groups must therefore cover every index up to xNum - 1, or the array
-                        // access fails once the counter runs past the last group.
-                        enumGroupCol = Datafield.Charting.Pie.Pie[intGroupCounter].color;
-                        realcol = Colors.GetColor(Datafield.Charting.Pie.Pie[intGroupCounter].start, Datafield.Charting.Pie.Pie[intGroupCounter].end, Xtemp, enumGroupCol);
+                        if (intGroupCounter < intGroupNum) enumGroupCol = Datafield.Charting.Pie.Pie[intGroupCounter].color;
+                        if (intGroupCounter < intGroupNum) realcol = Colors.GetColor(Datafield.Charting.Pie.Pie[intGroupCounter].start, Datafield.Charting.Pie.Pie[intGroupCounter].end, Xtemp, enumGroupCol);
 
                         // One element is written for each range, but it is added only when the
                         // range lies inside the current group and is not zero. Otherwise the same
@@ -195,7 +192,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5H
                         objELouterInnerAcc.YValue = Math.Round((Xcollect[Xtemp, 1] / 1000d));
                         objELouterInnerAcc.Color = Color.FromArgb(45, 66, 117);
                         // A range outside the current group is left out of both charts.
-                        if (Xtemp >= Datafield.Charting.Pie.Pie[intGroupCounter].start && Xtemp <= Datafield.Charting.Pie.Pie[intGroupCounter].end)
+                        if (intGroupCounter < intGroupNum && Xtemp >= Datafield.Charting.Pie.Pie[intGroupCounter].start && Xtemp <= Datafield.Charting.Pie.Pie[intGroupCounter].end)
                         {
                             if (objELouterInner.YValue != 0)
                             {
@@ -394,7 +391,8 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5H
 
                                 // Y groups are walked in order in the same way as the pie groups.
                                 // Once the last group is passed, later indices keep its colour.
-                                if (Ytemp >= Datafield.Charting.XY.Ygroup[intGroupCounter].start && Ytemp <= Datafield.Charting.XY.Ygroup[intGroupCounter].end)
+                                int intYColGroup = intGroupCounter;
+                                if (intGroupCounter < intYGroupNum && Ytemp >= Datafield.Charting.XY.Ygroup[intGroupCounter].start && Ytemp <= Datafield.Charting.XY.Ygroup[intGroupCounter].end)
                                 {
                                     enumGroupCol = Datafield.Charting.XY.Ygroup[intGroupCounter].color;
                                     if (Ytemp == Datafield.Charting.XY.Ygroup[intGroupCounter].end)
@@ -405,10 +403,10 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5H
                                 // palette colours each series.
                                 if (Datafield.Charting.XY.FullColorY == false)
                                 {
-                                    if (Datafield.Charting.XY.MajorColorY)
+                                    if (Datafield.Charting.XY.MajorColorY || intYColGroup >= intYGroupNum)
                                         objSEt.DefaultElement.Color = Colors.GetColor(enumGroupCol);
                                     else
-                                        objSEt.DefaultElement.Color = Colors.GetColor(Datafield.Charting.XY.Ygroup[intGroupCounter].start, Datafield.Charting.XY.Ygroup[intGroupCounter].end, Ytemp, enumGroupCol);
+                                        objSEt.DefaultElement.Color = Colors.GetColor(Datafield.Charting.XY.Ygroup[intYColGroup].start, Datafield.Charting.XY.Ygroup[intYColGroup].end, Ytemp, enumGroupCol);
                                 }
 
                                 for (int Xtemp = 0; Xtemp < intXnum; Xtemp++)
@@ -488,7 +486,8 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5H
 
                                 // X groups advance the same way as the Y groups, with the counter
                                 // reset above for this pass.
-                                if (Xtemp >= Datafield.Charting.XY.Xgroup[intGroupCounter].start && Xtemp <= Datafield.Charting.XY.Xgroup[intGroupCounter].end)
+                                int intXColGroup = intGroupCounter;
+                                if (intGroupCounter < intXGroupNum && Xtemp >= Datafield.Charting.XY.Xgroup[intGroupCounter].start && Xtemp <= Datafield.Charting.XY.Xgroup[intGroupCounter].end)
                                 {
                                     enumGroupCol = Datafield.Charting.XY.Xgroup[intGroupCounter].color;
                                     if (Xtemp == Datafield.Charting.XY.Xgroup[intGroupCounter].end)
@@ -497,10 +496,10 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5H
 
                                 if (Datafield.Charting.XY.FullColorX == false)
                                 {
-                                    if (Datafield.Charting.XY.MajorColorX)
+                                    if (Datafield.Charting.XY.MajorColorX || intXColGroup >= intXGroupNum)
                                         objSEx.DefaultElement.Color = Colors.GetColor(enumGroupCol);
                                     else
-                                        objSEx.DefaultElement.Color = Colors.GetColor(Datafield.Charting.XY.Xgroup[intGroupCounter].start, Datafield.Charting.XY.Xgroup[intGroupCounter].end, Xtemp, enumGroupCol);
+                                        objSEx.DefaultElement.Color = Colors.GetColor(Datafield.Charting.XY.Xgroup[intXColGroup].start, Datafield.Charting.XY.Xgroup[intXColGroup].end, Xtemp, enumGroupCol);
                                 }
 
                                 // Each X range becomes one line drawn across all Y entries. This

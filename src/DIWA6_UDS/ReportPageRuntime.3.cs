@@ -102,15 +102,11 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
                         // index only moves forward when i reaches a group's end. If there is a gap
                         // before the next group's start, the index stays put and later entries
                         // keep the last color.
-                        if (i >= Datafield.Charting.Pie.Pie[pies].start && i <= Datafield.Charting.Pie.Pie[pies].end)
+                        if (pies < pieslength && i >= Datafield.Charting.Pie.Pie[pies].start && i <= Datafield.Charting.Pie.Pie[pies].end)
                         {
                             color = Datafield.Charting.Pie.Pie[pies].color;
                             fillcolor = Colors.GetColor(Datafield.Charting.Pie.Pie[pies].start, Datafield.Charting.Pie.Pie[pies].end, i, color);
 
-							// After the last group ends, pies equals the array length. Reading
-							// Pie[pies] for any further i throws IndexOutOfRangeException, and the
-							// catch turns that into a null result. So the groups must reach
-							// through xNum - 1.
 							if (i == Datafield.Charting.Pie.Pie[pies].end) pies++;
                         }
 
@@ -181,8 +177,8 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
                     // inside each.
                     for (int i = 0; i < num; i++)
                     {
-                        color = Datafield.Charting.Pie.Pie[pies].color;
-                        fillcolor = Colors.GetColor(Datafield.Charting.Pie.Pie[pies].start, Datafield.Charting.Pie.Pie[pies].end, i, color);
+                        if (pies < pieslength) color = Datafield.Charting.Pie.Pie[pies].color;
+                        if (pies < pieslength) fillcolor = Colors.GetColor(Datafield.Charting.Pie.Pie[pies].start, Datafield.Charting.Pie.Pie[pies].end, i, color);
                         chartElem.Name = Legendarray[i];
                         chartElem.YValue = Math.Round(Xcollect[i, 1] / 1000d);
                         chartElem.Color = Color.FromArgb(45, 66, 117);
@@ -192,7 +188,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
 
                         // An entry outside the current group's range is not added, but chartElem
                         // is not renewed, so its values are overwritten on the next pass.
-                        if (i >= Datafield.Charting.Pie.Pie[pies].start && i <= Datafield.Charting.Pie.Pie[pies].end)
+                        if (pies < pieslength && i >= Datafield.Charting.Pie.Pie[pies].start && i <= Datafield.Charting.Pie.Pie[pies].end)
                         {
                             if (chartElem.YValue != 0)
                             {
@@ -372,27 +368,25 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
 
                             // Works like the pie grouping: groups must be in order and contiguous,
                             // and the index moves forward on a group's end.
-                            if (i >= Datafield.Charting.XY.Ygroup[pie].start && i <= Datafield.Charting.XY.Ygroup[pie].end)
+                            if (pie < lengthY && i >= Datafield.Charting.XY.Ygroup[pie].start && i <= Datafield.Charting.XY.Ygroup[pie].end)
                             {
                                 groupcolor = Datafield.Charting.XY.Ygroup[pie].color;
-								if (i == Datafield.Charting.XY.Ygroup[pie].end) pie++;
                             }
 
                             if (!Datafield.Charting.XY.FullColorY)
                             {
-                                if (Datafield.Charting.XY.MajorColorY)
+                                if (Datafield.Charting.XY.MajorColorY || pie >= lengthY)
                                 {
                                     chartSer.DefaultElement.Color = Colors.GetColor(groupcolor);
                                 }
                                 else
                                 {
-                                    // This reads Ygroup[pie] after a possible increment, so the
-                                    // last index of a group is colored with the next group's
-                                    // range. When the final group ends, this index is out of range
-                                    // and the call throws.
+                                    // This reads Ygroup[pie] before the index moves forward, so
+                                    // each index is colored with its own group's range.
                                     chartSer.DefaultElement.Color = Colors.GetColor(Datafield.Charting.XY.Ygroup[pie].start, Datafield.Charting.XY.Ygroup[pie].end, i, groupcolor);
                                 }
                             }
+                            if (pie < lengthY && i == Datafield.Charting.XY.Ygroup[pie].end) pie++;
 
                             for (int a = 0; a < numX; a++)
                             {
@@ -469,24 +463,24 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
                             Series chartSer = new Series();
                             chartSer.Name = LegendarrayX[i];
 
-                            if (i >= Datafield.Charting.XY.Xgroup[pie].start && i <= Datafield.Charting.XY.Xgroup[pie].end)
+                            if (pie < lengthX && i >= Datafield.Charting.XY.Xgroup[pie].start && i <= Datafield.Charting.XY.Xgroup[pie].end)
                             {
                                 groupcolor = Datafield.Charting.XY.Xgroup[pie].color;
-                                if (i == Datafield.Charting.XY.Xgroup[pie].end) pie++;
                             }
 
                             if (!Datafield.Charting.XY.FullColorX)
                             {
-                                if (Datafield.Charting.XY.MajorColorX)
+                                if (Datafield.Charting.XY.MajorColorX || pie >= lengthX)
                                 {
                                     chartSer.DefaultElement.Color = Colors.GetColor(groupcolor);
                                 }
                                 else
                                 {
-                                    // Has the same group-index lookahead as the Y branch.
+                                    // Uses the group range the same way as the Y branch.
                                     chartSer.DefaultElement.Color = Colors.GetColor(Datafield.Charting.XY.Xgroup[pie].start, Datafield.Charting.XY.Xgroup[pie].end, i, groupcolor);
                                 }
                             }
+                            if (pie < lengthX && i == Datafield.Charting.XY.Xgroup[pie].end) pie++;
                             for (int a = 0; a < numY; a++)
                             {
                                 Element chartElem = new Element();

@@ -411,10 +411,9 @@ namespace VALLAREX.ReportingFramework.Pages.ServiceFleet
                             if (yvalue >= 99.98) yvalue = 100.0;
                             if (yvalue < 0.0) yvalue = 0.0;
                             element.Name ="n.a.";
-                            // xLabels[i] is indexed per data row. If the label array is shorter
-                            // than the row count for this vehicle, this throws
-                            // IndexOutOfRangeException.
-                            if(xLabels != null && xLabels[i] != null)
+                            // xLabels[i] is indexed per data row. Rows that the label array
+                            // does not cover keep "n.a.".
+                            if(xLabels != null && i < xLabels.Length && xLabels[i] != null)
                             {
                                 element.Name = xLabels[i];
                             }
@@ -613,7 +612,7 @@ namespace VALLAREX.ReportingFramework.Pages.ServiceFleet
                             if (yvalue < 0.0) yvalue = 0.0;
 
                             element.Name = "n.a.";
-                            if (yLabels != null && yLabels[i] != null)
+                            if (yLabels != null && i < yLabels.Length && yLabels[i] != null)
                             {
                                 element.Name = yLabels[i];
                             }
@@ -867,16 +866,16 @@ namespace VALLAREX.ReportingFramework.Pages.ServiceFleet
                 
                 //Hier wird die Hellste Farbe hinzugefügt
 
-                for (int i = 1; i <= hh_p2; i = i + 1)
+                for (int i = 1; i <= hh_p2 + k; i = i + 1)
                 {
-                    // GetColor is given the enlarged total (hh_p2 + k), but only the first hh_p2
-                    // slots are filled. The extra k slots stay default Color values.
+                    // GetColor is given the enlarged total (hh_p2 + k), and all hh_p2 + k slots
+                    // are filled, so excluded colours can be replaced.
                     ColorList_H[i - 1] = Colors.GetColor(1, hh_p2 + k, i, RuntimeChartingColorGroups.Gradient_Vertical);
                 }
 
                 //Hier wird die dunklere Farbe hinzugefügt
 
-                for (int i = 1; i <= hh; i = i + 1)
+                for (int i = 1; i <= hh + k; i = i + 1)
                 {
                     ColorList_H2[i - 1] = Colors.GetColor(1, hh + k, i, RuntimeChartingColorGroups.BWB_Gradient_lightBlue);
                 }
@@ -951,8 +950,9 @@ namespace VALLAREX.ReportingFramework.Pages.ServiceFleet
             {
                 Debug.WriteLine("Exception = " + ex.Message + "Wo: " + ex.StackTrace);
                 
-                // The retry has no exclusions, so it cannot fail on an exclusion overflow. It
-                // still recurses again if something else throws.
+                // The retry has no exclusions, so it cannot fail on an exclusion overflow. If
+                // the call already had no exclusions, default colours are returned instead.
+                if (DoNotUse != null && DoNotUse.Count == 0) return new Color[NrofColors];
                 return GetFullColorArray(NrofColors, new List<Color>());
             }
         }

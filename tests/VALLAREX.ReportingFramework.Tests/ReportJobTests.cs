@@ -6,7 +6,10 @@ using System.IO;
 using System.Linq;
 using System.Runtime.Serialization;
 using System.Threading;
+using VALLAREX.BasicApplicationLayer;
+using VALLAREX.BasicApplicationLayer.Defines;
 using VALLAREX.BasicApplicationLayer.IO;
+using VALLAREX.BasicApplicationLayer.Settings;
 using VALLAREX.DiagnosticLayer.ECUFile;
 using VALLAREX.ReportingFramework.QueuedReporting;
 using Xunit;
@@ -54,6 +57,105 @@ namespace VALLAREX.ReportingFramework.Tests
             Assert.All(ecus, ecu => Assert.Equal(TestFiles.Sample(file), ecu.OrginalECUFileList.Single()));
             Assert.Contains(sampleValue, Page(ecus[0], page));
             Assert.Matches("content.htm\"[^>]*>\\s*<frame [^>]*name=\"RECHTS\"", Page(ecus[0], "start.htm"));
+        }
+
+        [Theory]
+        [InlineData("diwa6_uds.xml")]
+        [InlineData("diwa5.xml")]
+        [InlineData("diwa5h.xml")]
+        [InlineData("diwa3_e310.xml")]
+        [InlineData("diwahybrid.xml")]
+        [InlineData("viab.xml")]
+        public void EventPageShowsEachSoftwareVersionsOwnEventTable(string file)
+        {
+            // Only another version has a table: its row must show that table's SPN.
+            string folder = Directory.CreateDirectory(Path.Combine(FileNameMapping.Instance.PathDescFilesProgramFiles, "EventTab")).FullName;
+            string codes = "0123 0210 0305 0A02 0A10 0C01 1205 1208 1A4012 2104 2105 2111 2112 221304 31051F 3302 3307 3311 3314 3511 3512 4001 401C 440201 5201 5207";
+            File.WriteAllLines(Path.Combine(folder, "OTHER.csv"), new[] { "EventCode;SPNZenririx" }.Concat(codes.Split(' ').Select(c => c + ";2748")));
+            try
+            {
+                ReportResult result = new Report().CreateReport(TestFiles.Sample(file), TestFiles.Worker());
+
+                string dir = Path.GetDirectoryName(result.UploadList.First().ECUList.First().ReportFilename);
+                Assert.Contains(Directory.GetFiles(dir, "*eventmemory*.htm"), page => File.ReadAllText(page).Contains("0x0ABC"));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Theory]
+        [InlineData("diwa3_e310.xml", "221,400", "221,380")]
+        [InlineData("diwa5.xml", "120,000", "119,800")]
+        [InlineData("diwa5h.xml", "120,000", "119,800")]
+        public void HistoryShowsVehicleMileageThenTransmissionMileageAsTheHeaderSays(string file, string vehicle, string transmission)
+        {
+            ReportResult result = new Report().CreateReport(TestFiles.Sample(file), TestFiles.Worker());
+
+            ReportResult.ReportUploadResult.ReportECUResult ecu = result.UploadList.SelectMany(u => u.ECUList).First();
+            Assert.Matches(">" + vehicle + "</td><td[^>]*>" + transmission + "</td>", Page(ecu, "historytrace.htm"));
+        }
+
+        [Fact]
+        public void HistoryInMilesShowsDashesForAMileageNotAvailable()
+        {
+            string file = Path.Combine(reports, "diwa5_na.xml");
+            File.WriteAllText(file, File.ReadAllText(TestFiles.Sample("diwa5.xml")).Replace(
+                "<d7p1:MileageVehicle>120000<", "<d7p1:MileageVehicle>" + Constants.i32NotAvailable + "<"));
+            Units unit = Settings.Instance.AllSettings.ApplicationSets.Unit;
+            Settings.Instance.AllSettings.ApplicationSets.Unit = Units.US;
+            try
+            {
+                ReportResult result = new Report().CreateReport(file, TestFiles.Worker());
+
+                ReportResult.ReportUploadResult.ReportECUResult ecu = result.UploadList.Single().ECUList[0];
+                Assert.Matches(">------</td><td[^>]*>74,440</td>", Page(ecu, "historytrace.htm"));
+            }
+            finally
+            {
+                Settings.Instance.AllSettings.ApplicationSets.Unit = unit;
+            }
+        }
+
+        [Fact]
+        public void Diwa5HLidMarksTheLastSwitchPointUnderItsHeading()
+        {
+            ReportResult result = new Report().CreateReport(TestFiles.Sample("diwa5h.xml"), TestFiles.Worker());
+
+            // the sample's unit answers 61 0B 02 ...: last switch point V24, the first of V24, Open, GND
+            ReportResult.ReportUploadResult.ReportECUResult ecu = result.UploadList.Single().ECUList[0];
+            Assert.Matches("BulletFilled[^>]*></td><td[^>]*><img [^>]*BulletHollow[^>]*></td><td[^>]*><img [^>]*BulletHollow[^>]*></td><td[^>]*>Last switch point", Page(ecu, "lid0b.htm"));
+        }
+
+        [Theory]
+        [InlineData("diwa5.xml")]
+        [InlineData("diwa5h.xml")]
+        public void EcuReportDrawsRuntimeXYChartsColouredByGroupRange(string sample)
+        {
+            string file = Path.Combine(reports, sample);
+            File.WriteAllText(file, File.ReadAllText(TestFiles.Sample(sample)).Replace("MajorColorX>true<", "MajorColorX>false<").Replace("MajorColorY>true<", "MajorColorY>false<").Replace("Blue_All</d7p1:color>\n<d7p1:end>3<", "Blue_All</d7p1:color>\n<d7p1:end>2<"));
+
+            ReportResult result = new Report().CreateReport(file, TestFiles.Worker());
+
+            string runtime = Path.Combine(Path.GetDirectoryName(result.UploadList[0].ECUList[0].ReportFilename), "Runtime");
+            Assert.True(File.Exists(Path.Combine(runtime, "DiagramXY_33_X.png")));
+            Assert.True(File.Exists(Path.Combine(runtime, "DiagramXY_33_Y.png")));
+        }
+
+        [Theory]
+        [InlineData("diwa5.xml")]
+        [InlineData("diwa5h.xml")]
+        public void EcuReportDrawsCumulatedRuntimePiesWhenTheLastGroupEndsBeforeTheLastClass(string sample)
+        {
+            string file = Path.Combine(reports, sample);
+            File.WriteAllText(file, File.ReadAllText(TestFiles.Sample(sample)).Replace("CummulateGroups>false<", "CummulateGroups>true<").Replace("<d7p1:end>11<", "<d7p1:end>10<"));
+
+            ReportResult result = new Report().CreateReport(file, TestFiles.Worker());
+
+            string runtime = Path.Combine(Path.GetDirectoryName(result.UploadList[0].ECUList[0].ReportFilename), "Runtime");
+            Assert.True(File.Exists(Path.Combine(runtime, "DiagramPie_80_Main.png")));
+            Assert.True(File.Exists(Path.Combine(runtime, "DiagramPie_80_Seco.png")));
         }
 
         [Fact]
@@ -122,6 +224,21 @@ namespace VALLAREX.ReportingFramework.Tests
         }
 
         [Fact]
+        public void DrivingReportChartsASpeedProfileWhoseClassesDifferFromItsLabels()
+        {
+            // a unit that records one speed class fewer than the description text labels
+            List<ECUFileData.ECUFileDataUpload.ECU> a = TestFiles.Ecus("diwa5.xml");
+            foreach (ECUFileData.ECUFileDataUpload.ECU ecu in a) ((KWP_DIWA5_ECUFile)ecu.Object).RuntimeData.DataFields[4].xNum = 7;
+
+            ReportResult result = new Report().CreateDrivingAnalysisReport(a[0], a[1], a[0], a[1], 32, 28, 1.5, 80000, 1.1, "CHF",
+                TestFiles.Worker(), new List<string>());
+
+            string page = Page(result.UploadList.Single().ECUList.Single(), "drivinganalysisdata.htm");
+            Assert.Contains("Image_XId0004.png", page);
+            Assert.Contains("Image_YId0004.png", page);
+        }
+
+        [Fact]
         public void QueuedJobComesBackThroughJobCompletedWhileTheQueueIsBusy()
         {
             // as in a console host: the queue's worker reports on pool threads, not on this one
@@ -150,6 +267,44 @@ namespace VALLAREX.ReportingFramework.Tests
                 Assert.True(busy.First());
                 Assert.False(busy.Last());
             }
+        }
+
+        [Fact]
+        public void JobQueuedRightAfterAnAbortOfABusyQueueIsAnswered()
+        {
+            // the queue's messages handled at once on its worker: the abort comes as it reports busy
+            SynchronizationContext.SetSynchronizationContext(new ImmediateContext());
+            QueuedReportGeneration queue = new QueuedReportGeneration();
+            queue.AbortReportGeneration();
+            SynchronizationContext.SetSynchronizationContext(null);
+            QueuedReportJobRequest next = EcuJob("retarder.xml");
+            queue.PropertyChanged += (s, e) =>
+            {
+                if (e.PropertyName != "IsBusy" || !queue.IsBusy || next == null) return;
+                QueuedReportJobRequest job = next;
+                next = null;
+                queue.AbortReportGeneration();
+                queue.SetJob(job);
+            };
+            ManualResetEvent done = new ManualResetEvent(false);
+            queue.JobCompleted += (s, e) => done.Set();
+
+            queue.SetJob(EcuJob("viab.xml"));
+
+            Assert.True(done.WaitOne(TimeSpan.FromSeconds(60)));
+        }
+
+        private static QueuedReportJobRequest EcuJob(string file)
+        {
+            QueuedReportJobRequest request = new QueuedReportJobRequest();
+            request.TypOfJob = QueuedReportJobs.ECU_Report;
+            request.job_ECU = new ReportRequestData_ECU { Filename = TestFiles.Sample(file) };
+            return request;
+        }
+
+        private class ImmediateContext : SynchronizationContext
+        {
+            public override void Post(SendOrPostCallback d, object state) { d(state); }
         }
 
         [Fact]
@@ -182,6 +337,24 @@ namespace VALLAREX.ReportingFramework.Tests
             Assert.Equal(ReportingResultState.Warning, upload.State);
             Assert.Equal(ReportingResultState.OK, upload.ECUList[0].State);
             Assert.Equal(ReportingResultState.Error, upload.ECUList[1].State);
+        }
+
+        [Fact]
+        public void ServiceValueIsEncodedOnceOnTheServicePageAndTheServiceReportOfOneEcuReport()
+        {
+            ECUFileData data = new ECUfileManager(TestFiles.Sample("diwa5.xml")).GetECUData();
+            ((KWP_DIWA5_ECUFile)data.ECUFileDataUploads[0].ECUList[0].Object).ServiceData.ServiceData[0].Value = "Oil & filter change";
+            string file = Path.Combine(reports, "ampersand.xml");
+            using (FileStream stream = File.Create(file))
+            {
+                new DataContractSerializer(typeof(ECUFileData)).WriteObject(stream, data);
+            }
+
+            ReportResult result = new Report().CreateReport(file, TestFiles.Worker());
+
+            ReportResult.ReportUploadResult.ReportECUResult ecu = result.UploadList.Single().ECUList[0];
+            Assert.Contains("Oil &amp; filter change", Page(ecu, "servicedata.htm"));
+            Assert.Contains("Oil &amp; filter change", Page(ecu, "Vehicle1_serviceservice.htm"));
         }
 
         [Fact]
