@@ -495,15 +495,15 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3
                             tabBD37[1, 2].value = rm.GetString("RIO_Dwell");
                             tabBD37[1, 3].value = rm.GetString("RIO_Relative");
                             tabBD37[1, 4].value = rm.GetString("RIO_Bar");
-                            string lgs0 = "";
+                            string unitSuffix = "";
                             // With the US unit setting, every temperature-class text key gets the
                             // "_US" suffix, so the language data needs both variants of each key.
                             // Only the labels change; the dwell values from fields 32 to 44 are
                             // passed to GetTimeString unchanged.
-                            if (Settings.Instance.AllSettings.ApplicationSets.Unit == Units.US) lgs0 = "_US";
+                            if (Settings.Instance.AllSettings.ApplicationSets.Unit == Units.US) unitSuffix = "_US";
 
                             tabBD37[1, 0].value = "1";
-                            tabBD37[1, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID37", "Item", "zeitOelTempKleiner_50" + lgs0, "???");
+                            tabBD37[1, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID37", "Item", "zeitOelTempKleiner_50" + unitSuffix, "???");
                             tabBD37[1, 2].value = RuntimeHelpers.GetTimeString(dataObject.RuntimeData.E200RuntimeData.DataFields[32].Value);
                             // Multiplying by 100d forces floating-point division, so the share
                             // keeps its fraction (3 of 8 gives 37.5) before GetIntToProzent
@@ -517,61 +517,61 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3
                             tabBD37[1, 4].value = "<img src='../images/BarBlue.png' width='" + (2 * (dataObject.RuntimeData.E200RuntimeData.DataFields[32].Value * 100 / sum1)) + "' height='16' alt=''>";
 
                             tabBD37[2, 0].value = "2";
-                            tabBD37[2, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID37", "Item", "zeitOelTempKleiner_59" + lgs0, "???");
+                            tabBD37[2, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID37", "Item", "zeitOelTempKleiner_59" + unitSuffix, "???");
                             tabBD37[2, 2].value = RuntimeHelpers.GetTimeString(dataObject.RuntimeData.E200RuntimeData.DataFields[33].Value);
                             tabBD37[2, 3].value = RuntimeHelpers.GetIntToProzent(100d * dataObject.RuntimeData.E200RuntimeData.DataFields[33].Value / sum1);
                             tabBD37[2, 4].value = "<img src='../images/BarBlue.png' width='" + (2 * (dataObject.RuntimeData.E200RuntimeData.DataFields[33].Value * 100 / sum1)) + "' height='16' alt=''>";
 
                             tabBD37[3, 0].value = "3";
-                            tabBD37[3, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID37", "Item", "zeitOelTempKleiner_69" + lgs0, "???");
+                            tabBD37[3, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID37", "Item", "zeitOelTempKleiner_69" + unitSuffix, "???");
                             tabBD37[3, 2].value = RuntimeHelpers.GetTimeString(dataObject.RuntimeData.E200RuntimeData.DataFields[34].Value);
                             tabBD37[3, 3].value = RuntimeHelpers.GetIntToProzent(100d * dataObject.RuntimeData.E200RuntimeData.DataFields[34].Value / sum1);
                             tabBD37[3, 4].value = "<img src='../images/BarBlue.png' width='" + (2 * (dataObject.RuntimeData.E200RuntimeData.DataFields[34].Value * 100 / sum1)) + "' height='16' alt=''>";
 
                             tabBD37[4, 0].value = "4";
-                            tabBD37[4, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID37", "Item", "zeitOelTempKleiner_79" + lgs0, "???");
+                            tabBD37[4, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID37", "Item", "zeitOelTempKleiner_79" + unitSuffix, "???");
                             tabBD37[4, 2].value = RuntimeHelpers.GetTimeString(dataObject.RuntimeData.E200RuntimeData.DataFields[35].Value);
                             tabBD37[4, 3].value = RuntimeHelpers.GetIntToProzent(100d * dataObject.RuntimeData.E200RuntimeData.DataFields[35].Value / sum1);
                             tabBD37[4, 4].value = "<img src='../images/BarBlue.png' width='" + (2 * (dataObject.RuntimeData.E200RuntimeData.DataFields[35].Value * 100 / sum1)) + "' height='16' alt=''>";
 
                             tabBD37[5, 0].value = "5";
-                            tabBD37[5, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID37", "Item", "zeitOelTempKleiner_89" + lgs0, "???");
+                            tabBD37[5, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID37", "Item", "zeitOelTempKleiner_89" + unitSuffix, "???");
                             tabBD37[5, 2].value = RuntimeHelpers.GetTimeString(dataObject.RuntimeData.E200RuntimeData.DataFields[36].Value);
                             tabBD37[5, 3].value = RuntimeHelpers.GetIntToProzent(100d * dataObject.RuntimeData.E200RuntimeData.DataFields[36].Value / sum1);
                             tabBD37[5, 4].value = "<img src='../images/BarBlue.png' width='" + (2 * (dataObject.RuntimeData.E200RuntimeData.DataFields[36].Value * 100 / sum1)) + "' height='16' alt=''>";
 
                             tabBD37[6, 0].value = "6";
-                            tabBD37[6, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID37", "Item", "zeitOelTempKleiner_99" + lgs0, "???");
+                            tabBD37[6, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID37", "Item", "zeitOelTempKleiner_99" + unitSuffix, "???");
                             tabBD37[6, 2].value = RuntimeHelpers.GetTimeString(dataObject.RuntimeData.E200RuntimeData.DataFields[37].Value);
                             tabBD37[6, 3].value = RuntimeHelpers.GetIntToProzent(100d * dataObject.RuntimeData.E200RuntimeData.DataFields[37].Value / sum1);
                             tabBD37[6, 4].value = "<img src='../images/BarBlue.png' width='" + (2 * (dataObject.RuntimeData.E200RuntimeData.DataFields[37].Value * 100 / sum1)) + "' height='16' alt=''>";
 
                             tabBD37[7, 0].value = "7";
-                            tabBD37[7, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID37", "Item", "zeitOelTempKleiner_109" + lgs0, "???");
+                            tabBD37[7, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID37", "Item", "zeitOelTempKleiner_109" + unitSuffix, "???");
                             tabBD37[7, 2].value = RuntimeHelpers.GetTimeString(dataObject.RuntimeData.E200RuntimeData.DataFields[38].Value);
                             tabBD37[7, 3].value = RuntimeHelpers.GetIntToProzent(100d * dataObject.RuntimeData.E200RuntimeData.DataFields[38].Value / sum1);
                             tabBD37[7, 4].value = "<img src='../images/BarBlue.png' width='" + (2 * (dataObject.RuntimeData.E200RuntimeData.DataFields[38].Value * 100 / sum1)) + "' height='16' alt=''>";
 
                             tabBD37[8, 0].value = "8";
-                            tabBD37[8, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID37", "Item", "zeitOelTempKleiner_119" + lgs0, "???");
+                            tabBD37[8, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID37", "Item", "zeitOelTempKleiner_119" + unitSuffix, "???");
                             tabBD37[8, 2].value = RuntimeHelpers.GetTimeString(dataObject.RuntimeData.E200RuntimeData.DataFields[39].Value);
                             tabBD37[8, 3].value = RuntimeHelpers.GetIntToProzent(100d * dataObject.RuntimeData.E200RuntimeData.DataFields[39].Value / sum1);
                             tabBD37[8, 4].value = "<img src='../images/BarBlue.png' width='" + (2 * (dataObject.RuntimeData.E200RuntimeData.DataFields[39].Value * 100 / sum1)) + "' height='16' alt=''>";
 
                             tabBD37[9, 0].value = "9";
-                            tabBD37[9, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID37", "Item", "zeitOelTempKleiner_129" + lgs0, "???");
+                            tabBD37[9, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID37", "Item", "zeitOelTempKleiner_129" + unitSuffix, "???");
                             tabBD37[9, 2].value = RuntimeHelpers.GetTimeString(dataObject.RuntimeData.E200RuntimeData.DataFields[40].Value);
                             tabBD37[9, 3].value = RuntimeHelpers.GetIntToProzent(100d * dataObject.RuntimeData.E200RuntimeData.DataFields[40].Value / sum1);
                             tabBD37[9, 4].value = "<img src='../images/BarBlue.png' width='" + (2 * (dataObject.RuntimeData.E200RuntimeData.DataFields[40].Value * 100 / sum1)) + "' height='16' alt=''>";
 
                             tabBD37[10, 0].value = "10";
-                            tabBD37[10, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID37", "Item", "zeitOelTempKleiner_139" + lgs0, "???");
+                            tabBD37[10, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID37", "Item", "zeitOelTempKleiner_139" + unitSuffix, "???");
                             tabBD37[10, 2].value = RuntimeHelpers.GetTimeString(dataObject.RuntimeData.E200RuntimeData.DataFields[41].Value);
                             tabBD37[10, 3].value = RuntimeHelpers.GetIntToProzent(100d * dataObject.RuntimeData.E200RuntimeData.DataFields[41].Value / sum1);
                             tabBD37[10, 4].value = "<img src='../images/BarBlue.png' width='" + (2 * (dataObject.RuntimeData.E200RuntimeData.DataFields[41].Value * 100 / sum1)) + "' height='16' alt=''>";
 
                             tabBD37[11, 0].value = "11";
-                            tabBD37[11, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID37", "Item", "zeitOelTempKleiner_149" + lgs0, "???");
+                            tabBD37[11, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID37", "Item", "zeitOelTempKleiner_149" + unitSuffix, "???");
                             tabBD37[11, 2].value = RuntimeHelpers.GetTimeString(dataObject.RuntimeData.E200RuntimeData.DataFields[42].Value);
                             tabBD37[11, 3].value = RuntimeHelpers.GetIntToProzent(100d * dataObject.RuntimeData.E200RuntimeData.DataFields[42].Value / sum1);
                             tabBD37[11, 4].value = "<img src='../images/BarBlue.png' width='" + (2 * (dataObject.RuntimeData.E200RuntimeData.DataFields[42].Value * 100 / sum1)) + "' height='16' alt=''>";
@@ -579,13 +579,13 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3
                             tabBD37[12, 0].value = "12";
                             // Row 12 uses the key zeitOelTempAb150, and row 13 uses
                             // zeitOelTempFehler. Both are still shares of the same total.
-                            tabBD37[12, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID37", "Item", "zeitOelTempAb150" + lgs0, "???");
+                            tabBD37[12, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID37", "Item", "zeitOelTempAb150" + unitSuffix, "???");
                             tabBD37[12, 2].value = RuntimeHelpers.GetTimeString(dataObject.RuntimeData.E200RuntimeData.DataFields[43].Value);
                             tabBD37[12, 3].value = RuntimeHelpers.GetIntToProzent(100d * dataObject.RuntimeData.E200RuntimeData.DataFields[43].Value / sum1);
                             tabBD37[12, 4].value = "<img src='../images/BarBlue.png' width='" + (2 * (dataObject.RuntimeData.E200RuntimeData.DataFields[43].Value * 100 / sum1)) + "' height='16' alt=''>";
 
                             tabBD37[13, 0].value = "13";
-                            tabBD37[13, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID37", "Item", "zeitOelTempFehler" + lgs0, "???");
+                            tabBD37[13, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID37", "Item", "zeitOelTempFehler" + unitSuffix, "???");
                             tabBD37[13, 2].value = RuntimeHelpers.GetTimeString(dataObject.RuntimeData.E200RuntimeData.DataFields[44].Value);
                             tabBD37[13, 3].value = RuntimeHelpers.GetIntToProzent(100d * dataObject.RuntimeData.E200RuntimeData.DataFields[44].Value / sum1);
                             tabBD37[13, 4].value = "<img src='../images/BarBlue.png' width='" + (2 * (dataObject.RuntimeData.E200RuntimeData.DataFields[44].Value * 100 / sum1)) + "' height='16' alt=''>";
