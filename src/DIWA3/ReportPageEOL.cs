@@ -148,8 +148,8 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3
                             TempEOLTab[iRowCounter, 7].format = Constant.FormatEmptyValue;
                             iRowCounter++;
 
-                            string sourceImageDefault = "File:///" + Path.Combine(strPathHTMLImages, "bulletfilled.gif");
-                            string sourceImageChanged = "File:///" + Path.Combine(strPathHTMLImages, "bullethollow.gif");
+                            string sourceImageChanged = "File:///" + Path.Combine(strPathHTMLImages, "bulletfilled.gif");
+                            string sourceImageDefault = "File:///" + Path.Combine(strPathHTMLImages, "bullethollow.gif");
 
                             // The lambda shares iRowCounter with the enclosing loop, so the rows
                             // of each group follow straight after its header row and continue into
@@ -175,9 +175,9 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3
                                     // The image shown depends only on whether the current value
                                     // equals the default.
                                     if (parameter.Value != parameter.Default)
-                                        TempEOLTab[iRowCounter, 6].value = "<img src='" + sourceImageDefault + " '>";
-                                    else
                                         TempEOLTab[iRowCounter, 6].value = "<img src='" + sourceImageChanged + " '>";
+                                    else
+                                        TempEOLTab[iRowCounter, 6].value = "<img src='" + sourceImageDefault + " '>";
                                 }
                                 else
                                 {
