@@ -68,7 +68,7 @@ namespace VALLAREX.ReportingFramework.Pages
                         if (EventData[i].FirstOccurenceToRead > sb_max) sb_max = EventData[i].FirstOccurenceToRead;
                     }
                     // new shift:    
-                    double m = (double)((XLen - XOffset - Shift - Shift) / (Convert.ToDouble(sb_max)));
+                    double m = (XLen - XOffset - Shift - Shift) / (Convert.ToDouble(sb_max));
 
                     // Each event gets one row. Rows start at Y = 118 and move down 40 px each.
                     for (int i = 0; i < ArrCount; i++)
@@ -78,18 +78,18 @@ namespace VALLAREX.ReportingFramework.Pages
                         // The time axis runs right to left. A value t lands at X = 825 - 20 - m*t,
                         // so larger values sit further left. With m = 7.08, t = 100 gives X = 97
                         // and t = 50 gives X = 451.
-                        Point StopPointBegin = new Point((int)(XLen - Shift - Convert.ToInt32(m * EventData[i].FirstOccurenceToRead)), YOffset);
+                        Point StopPointBegin = new Point(XLen - Shift - Convert.ToInt32(m * EventData[i].FirstOccurenceToRead), YOffset);
                         // The bar rises UC = 20 px above the baseline, from the first-occurrence X
                         // to the last-disappearance X.
                         Point HBeginPoint = new Point(StopPointBegin.X, StopPointBegin.Y - UC);
-                        Point HEndPoint = new Point((int)(XLen - Shift - Convert.ToInt32(m * EventData[i].LastDisappearanceToRead)), StopPointBegin.Y - UC);
+                        Point HEndPoint = new Point(XLen - Shift - Convert.ToInt32(m * EventData[i].LastDisappearanceToRead), StopPointBegin.Y - UC);
 
                         Point StopPointEnd = new Point(HEndPoint.X, YOffset);
 
                         Point EndPoint = new Point(XLen, YOffset);
                         // The highlight arrow is anchored left of the event code text, 63 px in
                         // from XOffset.
-                        Point EventCodePoint = new Point((int)XOffset - 63, YOffset - 18);
+                        Point EventCodePoint = new Point(XOffset - 63, YOffset - 18);
 
                         int wid = (StopPointEnd.X - StopPointBegin.X);
                         int locMove = 0;

@@ -331,42 +331,42 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3
 
                             // check filter
                             if (Settings.Instance.AllSettings.ReportingSets.EventMemoryFilter.Prio1
-                                && dataObject.EventMemory.ArrayOfEvents[eventrow, 5] == (uint)1)
+                                && dataObject.EventMemory.ArrayOfEvents[eventrow, 5] == 1)
                             {
                                 CountOfFaults++;
                                 CountOfAllEvents++;
                             }
 
                             if (Settings.Instance.AllSettings.ReportingSets.EventMemoryFilter.Prio2
-                                && dataObject.EventMemory.ArrayOfEvents[eventrow, 5] == (uint)2)
+                                && dataObject.EventMemory.ArrayOfEvents[eventrow, 5] == 2)
                             {
                                 CountOfFaults++;
                                 CountOfAllEvents++;                                
                             }
 
                             if (Settings.Instance.AllSettings.ReportingSets.EventMemoryFilter.Prio3
-                                && dataObject.EventMemory.ArrayOfEvents[eventrow, 5] == (uint)3)
+                                && dataObject.EventMemory.ArrayOfEvents[eventrow, 5] == 3)
                             {
                                 CountOfMalfunctions++;
                                 CountOfAllEvents++;                                
                             }
 
                             if (Settings.Instance.AllSettings.ReportingSets.EventMemoryFilter.Prio4
-                                && dataObject.EventMemory.ArrayOfEvents[eventrow, 5] == (uint)4)
+                                && dataObject.EventMemory.ArrayOfEvents[eventrow, 5] == 4)
                             {
                                 CountOfMalfunctions++;
                                 CountOfAllEvents++;                                
                             }
 
                             if (Settings.Instance.AllSettings.ReportingSets.EventMemoryFilter.Prio5
-                                && dataObject.EventMemory.ArrayOfEvents[eventrow, 5] == (uint)5)
+                                && dataObject.EventMemory.ArrayOfEvents[eventrow, 5] == 5)
                             {
                                 CountOfNotes++;
                                 CountOfAllEvents++;                                
                             }
 
                             if (Settings.Instance.AllSettings.ReportingSets.EventMemoryFilter.Prio6
-                                && dataObject.EventMemory.ArrayOfEvents[eventrow, 5] == (uint)6)
+                                && dataObject.EventMemory.ArrayOfEvents[eventrow, 5] == 6)
                             {
                                 CountOfNotes++;
                                 CountOfAllEvents++;                                
@@ -376,14 +376,14 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3
                             // own as an early warning. The groups are: 1 and 2 are faults, 3 and 4
                             // are malfunctions, 5, 6 and 8 are notes, and 7 is an early warning.
                             if (Settings.Instance.AllSettings.ReportingSets.EventMemoryFilter.Prio8
-                                && dataObject.EventMemory.ArrayOfEvents[eventrow, 5] == (uint)8)
+                                && dataObject.EventMemory.ArrayOfEvents[eventrow, 5] == 8)
                             {
                                 CountOfNotes++;
                                 CountOfAllEvents++;                                
                             }
 
                             if (Settings.Instance.AllSettings.ReportingSets.EventMemoryFilter.Prio7
-                                && dataObject.EventMemory.ArrayOfEvents[eventrow, 5] == (uint)7)
+                                && dataObject.EventMemory.ArrayOfEvents[eventrow, 5] == 7)
                             {
                                 CountOfEarlyWarnings++;
                                 CountOfAllEvents++;

@@ -488,7 +488,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3
             Chart.TitleBox.Background.Color = System.Drawing.Color.White;
 
             Chart.DefaultElement.SmartLabel.Color = System.Drawing.Color.Black;
-            Chart.DefaultElement.SmartLabel.Font = new Font("Arial", (float)10);
+            Chart.DefaultElement.SmartLabel.Font = new Font("Arial", 10);
 
             Chart.LegendBox.Background.Color = System.Drawing.Color.White;
             Chart.LegendBox.CornerSize = 1;

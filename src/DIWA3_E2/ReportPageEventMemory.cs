@@ -841,7 +841,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3_E2
         //data given in the path to the image
         private String GetActiveImageString(Int32 aktive)
         {
-            if ((aktive != (Int64)Constants.Ui32NotAvailable) && (aktive != (Int64)Constants.Ui32Error))
+            if ((aktive != Constants.Ui32NotAvailable) && (aktive != Constants.Ui32Error))
             {
                 String AktiveImageName = "";
                 // Same 96 threshold as GetEventStateString, so the image and the text agree.
@@ -880,7 +880,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3_E2
 
         private String GetSpeedString(UInt32 speed)
         {
-            if ((speed != (UInt32)Constants.Ui32NotAvailable) && (speed != (UInt32)Constants.Ui32Error))
+            if ((speed != Constants.Ui32NotAvailable) && (speed != Constants.Ui32Error))
             {
                 String speedString = "---";
                 // Values above 120 are treated as implausible and shown as dashes.
@@ -936,7 +936,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3_E2
         private String GetOilTempString(Int32 temp2)
         {
             String strTemperature = "";
-            if ((temp2 != (UInt32)Constants.Ui32NotAvailable) && (temp2 != (UInt32)Constants.Ui32Error))
+            if ((temp2 != Constants.Ui32NotAvailable) && (temp2 != Constants.Ui32Error))
             {
                 Int32 temp = Convert.ToInt32(temp2);
                 // Only -40 to 210 is shown; anything outside that range is shown as four dashes.

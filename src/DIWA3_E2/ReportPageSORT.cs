@@ -215,7 +215,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3_E2
                 {
                     // The marker bitmap's top-left corner, not its centre, is placed at the
                     // computed point.
-                    graphics.DrawImage(focusMarker, new Point((int)Math.Round((double)(X + offsetX), 0), (int)Math.Round((double)(offsetY - Y), 0)));
+                    graphics.DrawImage(focusMarker, new Point((int)Math.Round(X + offsetX, 0), (int)Math.Round(offsetY - Y, 0)));
                 }
                 else
                 {
