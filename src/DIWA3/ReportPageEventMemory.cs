@@ -1005,11 +1005,11 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3
                 for (int i0 = 0; i0 < this.iNrOfEvents; i0++)
                 {
                     ListPictureEvents[i0].EventCode = ((int)AllEventsArray[i0, 2] * 256 + (int)AllEventsArray[i0, 3]).ToString("X6");
-                    if (AllEventsArray[i0, 8] < 2147483647)
+                    if (AllEventsArray[i0, 8] < Int32.MaxValue)
                         ListPictureEvents[i0].FirstOccurenceToRead = Convert.ToInt32(AllEventsArray[i0, 8]);
                     else
                         ListPictureEvents[i0].FirstOccurenceToRead = 0;
-                    if (AllEventsArray[i0, 9] < 2147483647)
+                    if (AllEventsArray[i0, 9] < Int32.MaxValue)
                         ListPictureEvents[i0].LastDisappearanceToRead = Convert.ToInt32(AllEventsArray[i0, 9]);
                     else
                         ListPictureEvents[i0].LastDisappearanceToRead = 0;
@@ -1832,11 +1832,11 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3
             for (int i = 0; i < this.iNrOfEvents; i++)
             {
                 ListPictureEvents[i].EventCode = ((int)AllEventsArray[i, 2] * 256 + (int)AllEventsArray[i, 3]).ToString("X6");
-                if (AllEventsArray[i, 8] < 2147483647)
+                if (AllEventsArray[i, 8] < Int32.MaxValue)
                     ListPictureEvents[i].FirstOccurenceToRead = Convert.ToInt32(AllEventsArray[i, 8]);
                 else
                     ListPictureEvents[i].FirstOccurenceToRead = 0;
-                if (AllEventsArray[i, 9] < 2147483647)
+                if (AllEventsArray[i, 9] < Int32.MaxValue)
                     ListPictureEvents[i].LastDisappearanceToRead = Convert.ToInt32(AllEventsArray[i, 9]);
                 else
                     ListPictureEvents[i].LastDisappearanceToRead = 0;
@@ -2206,7 +2206,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3
             if (image == TimeImageSources.TimeDate) img = ResourceReportFilenames.FilenameImageTimeDate;
             fimage = Path.Combine(strPathHTMLImages, img);
 
-            if (sec < 2147483647)
+            if (sec < Int32.MaxValue)
             {
                 uint seconds = 0;
                 uint minutes = sec / 60;
@@ -2259,7 +2259,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3
             string str = "";
 
             Units UnitSysSet = VALLAREX.BasicApplicationLayer.Settings.Settings.Instance.AllSettings.ApplicationSets.Unit ;
-            if (milage < 2147483647)
+            if (milage < Int32.MaxValue)
             {
                 
                 if (UnitSysSet == Units.metric) str = Converter.sFormat.FormatToThousand((int)(milage / 1000)) + " km";
@@ -2651,7 +2651,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3
         private string GetPictureRelativeTimeString(uint sec)
         {
             string StrRet = "__ : __ :  __";
-            if (sec < 2147483647)
+            if (sec < Int32.MaxValue)
             {
                 StrRet = GetTimeString((Int32)sec * 10);
             }
