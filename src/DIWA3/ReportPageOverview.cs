@@ -169,7 +169,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3
 
                 for (int tabrow = 0; tabrow < objTabField.GetLength(0); tabrow++)
                 {
-                    for (int tabcol = 0; tabcol < 6; tabcol++)
+                    for (int tabcol = 0; tabcol < objTabField.GetLength(1); tabcol++)
                     {              
                         objTabField[tabrow, tabcol].format  = Constant.FormatWhiteValue;
                         objTabField[tabrow, tabcol].value   = "";

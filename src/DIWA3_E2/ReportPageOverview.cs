@@ -69,9 +69,9 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3_E2
                 // Every cell is preset so that rows a branch does not touch, such as row 10 when
                 // the event memory is invalid, still render as empty white cells instead of with
                 // default struct values.
-                for (int i = 0; i <= 28; i++)
+                for (int i = 0; i < OverviewContentField.GetLength(0); i++)
                 {
-                    for (int j = 0; j <= 5; j++)
+                    for (int j = 0; j < OverviewContentField.GetLength(1); j++)
                     {
                         // The format is a struct copy of the constant, so the per-cell alignment
                         // changes below affect only that cell and leave the shared constant

@@ -111,9 +111,9 @@ namespace VALLAREX.ReportingFramework.Pages.Retarder
              
 
                 // Initialisieren
-                for (int i = 0; i < 15; i++)
+                for (int i = 0; i < HTMLFields.GetLength(0); i++)
                 {
-                    for (int j = 0; j < 6; j++)
+                    for (int j = 0; j < HTMLFields.GetLength(1); j++)
                     {
                         // Every cell starts as an empty white value, so unused rows 8 to 14 still
                         // render as blank cells.

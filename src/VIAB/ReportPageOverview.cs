@@ -104,9 +104,9 @@ namespace VALLAREX.ReportingFramework.Pages.VIAB
                 HtmlTabField[,] myHTMLTab = new HtmlTabField[15, 6];
                 // The table is declared with 6 columns, but only columns 0 to 4 are ever filled,
                 // so column 5 keeps the blank white default from this loop.
-                for (int i = 0; i < 15; i = i + 1)
+                for (int i = 0; i < myHTMLTab.GetLength(0); i = i + 1)
                 {
-                    for (int j = 0; j < 6; j = j + 1)
+                    for (int j = 0; j < myHTMLTab.GetLength(1); j = j + 1)
                     {
                         myHTMLTab[i, j].format = Constant.FormatWhiteValue;
                         myHTMLTab[i, j].value = "";
