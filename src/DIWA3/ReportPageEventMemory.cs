@@ -2713,16 +2713,16 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3
         {
             try
             {
-                Int64 my = value / 10;
-                Int64 m1 = my / 60, m2 = m1 / 60;
-                m1 -= m2 * 60;
-                my = my - (m2 * 60 * 60);
-                my -= m1 * 60;
+                Int64 seconds = value / 10;
+                Int64 minutes = seconds / 60, hours = minutes / 60;
+                minutes -= hours * 60;
+                seconds = seconds - (hours * 60 * 60);
+                seconds -= minutes * 60;
                 string sValueInclucive = "";
-                if (m2 < 10)
-                    sValueInclucive = m2.ToString("D2") + " : " + m1.ToString("D2") + " : " + my.ToString("D2");
+                if (hours < 10)
+                    sValueInclucive = hours.ToString("D2") + " : " + minutes.ToString("D2") + " : " + seconds.ToString("D2");
                 else
-                    sValueInclucive = m2.ToString("D") + " : " + m1.ToString("D2") + " : " + my.ToString("D2");
+                    sValueInclucive = hours.ToString("D") + " : " + minutes.ToString("D2") + " : " + seconds.ToString("D2");
 
                 return sValueInclucive;
             }
