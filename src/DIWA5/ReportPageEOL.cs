@@ -163,8 +163,8 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5
                      iRowCounter++;
 
                      //Create paths for the filled and the hollow status image.
-                     string sourceImageDefault = "File:///" + Path.Combine(strPathHTMLImages, "bulletfilled.gif");
-                     string sourceImageChanged = "File:///" + Path.Combine(strPathHTMLImages, "bullethollow.gif");
+                     string sourceImageChanged = "File:///" + Path.Combine(strPathHTMLImages, "bulletfilled.gif");
+                     string sourceImageDefault = "File:///" + Path.Combine(strPathHTMLImages, "bullethollow.gif");
                      
                      // For each eol parameter of the actual eol group.
                      group.EOLParameters.ForEach(parameter =>
@@ -188,9 +188,9 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5
 
                                   // Check Status of the parameter and take the adequate image for the status.
                                   if (parameter.Value == parameter.Default)
-                                     TempEOLTab[iRowCounter, 6].value = "<img src='" + sourceImageChanged + " '>";
-                                  else
                                      TempEOLTab[iRowCounter, 6].value = "<img src='" + sourceImageDefault + " '>";
+                                  else
+                                     TempEOLTab[iRowCounter, 6].value = "<img src='" + sourceImageChanged + " '>";
                                }
                                else  // Write Parameter status "n.a." in the html table if group is not available.
                                {

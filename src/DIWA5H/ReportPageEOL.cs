@@ -164,9 +164,9 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5H
 
                                 iRowCounter++;
 
-                                string sourceImageDefault = "File:///"
-                                    + Path.Combine(strPathHTMLImages, "bulletfilled.gif");
                                 string sourceImageChanged = "File:///"
+                                    + Path.Combine(strPathHTMLImages, "bulletfilled.gif");
+                                string sourceImageDefault = "File:///"
                                     + Path.Combine(strPathHTMLImages, "bullethollow.gif");
 
                                 // The lambda captures iRowCounter and advances it once per
@@ -191,13 +191,11 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5H
                                         // not rendered empty.
                                         if (TempEOLTab[iRowCounter, 5].value.Trim() == "") TempEOLTab[iRowCounter, 5].value = "&nbsp;";
                                         // A differing value gets the filled bullet and an equal
-                                        // value the hollow one; the variable names read the other
-                                        // way round, so go by the comparison when changing the
-                                        // legend.
+                                        // value the hollow one.
                                         if (parameter.Value != parameter.Default)
-                                            TempEOLTab[iRowCounter, 6].value = "<img src='" + sourceImageDefault + " '>";
-                                        else
                                             TempEOLTab[iRowCounter, 6].value = "<img src='" + sourceImageChanged + " '>";
+                                        else
+                                            TempEOLTab[iRowCounter, 6].value = "<img src='" + sourceImageDefault + " '>";
                                     }
                                     else
                                     {
