@@ -2626,13 +2626,13 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5H
         {
             if ((mvstate != Constants.Ui32NotAvailable) & (mvstate != Constants.Ui32Error))
             {
-                string iINTToPerenial0 = ResourceReportFilenames.FilenameImageMVstateOff;
-                string iINTToPerenial1 = ResourceReportFilenames.FilenameImageMVstateOn;
-                string iINTToPerenial2 = ResourceReportFilenames.FilenameImageMVstateControl;
-                string iINTToPerenial3 = ResourceReportFilenames.FilenameImageMVstateControl;
-                string iINTToPerenial4 = ResourceReportFilenames.FilenameImageMVstateFault;
-                string iINTToPerenial5 = ResourceReportFilenames.FilenameImageMVstateNotAvailable;
-                string iINTToPerenial6 = ResourceReportFilenames.FilenameImageMVstateNotAvailable;
+                string OFF = ResourceReportFilenames.FilenameImageMVstateOff;
+                string ON = ResourceReportFilenames.FilenameImageMVstateOn;
+                string Controlled = ResourceReportFilenames.FilenameImageMVstateControl;
+                string Triggered = ResourceReportFilenames.FilenameImageMVstateControl;
+                string Fault = ResourceReportFilenames.FilenameImageMVstateFault;
+                string NotAvailable = ResourceReportFilenames.FilenameImageMVstateNotAvailable;
+                string UnKnown = ResourceReportFilenames.FilenameImageMVstateNotAvailable;
 
 
 
@@ -2642,19 +2642,19 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5H
                 switch (mvstate)
                 {
                     case 0:
-                        return "<img src='File:///" + System.IO.Path.Combine(this.strPathHTMLImages, iINTToPerenial0) + "' alt='OFF'> OFF"; ;
+                        return "<img src='File:///" + System.IO.Path.Combine(this.strPathHTMLImages, OFF) + "' alt='OFF'> OFF"; ;
                     case 1:
-                        return "<img src='File:///" + System.IO.Path.Combine(this.strPathHTMLImages, iINTToPerenial1) + "' alt='ON'> ON"; ;
+                        return "<img src='File:///" + System.IO.Path.Combine(this.strPathHTMLImages, ON) + "' alt='ON'> ON"; ;
                     case 2:
-                        return "<img src='File:///" + System.IO.Path.Combine(this.strPathHTMLImages, iINTToPerenial2) + "' alt='Controlled'> Controlled"; ;
+                        return "<img src='File:///" + System.IO.Path.Combine(this.strPathHTMLImages, Controlled) + "' alt='Controlled'> Controlled"; ;
                     case 3:
-                        return "<img src='File:///" + System.IO.Path.Combine(this.strPathHTMLImages, iINTToPerenial3) + "' alt='Triggered'> Triggered"; ;
+                        return "<img src='File:///" + System.IO.Path.Combine(this.strPathHTMLImages, Triggered) + "' alt='Triggered'> Triggered"; ;
                     case 254:
-                        return "<img src='File:///" + System.IO.Path.Combine(this.strPathHTMLImages, iINTToPerenial4) + "' alt='Fault'> Fault"; ;
+                        return "<img src='File:///" + System.IO.Path.Combine(this.strPathHTMLImages, Fault) + "' alt='Fault'> Fault"; ;
                     case 255:
-                        return "<img src='File:///" + System.IO.Path.Combine(this.strPathHTMLImages, iINTToPerenial5) + "' alt='Not available'> Not available"; ;
+                        return "<img src='File:///" + System.IO.Path.Combine(this.strPathHTMLImages, NotAvailable) + "' alt='Not available'> Not available"; ;
                     default:
-                        return "<img src='File:///" + System.IO.Path.Combine(this.strPathHTMLImages, iINTToPerenial6) + "' alt='Not available'> Not available";
+                        return "<img src='File:///" + System.IO.Path.Combine(this.strPathHTMLImages, UnKnown) + "' alt='Not available'> Not available";
                 }
 
             }

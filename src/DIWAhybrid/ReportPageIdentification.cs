@@ -541,9 +541,9 @@ namespace VALLAREX.ReportingFramework.Pages.DIWAhybrid
         /// </summary>
         private string GetIdentifierName(string identifier, bool isMAN)
         {
-            int pia = 0;
+            int offset = 0;
             if (isMAN)
-                pia = 1000;
+                offset = 1000;
 
             switch (identifier)
             {
@@ -559,143 +559,143 @@ namespace VALLAREX.ReportingFramework.Pages.DIWAhybrid
                 case "86":
                     // The "D6" format pads the number to six digits with leading zeros, so every
                     // key has a fixed width.
-                    return rm.GetString("ID_" + (10 + pia).ToString("D6"));
+                    return rm.GetString("ID_" + (10 + offset).ToString("D6"));
 
                 case "87":
-                    return rm.GetString("ID_" + (20 + pia).ToString("D6"));
+                    return rm.GetString("ID_" + (20 + offset).ToString("D6"));
 
                 case "88":
-                    return rm.GetString("ID_" + (30 + pia).ToString("D6"));
+                    return rm.GetString("ID_" + (30 + offset).ToString("D6"));
 
                 case "89":
-                    return rm.GetString("ID_" + (40 + pia).ToString("D6"));
+                    return rm.GetString("ID_" + (40 + offset).ToString("D6"));
 
                 case "8A":
-                    return rm.GetString("ID_" + (50 + pia).ToString("D6"));
+                    return rm.GetString("ID_" + (50 + offset).ToString("D6"));
 
                 case "8B":
-                    return rm.GetString("ID_" + (60 + pia).ToString("D6"));
+                    return rm.GetString("ID_" + (60 + offset).ToString("D6"));
 
                 case "8C":
-                    return rm.GetString("ID_" + (70 + pia).ToString("D6"));
+                    return rm.GetString("ID_" + (70 + offset).ToString("D6"));
 
                 case "8D":
-                    return rm.GetString("ID_" + (80 + pia).ToString("D6"));   // Tester-Identifikation
+                    return rm.GetString("ID_" + (80 + offset).ToString("D6"));   // Tester-Identifikation
 
                 case "8E":
-                    return rm.GetString("ID_" + (90 + pia).ToString("D6"));
+                    return rm.GetString("ID_" + (90 + offset).ToString("D6"));
 
                 // 8F returns five names joined by " , ". The scaling table splits this string back
                 // into one name per consecutive 8F row.
                 case "8F":
-                    return rm.GetString("ID_" + (100 + pia).ToString("D6")) + " , " +
-                            rm.GetString("ID_" + (110 + pia).ToString("D6")) + " , " +
-                            rm.GetString("ID_" + (120 + pia).ToString("D6")) + " , " +
-                            rm.GetString("ID_" + (130 + pia).ToString("D6")) + " , " +
-                            rm.GetString("ID_" + (140 + pia).ToString("D6"));
+                    return rm.GetString("ID_" + (100 + offset).ToString("D6")) + " , " +
+                            rm.GetString("ID_" + (110 + offset).ToString("D6")) + " , " +
+                            rm.GetString("ID_" + (120 + offset).ToString("D6")) + " , " +
+                            rm.GetString("ID_" + (130 + offset).ToString("D6")) + " , " +
+                            rm.GetString("ID_" + (140 + offset).ToString("D6"));
 
                 case "90":
-                    return rm.GetString("ID_" + (150 + pia).ToString("D6"));
+                    return rm.GetString("ID_" + (150 + offset).ToString("D6"));
 
                 case "91":
-                    return rm.GetString("ID_" + (160 + pia).ToString("D6"));
+                    return rm.GetString("ID_" + (160 + offset).ToString("D6"));
 
                 case "92":
-                    return rm.GetString("ID_" + (170 + pia).ToString("D6"));
+                    return rm.GetString("ID_" + (170 + offset).ToString("D6"));
 
                 case "93":
-                    return rm.GetString("ID_" + (180 + pia).ToString("D6"));
+                    return rm.GetString("ID_" + (180 + offset).ToString("D6"));
 
                 case "94":
-                    return rm.GetString("ID_" + (190 + pia).ToString("D6"));
+                    return rm.GetString("ID_" + (190 + offset).ToString("D6"));
 
                 case "95":
                     // From here on, the numbers do not advance in even steps of 10 (for example
                     // 190, 210, 230). The keys must match the resource names exactly, so they
                     // cannot be derived from the identifier's position.
-                    return rm.GetString("ID_" + (210 + pia).ToString("D6"));
+                    return rm.GetString("ID_" + (210 + offset).ToString("D6"));
 
                 case "96":
-                    return rm.GetString("ID_" + (230 + pia).ToString("D6"));
+                    return rm.GetString("ID_" + (230 + offset).ToString("D6"));
 
                 case "97":
-                    return rm.GetString("ID_" + (240 + pia).ToString("D6"));
+                    return rm.GetString("ID_" + (240 + offset).ToString("D6"));
 
                 case "98":
-                    return rm.GetString("ID_" + (250 + pia).ToString("D6"));
+                    return rm.GetString("ID_" + (250 + offset).ToString("D6"));
 
                 // Both parts of 99 use key 260, so a split gives the same name twice.
                 case "99":
-                    return rm.GetString("ID_" + (260 + pia).ToString("D6")) + " , " +
-                            rm.GetString("ID_" + (260 + pia).ToString("D6"));
+                    return rm.GetString("ID_" + (260 + offset).ToString("D6")) + " , " +
+                            rm.GetString("ID_" + (260 + offset).ToString("D6"));
 
                 case "9A":
-                    return rm.GetString("ID_" + (270 + pia).ToString("D6"));
+                    return rm.GetString("ID_" + (270 + offset).ToString("D6"));
 
                 case "9B":
-                    return rm.GetString("ID_" + (280 + pia).ToString("D6"));
+                    return rm.GetString("ID_" + (280 + offset).ToString("D6"));
 
                 case "9C":
-                    return rm.GetString("ID_" + (290 + pia).ToString("D6"));
+                    return rm.GetString("ID_" + (290 + offset).ToString("D6"));
 
                 case "9D":
-                    return rm.GetString("ID_" + (300 + pia).ToString("D6"));
+                    return rm.GetString("ID_" + (300 + offset).ToString("D6"));
 
                 case "9E":
-                    return rm.GetString("ID_" + (310 + pia).ToString("D6"));
+                    return rm.GetString("ID_" + (310 + offset).ToString("D6"));
 
                 case "9F":
-                    return rm.GetString("ID_" + (320 + pia).ToString("D6"));
+                    return rm.GetString("ID_" + (320 + offset).ToString("D6"));
 
                 case "B0":
-                    return rm.GetString("ID_" + (330 + pia).ToString("D6"));
+                    return rm.GetString("ID_" + (330 + offset).ToString("D6"));
 
                 case "B1":
-                    return rm.GetString("ID_" + (340 + pia).ToString("D6"));
+                    return rm.GetString("ID_" + (340 + offset).ToString("D6"));
 
                 case "B2":
-                    return rm.GetString("ID_" + (350 + pia).ToString("D6"));
+                    return rm.GetString("ID_" + (350 + offset).ToString("D6"));
 
                 case "B3":
-                    return rm.GetString("ID_" + (360 + pia).ToString("D6"));
+                    return rm.GetString("ID_" + (360 + offset).ToString("D6"));
 
                 case "B4":
-                    return rm.GetString("ID_" + (370 + pia).ToString("D6"));
+                    return rm.GetString("ID_" + (370 + offset).ToString("D6"));
 
                 case "B5":
-                    return rm.GetString("ID_" + (380 + pia).ToString("D6"));
+                    return rm.GetString("ID_" + (380 + offset).ToString("D6"));
 
                 case "B6":
-                    return rm.GetString("ID_" + (390 + pia).ToString("D6"));
+                    return rm.GetString("ID_" + (390 + offset).ToString("D6"));
 
                 case "B7":
-                    return rm.GetString("ID_" + (400 + pia).ToString("D6"));
+                    return rm.GetString("ID_" + (400 + offset).ToString("D6"));
 
                 case "B8":
-                    return rm.GetString("ID_" + (410 + pia).ToString("D6"));
+                    return rm.GetString("ID_" + (410 + offset).ToString("D6"));
 
                 case "B9":
-                    return rm.GetString("ID_" + (420 + pia).ToString("D6"));
+                    return rm.GetString("ID_" + (420 + offset).ToString("D6"));
 
                 case "BA":
-                    return rm.GetString("ID_" + (430 + pia).ToString("D6"));
+                    return rm.GetString("ID_" + (430 + offset).ToString("D6"));
 
                 case "BB":
-                    return rm.GetString("ID_" + (440 + pia).ToString("D6"));
+                    return rm.GetString("ID_" + (440 + offset).ToString("D6"));
 
                 // BC returns two names, keys 450 and 460, which fill two consecutive BC rows in
                 // the scaling table.
                 case "BC":
-                    return rm.GetString("ID_" + (450 + pia).ToString("D6")) + " , " + rm.GetString("ID_" + (460 + pia).ToString("D6"));
+                    return rm.GetString("ID_" + (450 + offset).ToString("D6")) + " , " + rm.GetString("ID_" + (460 + offset).ToString("D6"));
 
                 case "BD":
-                    return rm.GetString("ID_" + (470 + pia).ToString("D6"));
+                    return rm.GetString("ID_" + (470 + offset).ToString("D6"));
 
                 case "BE":
-                    return rm.GetString("ID_" + (480 + pia).ToString("D6"));
+                    return rm.GetString("ID_" + (480 + offset).ToString("D6"));
 
                 case "BF":
-                    return rm.GetString("ID_" + (490 + pia).ToString("D6"));
+                    return rm.GetString("ID_" + (490 + offset).ToString("D6"));
 
                 default:
                     return "Identifier " + identifier;
