@@ -202,8 +202,8 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5
                             // through, and the checks below then still catch them.
                             if (Settings.Instance.AllSettings.ApplicationSets.Unit == Units.US)
                             {
-                                HistoryItem.MileageProduct = (HistoryItem.MileageProduct == Constants.i32NotAvailable) ? HistoryItem.MileageProduct : (int) BasicApplicationLayer.Converter.Converter.UnitTransformations.MileageSI2US((double) HistoryItem.MileageProduct, (double) Constants.i32Error);
-                                HistoryItem.MileageVehicle = (HistoryItem.MileageVehicle == Constants.i32NotAvailable) ? HistoryItem.MileageVehicle : (int)BasicApplicationLayer.Converter.Converter.UnitTransformations.MileageSI2US((double)HistoryItem.MileageVehicle, (double)Constants.i32Error);
+                                HistoryItem.MileageProduct = (HistoryItem.MileageProduct == Constants.i32NotAvailable) ? HistoryItem.MileageProduct : (int) BasicApplicationLayer.Converter.Converter.UnitTransformations.MileageSI2US(HistoryItem.MileageProduct, Constants.i32Error);
+                                HistoryItem.MileageVehicle = (HistoryItem.MileageVehicle == Constants.i32NotAvailable) ? HistoryItem.MileageVehicle : (int)BasicApplicationLayer.Converter.Converter.UnitTransformations.MileageSI2US(HistoryItem.MileageVehicle, Constants.i32Error);
                             }
 
                             if ((HistoryItem.MileageProduct != Constants.i32Error) &&

@@ -535,7 +535,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5
               {
                 string workValues = subStrBlocks[6] + subStrBlocks[7] + subStrBlocks[8] + subStrBlocks[9];
                 uint workValint = VALLAREX.BasicApplicationLayer.Converter.Converter.sHex2UINT32(workValues, VALLAREX.BasicApplicationLayer.Converter.Endian.e_BigEndian);
-                field[row, 3].value = ((uint)(workValint / 1000)).ToString("##,#") + " km";
+                field[row, 3].value = (workValint / 1000).ToString("##,#") + " km";
               }
               else
               {

@@ -2135,7 +2135,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5H
            
 
                 // One row per known software version, plus the header row.
-                HtmlTabField[,] tabFMIL = new HtmlTabField[ (int)(VerList.Count + 1), 5];
+                HtmlTabField[,] tabFMIL = new HtmlTabField[ VerList.Count + 1, 5];
 
                 int TempEventCode = (int)EventsArray[EventNr, 2] * 256 + (int)EventsArray[EventNr, 3];
 
@@ -2592,7 +2592,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5H
                 string strReturn = "";
                 // The raw value is in tenths of a percent, and the integer division drops the
                 // remainder. Example: 455 gives "45%".
-                level=(uint)level/10;
+                level=level/10;
                 if (level > 100) strReturn = "----";
                 else strReturn = level.ToString("F0") + "%";
 

@@ -146,9 +146,9 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5H
                             if (Settings.Instance.AllSettings.ApplicationSets.Unit == Units.US)
                             {
                                 if (HistoryItem.MileageProduct != Constants.i32NotAvailable)
-                                    HistoryItem.MileageProduct = (int)BasicApplicationLayer.Converter.Converter.UnitTransformations.MileageSI2US((double)HistoryItem.MileageProduct, Constants.i32Error);
+                                    HistoryItem.MileageProduct = (int)BasicApplicationLayer.Converter.Converter.UnitTransformations.MileageSI2US(HistoryItem.MileageProduct, Constants.i32Error);
                                 if (HistoryItem.MileageVehicle != Constants.i32NotAvailable)
-                                    HistoryItem.MileageVehicle = (int)BasicApplicationLayer.Converter.Converter.UnitTransformations.MileageSI2US((double)HistoryItem.MileageVehicle, Constants.i32Error);
+                                    HistoryItem.MileageVehicle = (int)BasicApplicationLayer.Converter.Converter.UnitTransformations.MileageSI2US(HistoryItem.MileageVehicle, Constants.i32Error);
                             }
                             // Both the error and the not-available sentinel leave the dash
                             // placeholder, and only real readings get thousands formatting.
