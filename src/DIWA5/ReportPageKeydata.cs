@@ -42,8 +42,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5
                 // The page is written even when the content is only a warning message, because
                 // CreateKeyDataContent catches its own errors.
                 WriteHTMLPage(strFilenamePage, strHTMLCodeContent, "", JSEndCodeForHeader);
-                ReportPageResult rpr = new ReportPageResult() { ResultIsValid = true };
-                return rpr;
+                return new ReportPageResult() { ResultIsValid = true };
             }
             catch (Exception ex)
             {
@@ -51,8 +50,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5
                 // are reported as PageIOError with the exception text and ResultIsValid set to
                 // false.
                 objLogger.Log(ex);
-                ReportPageResult rpr = new ReportPageResult() { PageState = ReportPageState.PageIOError, Message = ex.Message.ToString(), ResultIsValid = false };
-                return rpr;
+                return new ReportPageResult() { PageState = ReportPageState.PageIOError, Message = ex.Message.ToString(), ResultIsValid = false };
             }
         }
 
