@@ -1026,11 +1026,11 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5
 
           // Times of int.MaxValue or more are treated as not available and drawn as 0. This also
           // keeps Convert.ToInt32 from overflowing.
-          if (this.AllEventsArray[i, 8] < 2147483647)
+          if (this.AllEventsArray[i, 8] < int.MaxValue)
             TimingHistogramData[i].FirstOccurenceToRead = Convert.ToInt32(this.AllEventsArray[i, 8]);
           else
             TimingHistogramData[i].FirstOccurenceToRead = 0;
-          if (this.AllEventsArray[i, 9] < 2147483647)
+          if (this.AllEventsArray[i, 9] < int.MaxValue)
             TimingHistogramData[i].LastDisappearanceToRead = Convert.ToInt32(this.AllEventsArray[i, 9]);
           else
             TimingHistogramData[i].LastDisappearanceToRead = 0;
@@ -1963,11 +1963,11 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5
       {
         TimingHistogramData[i].EventCode = (this.AllEventsArray[i, 2] * 256 + (int)this.AllEventsArray[i, 3]).ToString("X6");
 
-        if (this.AllEventsArray[i, 8] < 2147483647)
+        if (this.AllEventsArray[i, 8] < int.MaxValue)
           TimingHistogramData[i].FirstOccurenceToRead = Convert.ToInt32(this.AllEventsArray[i, 8]);
         else
           TimingHistogramData[i].FirstOccurenceToRead = 0;
-        if (this.AllEventsArray[i, 9] < 2147483647)
+        if (this.AllEventsArray[i, 9] < int.MaxValue)
           TimingHistogramData[i].LastDisappearanceToRead = Convert.ToInt32(this.AllEventsArray[i, 9]);
         else
           TimingHistogramData[i].LastDisappearanceToRead = 0;
@@ -2381,7 +2381,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5
       string strImg = System.IO.Path.Combine(this.strPathHTMLImages, Filename);
 
 
-      if (sec < 2147483647)
+      if (sec < int.MaxValue)
       {
         uint hours = 0;
 
@@ -2407,7 +2407,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5
     {
       string km = "";
       VALLAREX.BasicApplicationLayer.Units einheit = VALLAREX.BasicApplicationLayer.Settings.Settings.Instance.AllSettings.ApplicationSets.Unit;
-      if (milage < 2147483647)
+      if (milage < int.MaxValue)
       {
         if (einheit == Units.SI)
           km = Converter.sFormat.FormatToThousand((int)(milage / 1000)) + " km";
@@ -2877,7 +2877,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5
     private string GetPictureRelativeTimeString(uint sec)
     {
       string strTime = "__ : __ :  __";
-      if (sec < 2147483647)
+      if (sec < int.MaxValue)
       {
         strTime = this.GetTimeString((int)sec * 10);
       }

@@ -161,7 +161,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5
 
         for (int r = 0; r < field.GetLength(0); r++)
         {
-          for (int c = 0; c < 6; c++)
+          for (int c = 0; c < field.GetLength(1); c++)
           {
             field[r, c].format = Constant.FormatWhiteValue;
             field[r, c].value = "";

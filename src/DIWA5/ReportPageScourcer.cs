@@ -221,9 +221,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5
                                 TempHTMLScourcerTab[iRowCoutner, 13].value = rm.GetString(srcCANSourceID3);
 
 
-                                // Upper bound 13 must match the column count of 14 given when the
-                                // table was created.
-                                for (int i = 0; i <= 13; i++)
+                                for (int i = 0; i < TempHTMLScourcerTab.GetLength(1); i++)
                                 {
                                     TempHTMLScourcerTab[iRowCoutner, i].format = Constant.FormatValueBright;
 

@@ -980,9 +980,9 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5H
                     PictureEventDataArray[i].EventCode = ((int)AllEventsArray[i, 2] * 256 + (int)AllEventsArray[i, 3]).ToString("X6");
                     // Values of int.MaxValue or more are shown as 0. Otherwise Convert.ToInt32
                     // would overflow on such values.
-                    if (AllEventsArray[i, 8] < 2147483647) PictureEventDataArray[i].FirstOccurenceToRead = Convert.ToInt32(AllEventsArray[i, 8]);
+                    if (AllEventsArray[i, 8] < int.MaxValue) PictureEventDataArray[i].FirstOccurenceToRead = Convert.ToInt32(AllEventsArray[i, 8]);
                     else PictureEventDataArray[i].FirstOccurenceToRead = 0;
-                    if (AllEventsArray[i, 9] < 2147483647) PictureEventDataArray[i].LastDisappearanceToRead = Convert.ToInt32(AllEventsArray[i, 9]);
+                    if (AllEventsArray[i, 9] < int.MaxValue) PictureEventDataArray[i].LastDisappearanceToRead = Convert.ToInt32(AllEventsArray[i, 9]);
                     else PictureEventDataArray[i].LastDisappearanceToRead = 0;
                     PictureEventDataArray[i].OccurenceCounter = Convert.ToInt32(AllEventsArray[i, 7]);
                         PictureEventDataArray[i].Highlight = false;
@@ -1868,9 +1868,9 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5H
             for (int i = 0; i < iNrOfEvents; i++)
             {
                 PictureEventDataArray[i].EventCode = ((int)AllEventsArray[i, 2] * 256 + (int)AllEventsArray[i, 3]).ToString("X6");
-                if (AllEventsArray[i, 8] < 2147483647) PictureEventDataArray[i].FirstOccurenceToRead = Convert.ToInt32(AllEventsArray[i, 8]);
+                if (AllEventsArray[i, 8] < int.MaxValue) PictureEventDataArray[i].FirstOccurenceToRead = Convert.ToInt32(AllEventsArray[i, 8]);
                 else PictureEventDataArray[i].FirstOccurenceToRead = 0;
-                if (AllEventsArray[i, 9] < 2147483647) PictureEventDataArray[i].LastDisappearanceToRead = Convert.ToInt32(AllEventsArray[i, 9]);
+                if (AllEventsArray[i, 9] < int.MaxValue) PictureEventDataArray[i].LastDisappearanceToRead = Convert.ToInt32(AllEventsArray[i, 9]);
                 else PictureEventDataArray[i].LastDisappearanceToRead = 0;
                 PictureEventDataArray[i].OccurenceCounter = Convert.ToInt32(AllEventsArray[i, 7]);
                 PictureEventDataArray[i].Highlight = false;
@@ -2317,7 +2317,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5H
             // variable names, the output is hours : minutes : seconds. Example: 3725 gives
             // minutes=62 and seconds=1, which becomes minutes=2 and then hours=5, so the output is
             // "01 : 02 : 05".
-            if (sec < 2147483647)
+            if (sec < int.MaxValue)
             {
                 UInt32 hours = 0;
                 UInt32 minutes = sec / 60;
@@ -2341,7 +2341,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5H
             // The raw mileage is in metres. SI and US show kilometres and miles from milage/1000,
             // while ET shows the raw metres. Example: 1234567 gives "1,234 km" in SI, written with
             // the thousands format of FormatToThousand.
-            if (milage < 2147483647)
+            if (milage < int.MaxValue)
             {
                 if (unit == Units.SI_Units) strReturn = Converter.sFormat.FormatToThousand(Convert.ToInt32(milage / 1000)) + " km";
                 if (unit == Units.US_Units)
@@ -2664,7 +2664,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5H
         private string GetPictureRelativeTimeString(uint sec)
         {
             string strTime = "__ : __ :  __";
-            if (sec < 2147483647)
+            if (sec < int.MaxValue)
             {
                 // The input is in seconds, and it is multiplied by 10 because GetTimeString
                 // expects tenths of a second.

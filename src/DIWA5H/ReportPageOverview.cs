@@ -99,7 +99,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5H
 
                 for (int i = 0; i < objTabolature.GetLength(0); i++)
                 {
-                    for (int j = 0; j < 6; j++)
+                    for (int j = 0; j < objTabolature.GetLength(1); j++)
                     {
                         objTabolature[i, j].format = Constant.FormatWhiteValue;
                         objTabolature[i, j].value = "";
