@@ -161,7 +161,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5
 
         for (int r = 0; r < field.GetLength(0); r++)
         {
-          for (int c = 0; c < 6; c++)
+          for (int c = 0; c < field.GetLength(1); c++)
           {
             field[r, c].format = Constant.FormatWhiteValue;
             field[r, c].value = "";
@@ -535,7 +535,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5
               {
                 string workValues = subStrBlocks[6] + subStrBlocks[7] + subStrBlocks[8] + subStrBlocks[9];
                 uint workValint = VALLAREX.BasicApplicationLayer.Converter.Converter.sHex2UINT32(workValues, VALLAREX.BasicApplicationLayer.Converter.Endian.e_BigEndian);
-                field[row, 3].value = ((uint)(workValint / 1000)).ToString("##,#") + " km";
+                field[row, 3].value = (workValint / 1000).ToString("##,#") + " km";
               }
               else
               {
