@@ -2534,7 +2534,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
 
             // The filter reads "OFF" only when all eight priorities are enabled, i.e. nothing is
             // filtered out.
-            string qw = "ON";
+            string filterState = "ON";
             if (Settings.Instance.AllSettings.ReportingSets.EventMemoryFilter.Prio1 == true &&
                 Settings.Instance.AllSettings.ReportingSets.EventMemoryFilter.Prio2 == true &&
                 Settings.Instance.AllSettings.ReportingSets.EventMemoryFilter.Prio3 == true &&
@@ -2543,11 +2543,11 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
                 Settings.Instance.AllSettings.ReportingSets.EventMemoryFilter.Prio6 == true &&
                 Settings.Instance.AllSettings.ReportingSets.EventMemoryFilter.Prio7 == true &&
                 Settings.Instance.AllSettings.ReportingSets.EventMemoryFilter.Prio8 == true)
-                qw = "OFF";
+                filterState = "OFF";
 
             if (EventMemIsDeleted == false)
             {
-                priofilter = rm.GetString("EM_PrioFilter") + ": " + qw;
+                priofilter = rm.GetString("EM_PrioFilter") + ": " + filterState;
                 state = rm.GetString("EM_State");
                 state = state + ": " + rm.GetString("EM_NotDeleted");
                 // The chip image path is relative to the report directory, going one level up.
@@ -2555,7 +2555,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
             }
             else
             {
-                priofilter = rm.GetString("EM_PrioFilter") + ": " + qw;
+                priofilter = rm.GetString("EM_PrioFilter") + ": " + filterState;
                 state = rm.GetString("EM_State");
                 state = state + ": " + rm.GetString("EM_Deleted");
                 memychip = Path.Combine(strPathHTMLReport, "../images\\E300empty.gif");

@@ -44,15 +44,15 @@ namespace VALLAREX.ReportingFramework.Pages.DrivingAnalysis
         /// </summary>
         public ReportPageResult CreatePage()
         {
-            FileStream SW = null;
+            FileStream fileStream = null;
             StreamWriter writeHTML = null;
 
             try
             {
                 // FileMode.Create truncates an existing start page, so an older report's frameset
                 // never leaks into the new file.
-                SW = new FileStream(FilenamePageStart, FileMode.Create, FileAccess.Write);
-                writeHTML = new StreamWriter(SW, HtmlWriterCoding);
+                fileStream = new FileStream(FilenamePageStart, FileMode.Create, FileAccess.Write);
+                writeHTML = new StreamWriter(fileStream, HtmlWriterCoding);
                 // The stream is empty after Create, so seeking to the end leaves the write
                 // position at zero.
                 writeHTML.BaseStream.Seek(0, SeekOrigin.End);
@@ -93,8 +93,8 @@ namespace VALLAREX.ReportingFramework.Pages.DrivingAnalysis
             {
                 // Closing the FileStream releases the file even when writing failed halfway. A
                 // partly written page may then remain on disk.
-                if (SW != null)
-                    SW.Close();
+                if (fileStream != null)
+                    fileStream.Close();
             }
         }
         #endregion
