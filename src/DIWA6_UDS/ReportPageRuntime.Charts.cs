@@ -392,7 +392,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
                             {
                                 Element chartElem = new Element();
                                 chartElem.Name = LegendarrayX[a];
-                                chartElem.YValue = (double)DataMatrix[a, i];
+                                chartElem.YValue = DataMatrix[a, i];
                                 chartSer.Elements.Add(chartElem);
                                 // The cast to int truncates. A column total above int.MaxValue
                                 // overflows silently, because the project is not checked.
@@ -485,7 +485,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
                             {
                                 Element chartElem = new Element();
                                 chartElem.Name = LegendarrayY[a];
-                                chartElem.YValue = (double)DataMatrix[i, a];
+                                chartElem.YValue = DataMatrix[i, a];
                                 chartSer.Elements.Add(chartElem);
                             }
                             chartSerColl.Add(chartSer);

@@ -56,7 +56,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
                 objPageHeaderGen = new ReportPageHeaderGenerator(ReportContentPages.Runtime, dataObject);
                 // The status header is built from the raw version and validity before the shared
                 // header generator wraps it in its tab layout.
-                this.strHTMLCodeHeader = CreateRuntimeStatusCode((int)dataObject.RuntimeData.Version, dataObject.RuntimeData.DataIsValid);
+                this.strHTMLCodeHeader = CreateRuntimeStatusCode(dataObject.RuntimeData.Version, dataObject.RuntimeData.DataIsValid);
                 this.strHTMLCodeHeader = objPageHeaderGen.GetHeaderHTMLTab(this.strHTMLCodeHeader);
 
                 CreateRuntimeContent(dataObject);
@@ -204,7 +204,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
                         {
                             // The minimal list is passed rather than NaviList, because NaviList is
                             // still being filled while this loop runs.
-                            rpi = CreateRuntimePage(runtimeData, (int)dataObject.RuntimeData.Version, NaviListMinimal);
+                            rpi = CreateRuntimePage(runtimeData, dataObject.RuntimeData.Version, NaviListMinimal);
                             if (rpi.IsReleased)
                             {
                                 if (NaviList.ContainsKey(runtimeData.Group))

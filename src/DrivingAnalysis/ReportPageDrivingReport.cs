@@ -240,7 +240,7 @@ namespace VALLAREX.ReportingFramework.Pages.DrivingAnalysis
                     if (data.DeltaDrive.KeyData.DataIsValid && data.DeltaDrive.KeyData.TotalMileage.DataIsValid)
                     {
                         Table[2, 3].value = data.DeltaDrive.KeyData.TotalMileage.FormatedValue + data.DeltaDrive.KeyData.TotalMileage.FormatedUnit;
-                        Table[2, 4].value = GetHTMLCodeDeltaTendenz((double)data.DeltaDrive.KeyData.TotalMileage.ScaledValue);
+                        Table[2, 4].value = GetHTMLCodeDeltaTendenz(data.DeltaDrive.KeyData.TotalMileage.ScaledValue);
                     }
                     else
                     {
@@ -272,7 +272,7 @@ namespace VALLAREX.ReportingFramework.Pages.DrivingAnalysis
                     if (data.DeltaDrive.KeyData.DataIsValid && data.DeltaDrive.KeyData.AverageSpeedWithStops.DataIsValid)
                     {
                         Table[3, 3].value = data.DeltaDrive.KeyData.AverageSpeedWithStops.FormatedValue + data.DeltaDrive.KeyData.AverageSpeedWithStops.FormatedUnit;
-                        Table[3, 4].value = GetHTMLCodeDeltaTendenz((double)data.DeltaDrive.KeyData.AverageSpeedWithStops.ScaledValue);
+                        Table[3, 4].value = GetHTMLCodeDeltaTendenz(data.DeltaDrive.KeyData.AverageSpeedWithStops.ScaledValue);
                     }
                     else
                     {
@@ -303,7 +303,7 @@ namespace VALLAREX.ReportingFramework.Pages.DrivingAnalysis
                     if (data.DeltaDrive.KeyData.DataIsValid && data.DeltaDrive.KeyData.NumOfStopsPerKm.DataIsValid)
                     {
                         Table[4, 3].value = data.DeltaDrive.KeyData.NumOfStopsPerKm.FormatedValue + data.DeltaDrive.KeyData.NumOfStopsPerKm.FormatedUnit;
-                        Table[4, 4].value = GetHTMLCodeDeltaTendenz((double)data.DeltaDrive.KeyData.NumOfStopsPerKm.ScaledValue);
+                        Table[4, 4].value = GetHTMLCodeDeltaTendenz(data.DeltaDrive.KeyData.NumOfStopsPerKm.ScaledValue);
                     }
                     else
                     {
@@ -334,7 +334,7 @@ namespace VALLAREX.ReportingFramework.Pages.DrivingAnalysis
                     if (data.DeltaDrive.KeyData.DataIsValid && data.DeltaDrive.KeyData.NumberOfStops.DataIsValid)
                     {
                         Table[5, 3].value = data.DeltaDrive.KeyData.NumberOfStops.FormatedValue + data.DeltaDrive.KeyData.NumberOfStops.FormatedUnit;
-                        Table[5, 4].value = GetHTMLCodeDeltaTendenz((double)data.DeltaDrive.KeyData.NumberOfStops.ScaledValue);
+                        Table[5, 4].value = GetHTMLCodeDeltaTendenz(data.DeltaDrive.KeyData.NumberOfStops.ScaledValue);
                     }
                     else
                     {
@@ -365,7 +365,7 @@ namespace VALLAREX.ReportingFramework.Pages.DrivingAnalysis
                     if (data.DeltaDrive.KeyData.DataIsValid && data.DeltaDrive.KeyData.RatioDriveToStandstillTime.DataIsValid)
                     {
                         Table[6, 3].value = data.DeltaDrive.KeyData.RatioDriveToStandstillTime.FormatedValue + data.DeltaDrive.KeyData.RatioDriveToStandstillTime.FormatedUnit;
-                        Table[6, 4].value = GetHTMLCodeDeltaTendenz((double)data.DeltaDrive.KeyData.RatioDriveToStandstillTime.ScaledValue);
+                        Table[6, 4].value = GetHTMLCodeDeltaTendenz(data.DeltaDrive.KeyData.RatioDriveToStandstillTime.ScaledValue);
                     }
                     else
                     {
@@ -396,7 +396,7 @@ namespace VALLAREX.ReportingFramework.Pages.DrivingAnalysis
                     if (data.DeltaDrive.KeyData.DataIsValid && data.DeltaDrive.KeyData.RatioCruiseTimeToDriveTime.DataIsValid)
                     {
                         Table[7, 3].value = data.DeltaDrive.KeyData.RatioCruiseTimeToDriveTime.FormatedValue + data.DeltaDrive.KeyData.RatioCruiseTimeToDriveTime.FormatedUnit;
-                        Table[7, 4].value = GetHTMLCodeDeltaTendenz((double)data.DeltaDrive.KeyData.RatioCruiseTimeToDriveTime.ScaledValue);
+                        Table[7, 4].value = GetHTMLCodeDeltaTendenz(data.DeltaDrive.KeyData.RatioCruiseTimeToDriveTime.ScaledValue);
                     }
                     else
                     {
@@ -462,7 +462,7 @@ namespace VALLAREX.ReportingFramework.Pages.DrivingAnalysis
                     if (data.DeltaDrive.KeyData.DataIsValid && data.DeltaDrive.KeyData.FuelConsumptiomPer_100km.DataIsValid)
                     {
                         Table[8, 3].value = data.DeltaDrive.KeyData.FuelConsumptiomPer_100km.FormatedValue + data.DeltaDrive.KeyData.FuelConsumptiomPer_100km.FormatedUnit + "  l/100km";
-                        Table[8, 4].value = GetHTMLCodeDeltaTendenz((double)data.DeltaDrive.KeyData.FuelConsumptiomPer_100km.ScaledValue);
+                        Table[8, 4].value = GetHTMLCodeDeltaTendenz(data.DeltaDrive.KeyData.FuelConsumptiomPer_100km.ScaledValue);
 
 
                         try
@@ -476,7 +476,7 @@ namespace VALLAREX.ReportingFramework.Pages.DrivingAnalysis
                             Table[9, 3].value =  difference.ToString(".#") + "  mpg (US)";
                             // A fall in mpg means higher consumption, so here a down icon stands
                             // for the opposite of what it means in row 8.
-                            Table[9, 4].value = GetHTMLCodeDeltaTendenz((double)difference);
+                            Table[9, 4].value = GetHTMLCodeDeltaTendenz(difference);
                         }
                         catch (Exception ex)
                         {
@@ -560,7 +560,7 @@ namespace VALLAREX.ReportingFramework.Pages.DrivingAnalysis
                     if (data.DeltaDrive.KeyData.DataIsValid && data.DeltaDrive.KeyData.FuelConsumptiomPer_100kmUserData.DataIsValid)
                     {
                         Table[10, 3].value = data.DeltaDrive.KeyData.FuelConsumptiomPer_100kmUserData.FormatedValue + data.DeltaDrive.KeyData.FuelConsumptiomPer_100kmUserData.FormatedUnit + "  l/100km";
-                        Table[10, 4].value = GetHTMLCodeDeltaTendenz((double)data.DeltaDrive.KeyData.FuelConsumptiomPer_100kmUserData.ScaledValue);
+                        Table[10, 4].value = GetHTMLCodeDeltaTendenz(data.DeltaDrive.KeyData.FuelConsumptiomPer_100kmUserData.ScaledValue);
 
 
                         try
@@ -569,7 +569,7 @@ namespace VALLAREX.ReportingFramework.Pages.DrivingAnalysis
                                 (235 / data.SecondDrive.KeyData.FuelConsumptiomPer_100kmUserData.ScaledValue) - (235 / data.FirstDrive.KeyData.FuelConsumptiomPer_100kmUserData.ScaledValue);
 
                             Table[11, 3].value = difference.ToString(".#") + "  mpg (US)";
-                            Table[11, 4].value = GetHTMLCodeDeltaTendenz((double)difference);
+                            Table[11, 4].value = GetHTMLCodeDeltaTendenz(difference);
                         }
                         catch (Exception ex)
                         {
@@ -616,7 +616,7 @@ namespace VALLAREX.ReportingFramework.Pages.DrivingAnalysis
                     if (data.DeltaDrive.APPXValue.DataIsValid)
                     {
                         Table[12, 3].value = data.DeltaDrive.APPXValue.Value.ToString("0.0");
-                        Table[12, 4].value = GetHTMLCodeDeltaTendenz((double)data.DeltaDrive.APPXValue.Value);
+                        Table[12, 4].value = GetHTMLCodeDeltaTendenz(data.DeltaDrive.APPXValue.Value);
                     }
                     else
                     {
