@@ -148,7 +148,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
             table[row, 2].value = open;
             table[row, 3].value = gnd;
             table[row, 4].value = description;
-            for (int col = 0; col < 5; col++)
+            for (int col = 0; col < table.GetLength(1); col++)
                 table[row, col].format = format;
             table[row, 0].format = Constant.FormatVLegendeBright;
         }

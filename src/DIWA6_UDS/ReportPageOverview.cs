@@ -116,7 +116,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
                 // init table with default values
                 for (int x = 0; x < lContentTable.GetLength(0); x++)
                 {
-                    for (int y = 0; y < 6; y++)
+                    for (int y = 0; y < lContentTable.GetLength(1); y++)
                     {
                         lContentTable[x, y].format = Constant.FormatWhiteValue;
                         lContentTable[x, y].value = "";

@@ -232,7 +232,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
                                 // The loop sets the format for every cell before the per-column
                                 // alignments that follow, because assigning format replaces any
                                 // alignment set earlier.
-                                for (int Col = 0; Col <= 13; Col++)
+                                for (int Col = 0; Col < TempHTMLScourcerTab.GetLength(1); Col++)
                                 {
                                     TempHTMLScourcerTab[iRowCoutner, Col].format = Constant.FormatValueBright;
 
