@@ -30,7 +30,7 @@ namespace VALLAREX.DiagnosticLayer.DIWAServiceReport
             data.AdaptionData = new DIWAAdaptionManager().GetDIWAAdaptionAnalysis(ecuData.AdaptionData);
 
             if (ecuData.EventMemory != null && ecuData.EventMemory.DataIsValid && ecuData.EventMemory.EventMemChrono != null)
-                FillServiceReportEventMem(data, ecuData.EventMemory.EventMemChrono.Select(entry => (int)entry.Priority));
+                FillServiceReportEventMem(data, ecuData.EventMemory.EventMemChrono.Select(entry => entry.Priority));
 
             if (ecuData.DataIsValid && ecuData.RuntimeData != null && ecuData.RuntimeData.DataIsValid)
                 FillServiceReportData(data, ecuData.RuntimeData.DataFields, new KeyFigureManager().GetDIWAKeyFigures(ecuData));
