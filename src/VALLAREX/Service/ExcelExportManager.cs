@@ -463,7 +463,7 @@ namespace VALLAREX.Service
             foreach (ServiceDataValue item in values)
             {
                 string group = rm.GetString("SD_Group" + item.Group) ?? (Text("SD_GroupUnknown") + item.Group);
-                string key = item.Key == 91.ToString("X2") ? "Fingerprint" : (rm.GetString("SD_Key" + item.Key) ?? (Text("SD_KeyUnknown") + item.Key));
+                string key = item.Key == ((int)KeyIDDIWA5.FingerPrintKey).ToString("X2") ? "Fingerprint" : (rm.GetString("SD_Key" + item.Key) ?? (Text("SD_KeyUnknown") + item.Key));
                 row.Add(group + " / " + key, item.Value);
             }
             return Single(row);
