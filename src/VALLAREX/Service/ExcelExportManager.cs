@@ -6,6 +6,7 @@ using System.IO;
 using System.Reflection;
 using System.Resources;
 using ClosedXML.Excel;
+using VALLAREX.BasicApplicationLayer.Defines;
 using VALLAREX.BasicApplicationLayer.IO;
 using VALLAREX.BasicApplicationLayer.IO.Logging;
 using VALLAREX.DiagnosticLayer.AdaptionData;
@@ -32,8 +33,6 @@ namespace VALLAREX.Service
     {
         private ResourceManager rm;
         private Logger objLogger;
-
-        private const string strNotAvailable = "n.a.";
 
         /// <summary>The values of one sheet row in column order; the header is the key.</summary>
         private class Row : List<KeyValuePair<string, object>>
@@ -244,7 +243,7 @@ namespace VALLAREX.Service
 
         private static XLCellValue ToCellValue(object value)
         {
-            if (value == null) return strNotAvailable;
+            if (value == null) return Constants.strNotAvailable;
             if (value is string) return (string)value;
             if (value is DateTime) return (DateTime)value;
             if (value is bool) return (bool)value;
@@ -261,7 +260,7 @@ namespace VALLAREX.Service
         private static List<Row> NotAvailable(string column)
         {
             Row row = new Row();
-            row.Add(column, strNotAvailable);
+            row.Add(column, Constants.strNotAvailable);
             return Single(row);
         }
 
@@ -410,8 +409,8 @@ namespace VALLAREX.Service
             Row row = new Row();
             row.Add(Text("FaultNumber"), number);
             row.Add(Text("FaultCode"), desc.DataIsValid ? desc.FaultCodeHex : code.ToString(codeFormat));
-            row.Add(Text("FaultLoc"), desc.DataIsValid ? desc.FaultLocation : strNotAvailable);
-            row.Add(Text("FaultType"), desc.DataIsValid ? desc.FaultType : strNotAvailable);
+            row.Add(Text("FaultLoc"), desc.DataIsValid ? desc.FaultLocation : Constants.strNotAvailable);
+            row.Add(Text("FaultType"), desc.DataIsValid ? desc.FaultType : Constants.strNotAvailable);
             row.Add(Text("Occurance"), counter);
             row.Add(Text("PrioLevel"), priority);
             return row;
@@ -545,7 +544,7 @@ namespace VALLAREX.Service
             Row row = new Row();
             foreach (LID_SID_DataValue value in values)
             {
-                row.Add(value.Request, value.ResponseTyp == ResponseTyp.Positive ? value.Response : strNotAvailable);
+                row.Add(value.Request, value.ResponseTyp == ResponseTyp.Positive ? value.Response : Constants.strNotAvailable);
             }
             return Single(row);
         }
@@ -714,7 +713,7 @@ namespace VALLAREX.Service
             Row row = new Row();
             foreach (KeyValuePair<int, E200_RuntimeField> dataField in runtimeData.DataFields)
             {
-                row.Add(dataField.Key.ToString(), dataField.Value.DataIsValid ? (object)dataField.Value.Value : strNotAvailable);
+                row.Add(dataField.Key.ToString(), dataField.Value.DataIsValid ? (object)dataField.Value.Value : Constants.strNotAvailable);
             }
             return Single(row);
         }
