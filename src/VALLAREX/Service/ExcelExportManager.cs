@@ -178,8 +178,7 @@ namespace VALLAREX.Service
 
         private string Text(string key)
         {
-            string text = rm.GetString(key);
-            return text ?? key;
+            return rm.GetString(key) ?? key;
         }
 
         private void WriteFleetDescription(XLWorkbook workbook, int numberOfUnits, string fleetOperator, string fleetDescription, string fleetAuthor)
