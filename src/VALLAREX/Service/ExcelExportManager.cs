@@ -6,6 +6,7 @@ using System.IO;
 using System.Reflection;
 using System.Resources;
 using ClosedXML.Excel;
+using VALLAREX.BasicApplicationLayer.Defines;
 using VALLAREX.BasicApplicationLayer.IO;
 using VALLAREX.BasicApplicationLayer.IO.Logging;
 using VALLAREX.DiagnosticLayer.AdaptionData;
@@ -32,8 +33,6 @@ namespace VALLAREX.Service
     {
         private ResourceManager rm;
         private Logger objLogger;
-
-        private const string strNotAvailable = "n.a.";
 
         /// <summary>The values of one sheet row in column order; the header is the key.</summary>
         private class Row : List<KeyValuePair<string, object>>
@@ -179,8 +178,7 @@ namespace VALLAREX.Service
 
         private string Text(string key)
         {
-            string text = rm.GetString(key);
-            return text ?? key;
+            return rm.GetString(key) ?? key;
         }
 
         private void WriteFleetDescription(XLWorkbook workbook, int numberOfUnits, string fleetOperator, string fleetDescription, string fleetAuthor)
@@ -244,7 +242,7 @@ namespace VALLAREX.Service
 
         private static XLCellValue ToCellValue(object value)
         {
-            if (value == null) return strNotAvailable;
+            if (value == null) return Constants.strNotAvailable;
             if (value is string) return (string)value;
             if (value is DateTime) return (DateTime)value;
             if (value is bool) return (bool)value;
@@ -261,7 +259,7 @@ namespace VALLAREX.Service
         private static List<Row> NotAvailable(string column)
         {
             Row row = new Row();
-            row.Add(column, strNotAvailable);
+            row.Add(column, Constants.strNotAvailable);
             return Single(row);
         }
 
@@ -410,8 +408,8 @@ namespace VALLAREX.Service
             Row row = new Row();
             row.Add(Text("FaultNumber"), number);
             row.Add(Text("FaultCode"), desc.DataIsValid ? desc.FaultCodeHex : code.ToString(codeFormat));
-            row.Add(Text("FaultLoc"), desc.DataIsValid ? desc.FaultLocation : strNotAvailable);
-            row.Add(Text("FaultType"), desc.DataIsValid ? desc.FaultType : strNotAvailable);
+            row.Add(Text("FaultLoc"), desc.DataIsValid ? desc.FaultLocation : Constants.strNotAvailable);
+            row.Add(Text("FaultType"), desc.DataIsValid ? desc.FaultType : Constants.strNotAvailable);
             row.Add(Text("Occurance"), counter);
             row.Add(Text("PrioLevel"), priority);
             return row;
@@ -463,7 +461,7 @@ namespace VALLAREX.Service
             foreach (ServiceDataValue item in values)
             {
                 string group = rm.GetString("SD_Group" + item.Group) ?? (Text("SD_GroupUnknown") + item.Group);
-                string key = item.Key == 91.ToString("X2") ? "Fingerprint" : (rm.GetString("SD_Key" + item.Key) ?? (Text("SD_KeyUnknown") + item.Key));
+                string key = item.Key == ((int)KeyIDDIWA5.FingerPrintKey).ToString("X2") ? "Fingerprint" : (rm.GetString("SD_Key" + item.Key) ?? (Text("SD_KeyUnknown") + item.Key));
                 row.Add(group + " / " + key, item.Value);
             }
             return Single(row);
@@ -545,7 +543,7 @@ namespace VALLAREX.Service
             Row row = new Row();
             foreach (LID_SID_DataValue value in values)
             {
-                row.Add(value.Request, value.ResponseTyp == ResponseTyp.Positive ? value.Response : strNotAvailable);
+                row.Add(value.Request, value.ResponseTyp == ResponseTyp.Positive ? value.Response : Constants.strNotAvailable);
             }
             return Single(row);
         }
@@ -714,7 +712,7 @@ namespace VALLAREX.Service
             Row row = new Row();
             foreach (KeyValuePair<int, E200_RuntimeField> dataField in runtimeData.DataFields)
             {
-                row.Add(dataField.Key.ToString(), dataField.Value.DataIsValid ? (object)dataField.Value.Value : strNotAvailable);
+                row.Add(dataField.Key.ToString(), dataField.Value.DataIsValid ? (object)dataField.Value.Value : Constants.strNotAvailable);
             }
             return Single(row);
         }
