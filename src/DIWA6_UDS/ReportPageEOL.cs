@@ -137,8 +137,8 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
                             iRowCounter++;
                             //parameter
 
-                            string sourceImageDefault = "File:///" + System.IO.Path.Combine(strPathHTMLImages, "bulletfilled.gif");
-                            string sourceImageChanged = "File:///" + System.IO.Path.Combine(strPathHTMLImages, "bullethollow.gif");
+                            string sourceImageChanged = "File:///" + System.IO.Path.Combine(strPathHTMLImages, "bulletfilled.gif");
+                            string sourceImageDefault = "File:///" + System.IO.Path.Combine(strPathHTMLImages, "bullethollow.gif");
 
                             // The delegate shares iRowCounter with the loop, so every parameter
                             // advances the same counter.
@@ -163,9 +163,9 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
                                         if (TempEOLTab[iRowCounter, 5].value.Trim() == "") TempEOLTab[iRowCounter, 5].value = "&nbsp;";
 
                                         if (parameter.Value != parameter.Default)
-                                            TempEOLTab[iRowCounter, 6].value = "<img src='" + sourceImageDefault + " '>";
-                                        else
                                             TempEOLTab[iRowCounter, 6].value = "<img src='" + sourceImageChanged + " '>";
+                                        else
+                                            TempEOLTab[iRowCounter, 6].value = "<img src='" + sourceImageDefault + " '>";
                                     }
                                     else
                                     {
