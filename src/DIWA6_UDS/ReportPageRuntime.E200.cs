@@ -362,7 +362,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
                             else
                                 FieldDesc3[3, 2].value = "Not OK";
 
-                            FieldDesc3[4, 0].value = "3";
+                            FieldDesc3[4, 0].value = "4";
                             FieldDesc3[4, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID00", "Item", "B4", "???");
                             if (dataObject.RuntimeData.E200RuntimeData.DataFields[101].DataIsValid)
                                 FieldDesc3[4, 3].value = dataObject.RuntimeData.E200RuntimeData.DataFields[101].Value.ToString();
