@@ -544,10 +544,13 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3
 					Element newElementSeco = new Element();
 					for (int Counti = 0; Counti < Legendcount; Counti++)
 					{
-						if (ChartingColorRowsCounter < ColorGroupCounts) ChartingColorRows = Datafield.Charting.Pie.Pie[ChartingColorRowsCounter].color;
-						if (ChartingColorRowsCounter < ColorGroupCounts) seriesColor = Colors.GetColor(Datafield.Charting.Pie.Pie[ChartingColorRowsCounter].start,
+						if (ChartingColorRowsCounter < ColorGroupCounts)
+						{
+							ChartingColorRows = Datafield.Charting.Pie.Pie[ChartingColorRowsCounter].color;
+							seriesColor = Colors.GetColor(Datafield.Charting.Pie.Pie[ChartingColorRowsCounter].start,
 																				Datafield.Charting.Pie.Pie[ChartingColorRowsCounter].end,
 																				Counti, ChartingColorRows);
+						}
 
 						// The element fields are overwritten on every pass. They are only kept
 						// when the index lies inside the current group; fresh elements are

@@ -179,8 +179,11 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5H
 
                     for (int Xtemp = 0; Xtemp < intXnum; Xtemp++)
                     {
-                        if (intGroupCounter < intGroupNum) enumGroupCol = Datafield.Charting.Pie.Pie[intGroupCounter].color;
-                        if (intGroupCounter < intGroupNum) realcol = Colors.GetColor(Datafield.Charting.Pie.Pie[intGroupCounter].start, Datafield.Charting.Pie.Pie[intGroupCounter].end, Xtemp, enumGroupCol);
+                        if (intGroupCounter < intGroupNum)
+                        {
+                            enumGroupCol = Datafield.Charting.Pie.Pie[intGroupCounter].color;
+                            realcol = Colors.GetColor(Datafield.Charting.Pie.Pie[intGroupCounter].start, Datafield.Charting.Pie.Pie[intGroupCounter].end, Xtemp, enumGroupCol);
+                        }
 
                         // One element is written for each range, but it is added only when the
                         // range lies inside the current group and is not zero. Otherwise the same

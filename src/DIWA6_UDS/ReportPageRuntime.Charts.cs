@@ -177,8 +177,11 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
                     // inside each.
                     for (int i = 0; i < num; i++)
                     {
-                        if (pies < pieslength) color = Datafield.Charting.Pie.Pie[pies].color;
-                        if (pies < pieslength) fillcolor = Colors.GetColor(Datafield.Charting.Pie.Pie[pies].start, Datafield.Charting.Pie.Pie[pies].end, i, color);
+                        if (pies < pieslength)
+                        {
+                            color = Datafield.Charting.Pie.Pie[pies].color;
+                            fillcolor = Colors.GetColor(Datafield.Charting.Pie.Pie[pies].start, Datafield.Charting.Pie.Pie[pies].end, i, color);
+                        }
                         chartElem.Name = Legendarray[i];
                         chartElem.YValue = Math.Round(Xcollect[i, 1] / 1000d);
                         chartElem.Color = Color.FromArgb(45, 66, 117);
