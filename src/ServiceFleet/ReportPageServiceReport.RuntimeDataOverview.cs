@@ -664,15 +664,11 @@ namespace VALLAREX.ReportingFramework.Pages.ServiceFleet
                         Dictionary<string, RuntimeDataField> dictionaryTemperatureClassECUList = new Dictionary<string, RuntimeDataField>();
                         RuntimeDataType types = RuntimeDataType.Klassenzähler;
                         string RuntimeDataID = "";
-                        // Taken from the first vehicle, and set below as soon as any vehicle has
-                        // valid data; Printed is still set.
-                        Boolean Show = ServiceFleetDataList.ToArray()[0].ServiceRuntimeData.TemperatureClassECU.DataIsValid;
                         foreach (DIWAServiceReportData reportdata in ServiceFleetDataList)
                         {
                             if (reportdata.ServiceRuntimeData.TemperatureClassECU.DataIsValid == true)
                             {
                                 dictionaryTemperatureClassECUList.Add(reportdata.Workname, reportdata.ServiceRuntimeData.TemperatureClassECU);
-                                Show = true;
                                 types = reportdata.ServiceRuntimeData.TemperatureClassECU.zTypes;
                                 HTMLBlockTemperatureClassECU.TextHeaderLinkZeile = xmlTextaccessBDaxels.GetLanguageNodeBD("BDdata",
                                     "Id" + reportdata.ServiceRuntimeData.TemperatureClassECU.ID.ToString("X4"),
@@ -683,9 +679,7 @@ namespace VALLAREX.ReportingFramework.Pages.ServiceFleet
                         if (dictionaryTemperatureClassECUList.Count > 0)
                         {
                             HTMLBlockTemperatureClassECU.HTMLContent = GetRuntimeFieldFleetHTMLString(dictionaryTemperatureClassECUList, "Id" + RuntimeDataID, types, MakeItInteractive);
-                            // The content is rendered above whether or not it is appended here.
-                            if (Show == true)
-                                thisHTML += "<br>" + HTMLWriter.DivBlockTableStyle(HTMLBlockTemperatureClassECU).ToString();
+                            thisHTML += "<br>" + HTMLWriter.DivBlockTableStyle(HTMLBlockTemperatureClassECU).ToString();
                         }
 
                         Printed = true;
