@@ -378,9 +378,9 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3_E2
 					if (flexSignal.Port.Inverted == true)
 						ECUVehicleSideTab[6, 2].value = GetInvertedCell(DisplayName);
 					break;
-				// This case string is compared exactly against PortName. The template text at [4,
-				// 2] is only a label and plays no part in the match.
-				case "LGI01":
+				// This case string is compared exactly against PortName. It is spelt like the
+				// template label at [4, 2] and its siblings LGIO2..LGIO4, with the letter O.
+				case "LGIO1":
 					ECUVehicleSideTab[4, 2].value = DisplayName;
 					ECUVehicleSideTab[4, 2].format = htmlTabFieldFormat;
 					if (flexSignal.Port.Inverted == true)

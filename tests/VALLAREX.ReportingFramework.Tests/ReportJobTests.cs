@@ -119,6 +119,19 @@ namespace VALLAREX.ReportingFramework.Tests
         }
 
         [Fact]
+        public void E200ConfigurationMarksAnInputOnTheFirstLogicInputAtPin4()
+        {
+            string file = Path.Combine(reports, "diwa3_e200_lgio1.xml");
+            File.WriteAllText(file, File.ReadAllText(TestFiles.Sample("diwa3_e200.xml")).Replace(
+                "<d7p1:PortName>EL01<", "<d7p1:PortName>LGIO1<"));
+
+            ReportResult result = new Report().CreateReport(file, TestFiles.Worker());
+
+            ReportResult.ReportUploadResult.ReportECUResult ecu = result.UploadList.Single().ECUList[0];
+            Assert.Matches(">4</td><td[^>]*>&nbsp;</td><td[^>]*class=\"Low\"[^>]*>ABS</td>", Page(ecu, "configuration.htm"));
+        }
+
+        [Fact]
         public void Diwa5HLidMarksTheLastSwitchPointUnderItsHeading()
         {
             ReportResult result = new Report().CreateReport(TestFiles.Sample("diwa5h.xml"), TestFiles.Worker());
