@@ -270,6 +270,25 @@ namespace VALLAREX.ReportingFramework.Tests
         }
 
         [Fact]
+        public void QueuedJobThatThrowsComesBackThroughJobCompletedAsAnError()
+        {
+            SynchronizationContext.SetSynchronizationContext(null);
+            QueuedReportGeneration queue = new QueuedReportGeneration();
+            QueuedJobResult completed = null;
+            ManualResetEvent done = new ManualResetEvent(false);
+            queue.JobCompleted += (s, e) => { completed = e; done.Set(); };
+
+            // an ECU job whose request data was never filled in
+            QueuedReportJobRequest request = new QueuedReportJobRequest();
+            request.TypOfJob = QueuedReportJobs.ECU_Report;
+            queue.SetJob(request);
+
+            Assert.True(done.WaitOne(TimeSpan.FromSeconds(30)));
+            Assert.Equal(ReportingResultState.Error, completed.HTMLReportResult.State);
+            Assert.False(string.IsNullOrEmpty(completed.HTMLReportResult.Message));
+        }
+
+        [Fact]
         public void JobQueuedRightAfterAnAbortOfABusyQueueIsAnswered()
         {
             // the queue's messages handled at once on its worker: the abort comes as it reports busy

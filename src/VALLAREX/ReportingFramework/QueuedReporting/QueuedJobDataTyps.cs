@@ -8,7 +8,8 @@ using System.Drawing;
 namespace VALLAREX.ReportingFramework.QueuedReporting
 {
     /// <summary>
-    /// Output of one queued job. Check TypOfView before reading either report field.
+    /// Output of one queued job. Check TypOfView before reading either report field. A job that
+    /// threw comes back with TypOfView NotAvailable and an Error HTMLReportResult.
     /// </summary>
     public class QueuedJobResult
     {

@@ -95,8 +95,8 @@ namespace VALLAREX.ReportingFramework.QueuedReporting
         }
 
         /// <summary>
-        /// Raised once per successfully built job. A job that throws is only logged by the worker
-        /// and never reaches this handler.
+        /// Raised once per job the worker finishes. A job that throws comes here too, with an Error
+        /// result that carries the exception's message.
         /// </summary>
         void internalReportMaker_internalJobCompletedChanged(object sender, QueuedJobResult e)
         {
@@ -495,9 +495,11 @@ namespace VALLAREX.ReportingFramework.QueuedReporting
                         }
                         catch (Exception ex) 
                         {
-                            // Any exception while building a job is only logged. No result is sent
-                            // for that job, and the loop goes on with the next request.
+                            // A job that throws is answered like a built one, with an Error result
+                            // that carries the exception's message, and the loop goes on with the
+                            // next request.
                             System.Diagnostics.Debug.WriteLine("QueuedReportGeneration: Exception = " + ex.Message + "Wo: " + ex.StackTrace); 
+                            worker.ReportProgress(101, new QueuedJobResult { HTMLReportResult = new ReportResult { State = ReportingResultState.Error, Message = ex.Message } });
                         }
                     }
                     else
