@@ -119,9 +119,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3
                         hWriter.WriteLine(HTMLWriter.TagFrame(ReportingFramework.ResourceReportFilenames.FilenamePageServiceData, Target._self));
                         break;
                     case ReportContentPages.ServiceReport:
-                        // The ServiceReport entry points at the file name taken from
-                        // FilenameImagehlServiceReport.
-                        hWriter.WriteLine(HTMLWriter.TagFrame(ReportingFramework.ResourceReportFilenames.FilenameImagehlServiceReport, Target._self));
+                        hWriter.WriteLine(HTMLWriter.TagFrame(ReportingFramework.ResourceReportFilenames.FilenamePageServiceReport, Target._self));
                         break;
                     case ReportContentPages.SORT:
                         hWriter.WriteLine(HTMLWriter.TagFrame(ReportingFramework.ResourceReportFilenames.FilenamePageSORT, Target._self));

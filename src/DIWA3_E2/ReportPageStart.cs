@@ -103,9 +103,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3_E2
                         break;
 
                     case ReportContentPages.ProcessHL:
-                        // This section opens a file name from the image resources rather than a
-                        // page resource.
-                        writer.WriteLine(HTMLWriter.TagFrame(ResourceReportFilenames.FilenameImagehlServiceReport, Target.Navigation));
+                        writer.WriteLine(HTMLWriter.TagFrame(ResourceReportFilenames.FilenamePageServiceReport, Target.Navigation));
                         break;
 
                     case ReportContentPages.SORT:

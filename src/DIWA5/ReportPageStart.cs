@@ -138,7 +138,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5
                             break;
                     case ReportContentPages.ServiceReport   :
 
-                            sWriterAlabamaPageStart.WriteLine(HTMLWriter.TagFrame(ResourceReportFilenames.FilenameImagehlServiceReport, Target.FrameTop));
+                            sWriterAlabamaPageStart.WriteLine(HTMLWriter.TagFrame(ResourceReportFilenames.FilenamePageServiceReport, Target.FrameTop));
 
                             break;
                     case ReportContentPages.SORT   :

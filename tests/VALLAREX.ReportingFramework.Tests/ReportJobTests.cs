@@ -60,6 +60,27 @@ namespace VALLAREX.ReportingFramework.Tests
         }
 
         [Theory]
+        [InlineData("diwa5.xml")]
+        [InlineData("diwa3_e310.xml")]
+        public void StartPageOpensTheServiceReportWhenItIsTheFirstSelectedPage(string file)
+        {
+            // overview, event memory and service data are checked after the service report
+            SelectedPages selected = Settings.Instance.AllSettings.ReportingSets.SelectedPages;
+            Settings.Instance.AllSettings.ReportingSets.SelectedPages = new SelectedPages { Overview = false, Event = false, Service = false };
+            try
+            {
+                ReportResult result = new Report().CreateReport(TestFiles.Sample(file), TestFiles.Worker());
+
+                ReportResult.ReportUploadResult.ReportECUResult ecu = result.UploadList.Single().ECUList[0];
+                Assert.Contains("<frame src=\"servicereport.htm\" name=\"RECHTS\">", Page(ecu, "start.htm"));
+            }
+            finally
+            {
+                Settings.Instance.AllSettings.ReportingSets.SelectedPages = selected;
+            }
+        }
+
+        [Theory]
         [InlineData("diwa6_uds.xml")]
         [InlineData("diwa5.xml")]
         [InlineData("diwa5h.xml")]
