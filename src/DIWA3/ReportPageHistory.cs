@@ -220,32 +220,33 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3
                             }
 
                             //  Convert mileages to US units
+                            int tovmileagevalue = HistoryItem.MileageProduct;
+                            int toamileagevalue = HistoryItem.MileageVehicle;
                             if (Settings.Instance.AllSettings.ApplicationSets.Unit == VALLAREX.BasicApplicationLayer.Units.US)
                             {
-                                // Writes the converted value back into the history item, so after
-                                // this the data object holds miles, not km. The error marker is
-                                // passed along so that the check below still works on the
-                                // converted value.
-                                if (HistoryItem.MileageProduct != Constants.i32NotAvailable)
-                                    HistoryItem.MileageProduct = (int)VALLAREX.BasicApplicationLayer.Converter.Converter.UnitTransformations.MileageSI2US(
-                                        HistoryItem.MileageProduct, Constants.i32Error);
-                                if (HistoryItem.MileageVehicle != Constants.i32NotAvailable)
-                                    HistoryItem.MileageVehicle = (int)VALLAREX.BasicApplicationLayer.Converter.Converter.UnitTransformations.MileageSI2US(
-                                        HistoryItem.MileageVehicle, Constants.i32Error);                                
+                                // Converts into the locals, so the history item keeps its km. The
+                                // error marker is passed along so that the check below still
+                                // works on the converted value.
+                                if (tovmileagevalue != Constants.i32NotAvailable)
+                                    tovmileagevalue = (int)VALLAREX.BasicApplicationLayer.Converter.Converter.UnitTransformations.MileageSI2US(
+                                        tovmileagevalue, Constants.i32Error);
+                                if (toamileagevalue != Constants.i32NotAvailable)
+                                    toamileagevalue = (int)VALLAREX.BasicApplicationLayer.Converter.Converter.UnitTransformations.MileageSI2US(
+                                        toamileagevalue, Constants.i32Error);                                
                             }
 
                             //  Build Transmission Mileage
-                            if ((HistoryItem.MileageProduct != Constants.i32Error) && (HistoryItem.MileageProduct != Constants.i32NotAvailable))
+                            if ((tovmileagevalue != Constants.i32Error) && (tovmileagevalue != Constants.i32NotAvailable))
                             {
                                 // "------" is kept when the mileage is the error or not-available
                                 // marker, so a marker value is never printed as a number.
-                                tovmileage = VALLAREX.BasicApplicationLayer.Converter.Converter.sFormat.FormatToThousand(HistoryItem.MileageProduct);
+                                tovmileage = VALLAREX.BasicApplicationLayer.Converter.Converter.sFormat.FormatToThousand(tovmileagevalue);
                             }
 
                             //  Build Vehicle Mileage
-                            if ((HistoryItem.MileageVehicle != Constants.i32Error) && (HistoryItem.MileageVehicle != Constants.i32NotAvailable))
+                            if ((toamileagevalue != Constants.i32Error) && (toamileagevalue != Constants.i32NotAvailable))
                             {
-                                toamileage = VALLAREX.BasicApplicationLayer.Converter.Converter.sFormat.FormatToThousand(HistoryItem.MileageVehicle);
+                                toamileage = VALLAREX.BasicApplicationLayer.Converter.Converter.sFormat.FormatToThousand(toamileagevalue);
                             }
 
                             // The first column shows the counter the rows were sorted by. Its

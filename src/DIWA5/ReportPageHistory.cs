@@ -195,27 +195,29 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5
                                              HistoryItem.SystemMinutes.ToString("D2") + " : " +
                                              HistoryItem.SystemSeconds.ToString("D2");
                             }
-                            // This converts the item's mileage in place, so the history list in
-                            // the data object holds miles after this page is built. Building the
-                            // page a second time would convert the same values again. The i32Error
-                            // value is handed to the converter so it can pass error markers
-                            // through, and the checks below then still catch them.
+                            // The mileages are converted into locals, so the history list in the
+                            // data object keeps its km and a second page from the same data shows
+                            // the same miles. The i32Error value is handed to the converter so it
+                            // can pass error markers through, and the checks below then still
+                            // catch them.
+                            int iMileageProduct = HistoryItem.MileageProduct;
+                            int iMileageVehicle = HistoryItem.MileageVehicle;
                             if (Settings.Instance.AllSettings.ApplicationSets.Unit == Units.US)
                             {
-                                HistoryItem.MileageProduct = (HistoryItem.MileageProduct == Constants.i32NotAvailable) ? HistoryItem.MileageProduct : (int) BasicApplicationLayer.Converter.Converter.UnitTransformations.MileageSI2US(HistoryItem.MileageProduct, Constants.i32Error);
-                                HistoryItem.MileageVehicle = (HistoryItem.MileageVehicle == Constants.i32NotAvailable) ? HistoryItem.MileageVehicle : (int)BasicApplicationLayer.Converter.Converter.UnitTransformations.MileageSI2US(HistoryItem.MileageVehicle, Constants.i32Error);
+                                iMileageProduct = (iMileageProduct == Constants.i32NotAvailable) ? iMileageProduct : (int) BasicApplicationLayer.Converter.Converter.UnitTransformations.MileageSI2US(iMileageProduct, Constants.i32Error);
+                                iMileageVehicle = (iMileageVehicle == Constants.i32NotAvailable) ? iMileageVehicle : (int)BasicApplicationLayer.Converter.Converter.UnitTransformations.MileageSI2US(iMileageVehicle, Constants.i32Error);
                             }
 
-                            if ((HistoryItem.MileageProduct != Constants.i32Error) &&
-                                (HistoryItem.MileageProduct != Constants.i32NotAvailable))
+                            if ((iMileageProduct != Constants.i32Error) &&
+                                (iMileageProduct != Constants.i32NotAvailable))
                             {
-                                strMileageProduct = BasicApplicationLayer.Converter.Converter.sFormat.FormatToThousand(HistoryItem.MileageProduct);
+                                strMileageProduct = BasicApplicationLayer.Converter.Converter.sFormat.FormatToThousand(iMileageProduct);
                             }
 
-                            if ((HistoryItem.MileageVehicle != Constants.i32Error) &&
-                                (HistoryItem.MileageVehicle != Constants.i32NotAvailable))
+                            if ((iMileageVehicle != Constants.i32Error) &&
+                                (iMileageVehicle != Constants.i32NotAvailable))
                             {
-                                strMileageVehicle = BasicApplicationLayer.Converter.Converter.sFormat.FormatToThousand(HistoryItem.MileageVehicle);
+                                strMileageVehicle = BasicApplicationLayer.Converter.Converter.sFormat.FormatToThousand(iMileageVehicle);
                             }
 
                             //Zeile Ausfüllen_______________________________________________

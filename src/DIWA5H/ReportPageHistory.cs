@@ -141,21 +141,24 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5H
                             if (HistoryItem.SystemHours != Constants.i32Error)
                                 expiredString = HistoryItem.SystemHours + " : " + HistoryItem.SystemMinutes.ToString("D2") + " : " + HistoryItem.SystemSeconds.ToString("D2");
 
-                            // Converts to miles before the sentinel checks below. The error value
-                            // is passed to the converter as the error marker.
+                            // Converts to miles before the sentinel checks below, into locals so
+                            // the history item keeps its km. The error value is passed to the
+                            // converter as the error marker.
+                            int mileageProduct = HistoryItem.MileageProduct;
+                            int mileageVehicle = HistoryItem.MileageVehicle;
                             if (Settings.Instance.AllSettings.ApplicationSets.Unit == Units.US)
                             {
-                                if (HistoryItem.MileageProduct != Constants.i32NotAvailable)
-                                    HistoryItem.MileageProduct = (int)BasicApplicationLayer.Converter.Converter.UnitTransformations.MileageSI2US(HistoryItem.MileageProduct, Constants.i32Error);
-                                if (HistoryItem.MileageVehicle != Constants.i32NotAvailable)
-                                    HistoryItem.MileageVehicle = (int)BasicApplicationLayer.Converter.Converter.UnitTransformations.MileageSI2US(HistoryItem.MileageVehicle, Constants.i32Error);
+                                if (mileageProduct != Constants.i32NotAvailable)
+                                    mileageProduct = (int)BasicApplicationLayer.Converter.Converter.UnitTransformations.MileageSI2US(mileageProduct, Constants.i32Error);
+                                if (mileageVehicle != Constants.i32NotAvailable)
+                                    mileageVehicle = (int)BasicApplicationLayer.Converter.Converter.UnitTransformations.MileageSI2US(mileageVehicle, Constants.i32Error);
                             }
                             // Both the error and the not-available sentinel leave the dash
                             // placeholder, and only real readings get thousands formatting.
-                            if (HistoryItem.MileageProduct != Constants.i32Error && HistoryItem.MileageProduct != Constants.i32NotAvailable)
-                                mileageProductString = BasicApplicationLayer.Converter.Converter.sFormat.FormatToThousand(HistoryItem.MileageProduct);
-                            if (HistoryItem.MileageVehicle != Constants.i32Error && HistoryItem.MileageVehicle != Constants.i32NotAvailable)
-                                mileageVehicleString = BasicApplicationLayer.Converter.Converter.sFormat.FormatToThousand(HistoryItem.MileageVehicle);
+                            if (mileageProduct != Constants.i32Error && mileageProduct != Constants.i32NotAvailable)
+                                mileageProductString = BasicApplicationLayer.Converter.Converter.sFormat.FormatToThousand(mileageProduct);
+                            if (mileageVehicle != Constants.i32Error && mileageVehicle != Constants.i32NotAvailable)
+                                mileageVehicleString = BasicApplicationLayer.Converter.Converter.sFormat.FormatToThousand(mileageVehicle);
 
                             TempHTMLHistoryTab[colcounter, 0].value = HistoryItem.EventCounter.ToString();
                             TempHTMLHistoryTab[colcounter, 1].value = dateString;

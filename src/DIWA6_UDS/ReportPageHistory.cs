@@ -166,23 +166,23 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
                             if (HistoryItem.SystemHours != Constants.i32Error)
                                 systime = HistoryItem.SystemHours + " : " + HistoryItem.SystemMinutes.ToString("D2") + " : " + 
                                 HistoryItem.SystemSeconds.ToString("D2");
+                            int productmileagevalue = HistoryItem.MileageProduct;
+                            int vehiclemileagevalue = HistoryItem.MileageVehicle;
                             if (Settings.Instance.AllSettings.ApplicationSets.Unit == Units.ClassicUS)
                             {
-                                // The conversion overwrites the mileage fields of the item itself,
-                                // so after this page is built the shared data object holds miles.
-                                // Running it again on the same object would convert the values a
-                                // second time.
-                                if (HistoryItem.MileageProduct != Constants.i32NotAvailable)
-                                    HistoryItem.MileageProduct = (int)Converter.UnitTransformations.MileageSI2US(HistoryItem.MileageProduct, Constants.i32Error);
-                                if (HistoryItem.MileageVehicle != Constants.i32NotAvailable)
-                                    HistoryItem.MileageVehicle = (int)Converter.UnitTransformations.MileageSI2US(HistoryItem.MileageVehicle, Constants.i32Error);
+                                // The conversion goes into the locals, so the mileage fields of
+                                // the item itself keep their km.
+                                if (productmileagevalue != Constants.i32NotAvailable)
+                                    productmileagevalue = (int)Converter.UnitTransformations.MileageSI2US(productmileagevalue, Constants.i32Error);
+                                if (vehiclemileagevalue != Constants.i32NotAvailable)
+                                    vehiclemileagevalue = (int)Converter.UnitTransformations.MileageSI2US(vehiclemileagevalue, Constants.i32Error);
                             }
                             // Error and not-available values keep the "------" placeholder instead
                             // of a number.
-                            if (HistoryItem.MileageProduct != Constants.i32Error && HistoryItem.MileageProduct != Constants.i32NotAvailable)
-                                transmissionmileage = Converter.sFormat.FormatToThousand(HistoryItem.MileageProduct);
-                            if (HistoryItem.MileageVehicle != Constants.i32Error && HistoryItem.MileageVehicle != Constants.i32NotAvailable)
-                                vehiclemileage = Converter.sFormat.FormatToThousand(HistoryItem.MileageVehicle);
+                            if (productmileagevalue != Constants.i32Error && productmileagevalue != Constants.i32NotAvailable)
+                                transmissionmileage = Converter.sFormat.FormatToThousand(productmileagevalue);
+                            if (vehiclemileagevalue != Constants.i32Error && vehiclemileagevalue != Constants.i32NotAvailable)
+                                vehiclemileage = Converter.sFormat.FormatToThousand(vehiclemileagevalue);
                             // The first column shows the event counter, which matches the sort
                             // order above.
                             TempHTMLHistoryTab[colcounter, 0].value = HistoryItem.EventCounter.ToString();

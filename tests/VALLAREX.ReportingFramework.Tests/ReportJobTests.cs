@@ -97,11 +97,13 @@ namespace VALLAREX.ReportingFramework.Tests
             Assert.Matches(">" + vehicle + "</td><td[^>]*>" + transmission + "</td>", Page(ecu, "historytrace.htm"));
         }
 
-        [Fact]
-        public void HistoryInMilesShowsDashesForAMileageNotAvailable()
+        [Theory]
+        [InlineData("diwa5.xml")]
+        [InlineData("diwa5h.xml")]
+        public void HistoryInMilesShowsDashesForAMileageNotAvailable(string sample)
         {
-            string file = Path.Combine(reports, "diwa5_na.xml");
-            File.WriteAllText(file, File.ReadAllText(TestFiles.Sample("diwa5.xml")).Replace(
+            string file = Path.Combine(reports, sample);
+            File.WriteAllText(file, File.ReadAllText(TestFiles.Sample(sample)).Replace(
                 "<d7p1:MileageVehicle>120000<", "<d7p1:MileageVehicle>" + Constants.i32NotAvailable + "<"));
             Units unit = Settings.Instance.AllSettings.ApplicationSets.Unit;
             Settings.Instance.AllSettings.ApplicationSets.Unit = Units.US;
