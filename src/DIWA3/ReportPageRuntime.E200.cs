@@ -185,14 +185,13 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA3
 
                     tabStamp1[2, 0].value = "2";
                     tabStamp1[2, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID38", "Item", "resetCode", "???"); ;
-                    // The reset codes are written with ToString, and their unit column carries the
-                    // text Hex.
-                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[46].DataIsValid) tabStamp1[2, 2].value = dataObject.RuntimeData.E200RuntimeData.DataFields[46].Value.ToString(); else tabStamp1[2, 2].value = strNotAvailable;
+                    // The reset codes are written in hexadecimal, as their unit column Hex says.
+                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[46].DataIsValid) tabStamp1[2, 2].value = dataObject.RuntimeData.E200RuntimeData.DataFields[46].Value.ToString("X"); else tabStamp1[2, 2].value = strNotAvailable;
                     tabStamp1[2, 3].value = "Hex";
 
                     tabStamp1[3, 0].value = "3";
                     tabStamp1[3, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID38", "Item", "resetCodeSR", "???"); ;
-                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[47].DataIsValid) tabStamp1[3, 2].value = dataObject.RuntimeData.E200RuntimeData.DataFields[47].Value.ToString(); else tabStamp1[3, 2].value = strNotAvailable;
+                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[47].DataIsValid) tabStamp1[3, 2].value = dataObject.RuntimeData.E200RuntimeData.DataFields[47].Value.ToString("X"); else tabStamp1[3, 2].value = strNotAvailable;
                     tabStamp1[3, 3].value = "Hex";
 
                     tabStamp1[4, 0].value = "4";

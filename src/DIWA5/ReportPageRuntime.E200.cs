@@ -269,7 +269,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5
                     layoutTable_2[2, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200
                         ("BDdata", "ID38", "Item", "resetCode", "???");
                     if (dataObject.RuntimeData.E200RuntimeData.DataFields[46].DataIsValid == true)
-                        layoutTable_2[2, 2].value = dataObject.RuntimeData.E200RuntimeData.DataFields[46].Value.ToString();
+                        layoutTable_2[2, 2].value = dataObject.RuntimeData.E200RuntimeData.DataFields[46].Value.ToString("X");
                     else layoutTable_2[2, 2].value = strNA;
                     layoutTable_2[2, 3].value = "Hex";
 
@@ -277,7 +277,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5
                     layoutTable_2[3, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200
                         ("BDdata", "ID38", "Item", "resetCodeSR", "???");
                     if (dataObject.RuntimeData.E200RuntimeData.DataFields[47].DataIsValid == true)
-                        layoutTable_2[3, 2].value = dataObject.RuntimeData.E200RuntimeData.DataFields[47].Value.ToString();
+                        layoutTable_2[3, 2].value = dataObject.RuntimeData.E200RuntimeData.DataFields[47].Value.ToString("X");
                     else layoutTable_2[3, 2].value = strNA;
                     layoutTable_2[3, 3].value = "Hex";
 

@@ -172,10 +172,9 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5H
 
                     stringHTML2[2, 0].value = "2";
                     stringHTML2[2, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID38", "Item", "resetCode", "???");
-                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[46].DataIsValid) stringHTML2[2, 2].value = dataObject.RuntimeData.E200RuntimeData.DataFields[46].Value.ToString();
+                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[46].DataIsValid) stringHTML2[2, 2].value = dataObject.RuntimeData.E200RuntimeData.DataFields[46].Value.ToString("X");
                     else stringHTML2[2, 2].value = strErrorString;
-                    // The reset code is written as Value.ToString(), so it appears in decimal,
-                    // even though the unit column says "Hex".
+                    // The reset code is written in hexadecimal, as the unit column says.
                     stringHTML2[2, 3].value = "Hex";
 
                     #endregion
@@ -184,7 +183,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA5H
 
                     stringHTML2[3, 0].value = "3";
                     stringHTML2[3, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID38", "Item", "resetCodeSR", "???");
-                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[47].DataIsValid) stringHTML2[3, 2].value = dataObject.RuntimeData.E200RuntimeData.DataFields[47].Value.ToString();
+                    if (dataObject.RuntimeData.E200RuntimeData.DataFields[47].DataIsValid) stringHTML2[3, 2].value = dataObject.RuntimeData.E200RuntimeData.DataFields[47].Value.ToString("X");
                     else stringHTML2[3, 2].value = strErrorString;
                     stringHTML2[3, 3].value = "Hex";
 

@@ -170,7 +170,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
                             FieldDesc2[2, 0].value = "2";
                             FieldDesc2[2, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID38", "Item", "resetCode", "???");
                             if (dataObject.RuntimeData.E200RuntimeData.DataFields[46].DataIsValid)
-                                FieldDesc2[2, 2].value = dataObject.RuntimeData.E200RuntimeData.DataFields[46].Value.ToString();
+                                FieldDesc2[2, 2].value = dataObject.RuntimeData.E200RuntimeData.DataFields[46].Value.ToString("X");
                             else
                                 FieldDesc2[2, 2].value = str1;
                             FieldDesc2[2, 3].value = "Hex";
@@ -178,7 +178,7 @@ namespace VALLAREX.ReportingFramework.Pages.DIWA6_UDS
                             FieldDesc2[3, 0].value = "3";
                             FieldDesc2[3, 1].value = xmlTextaccessBDaxels.GetLanguageNodeBD200("BDdata", "ID38", "Item", "resetCodeSR", "???");
                             if (dataObject.RuntimeData.E200RuntimeData.DataFields[47].DataIsValid)
-                                FieldDesc2[3, 2].value = dataObject.RuntimeData.E200RuntimeData.DataFields[47].Value.ToString();
+                                FieldDesc2[3, 2].value = dataObject.RuntimeData.E200RuntimeData.DataFields[47].Value.ToString("X");
                             else
                                 FieldDesc2[3, 2].value = str1;
                             FieldDesc2[3, 3].value = "Hex";

@@ -161,6 +161,18 @@ namespace VALLAREX.ReportingFramework.Tests
         }
 
         [Fact]
+        public void Diwa5HE200RuntimePageShowsTheResetCodeInHexAsItsUnitSays()
+        {
+            string file = Path.Combine(reports, "diwa5h.xml");
+            File.WriteAllText(file, File.ReadAllText(TestFiles.Sample("diwa5h.xml")).Replace(
+                "<d9p1:Key>46</d9p1:Key>\n<d9p1:Value>\n<d7p1:DataIsValid>true</d7p1:DataIsValid>\n<d7p1:Value>3<", "<d9p1:Key>46</d9p1:Key>\n<d9p1:Value>\n<d7p1:DataIsValid>true</d7p1:DataIsValid>\n<d7p1:Value>26<"));
+
+            ReportResult result = new Report().CreateReport(file, TestFiles.Worker());
+
+            Assert.Matches("Reset code</td><td[^>]*>1A</td><td[^>]*>Hex</td>", Page(result.UploadList.Single().ECUList[0], "Runtime_ID_E200.htm"));
+        }
+
+        [Fact]
         public void BdsReportWritesStartRuntimeAndKeyDataPages()
         {
             ReportResult result = new Report().CreateBDSReport(TestFiles.Sample("bds_e200.xml"), 4100, 493, TestFiles.Worker());
