@@ -118,11 +118,13 @@ namespace VALLAREX.ReportingFramework.Tests
             Assert.Matches(">" + vehicle + "</td><td[^>]*>" + transmission + "</td>", Page(ecu, "historytrace.htm"));
         }
 
-        [Fact]
-        public void HistoryInMilesShowsDashesForAMileageNotAvailable()
+        [Theory]
+        [InlineData("diwa5.xml")]
+        [InlineData("diwa5h.xml")]
+        public void HistoryInMilesShowsDashesForAMileageNotAvailable(string sample)
         {
-            string file = Path.Combine(reports, "diwa5_na.xml");
-            File.WriteAllText(file, File.ReadAllText(TestFiles.Sample("diwa5.xml")).Replace(
+            string file = Path.Combine(reports, sample);
+            File.WriteAllText(file, File.ReadAllText(TestFiles.Sample(sample)).Replace(
                 "<d7p1:MileageVehicle>120000<", "<d7p1:MileageVehicle>" + Constants.i32NotAvailable + "<"));
             Units unit = Settings.Instance.AllSettings.ApplicationSets.Unit;
             Settings.Instance.AllSettings.ApplicationSets.Unit = Units.US;
@@ -190,6 +192,18 @@ namespace VALLAREX.ReportingFramework.Tests
             string runtime = Path.Combine(Path.GetDirectoryName(result.UploadList[0].ECUList[0].ReportFilename), "Runtime");
             Assert.True(File.Exists(Path.Combine(runtime, "DiagramPie_80_Main.png")));
             Assert.True(File.Exists(Path.Combine(runtime, "DiagramPie_80_Seco.png")));
+        }
+
+        [Fact]
+        public void Diwa5HE200RuntimePageShowsTheResetCodeInHexAsItsUnitSays()
+        {
+            string file = Path.Combine(reports, "diwa5h.xml");
+            File.WriteAllText(file, File.ReadAllText(TestFiles.Sample("diwa5h.xml")).Replace(
+                "<d9p1:Key>46</d9p1:Key>\n<d9p1:Value>\n<d7p1:DataIsValid>true</d7p1:DataIsValid>\n<d7p1:Value>3<", "<d9p1:Key>46</d9p1:Key>\n<d9p1:Value>\n<d7p1:DataIsValid>true</d7p1:DataIsValid>\n<d7p1:Value>26<"));
+
+            ReportResult result = new Report().CreateReport(file, TestFiles.Worker());
+
+            Assert.Matches("Reset code</td><td[^>]*>1A</td><td[^>]*>Hex</td>", Page(result.UploadList.Single().ECUList[0], "Runtime_ID_E200.htm"));
         }
 
         [Fact]
